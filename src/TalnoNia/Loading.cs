@@ -176,9 +176,9 @@ namespace TalnoNia
             }
             else
             {
-                MessageBox.Show(this, "フォルダ imgFolde がみつかりません。"
+                MessageBox.Show(this, "フォルダ imgFolder がみつかりません。"
                     + Environment.NewLine
-                    + "imgFoldeはプログラム本体と同じ場所に必要です。"
+                    + "imgFolderはプログラム本体と同じ場所に必要です。"
                     + Environment.NewLine + "終了します。");
                 TestResults = "foul";
             }
@@ -192,7 +192,7 @@ namespace TalnoNia
             {
                 MessageBox.Show(this, "フォルダ mp4Video がみつかりません。"
                     + Environment.NewLine
-                    + "imgFoldeはプログラム本体と同じ場所に必要です。"
+                    + "mp4Videoはプログラム本体と同じ場所に必要です。"
                     + Environment.NewLine + "終了します。");
                 TestResults = "foul";
             }

@@ -1,0 +1,6 @@
+namespace KenKenTyuLight150A
+{
+    public class OBManualVideo : System.Windows.Forms.Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace KenKenTyuPLUS260B
+{
+    public class TwinManual : System.Windows.Forms.Form
+    {
+    }
+}

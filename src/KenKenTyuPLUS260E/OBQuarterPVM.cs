@@ -1,0 +1,6 @@
+namespace KenKenTyuPLUS260E
+{
+    public class OBQuarterPVM : System.Windows.Forms.Form
+    {
+    }
+}

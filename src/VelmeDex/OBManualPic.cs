@@ -1,0 +1,6 @@
+namespace VelmeDex
+{
+    public class OBManualPic : System.Windows.Forms.Form
+    {
+    }
+}
