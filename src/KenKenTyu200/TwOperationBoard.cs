@@ -1,6 +1,5 @@
 using KenKenTyu200M102B;
 using KenKenTyuPLUS260E4;
-using KenKenTyuPLUS260G1;
 using KenKenTyuPLUS260G11;
 using Microsoft.Web.WebView2.Core;
 using NAudio.Wave;
@@ -32,6 +31,15 @@ namespace KenKenTyu200
 
         private Control[] u_ControlName = new Control[10];
         private Control[] d_ControlName = new Control[10];
+
+        private int u_diff, d_diff, u_blin, u_BLKcounter, G_Plus_Blue, G_Plus_Salmon, NumBlink, Mask, comb1, comb2;
+        private int mot_Comb3, mot_Comb4, mot_Comb9, mot_Comb10, mot_Comb28, resolution, origi_reso, befor_mot3, befor_mot4, ss_timing;
+        private int u_MAX_num, d_MAX_num, u_overNUM, d_overNUM;
+        private float fSize1, fSize2;
+        private string reStart_value, resultExit, Form_Color, bouYoTXT1, bouYoTXT2, yomi01, yomi02, yomi03, yomi04;
+        private string sound_source, up_path, update_time, add_credit;
+        private WaveOutEvent outputDevice;
+        private AudioFileReader audioFile;
 
         int iCount = Screen.AllScreens.Length;
 

@@ -25,6 +25,14 @@ namespace KenKenTyu200
         private string[] d_BF_Display_c = new string[10]; /*モニター側数字表示用(仮置き用)*/
         private Control[] u_ControlName = new Control[10]; /*操作側適用対象数字表示用*/
         private Control[] d_ControlName = new Control[10]; /*モニター側適用対象数字表示用*/
+        private int u_diff, d_diff, u_blin, u_BLKcounter, G_Plus_Blue, G_Plus_Salmon, NumBlink, Mask, comb1, comb2;
+        private int mot_Comb3, mot_Comb4, mot_Comb9, mot_Comb10, mot_Comb28, resolution, origi_reso, befor_mot3, befor_mot4, ss_timing;
+        private int u_Break_num, d_Break_num, overNum;
+        private float fSize1, fSize2;
+        private string reStart_value, resultExit, Form_Color, bouYoTXT1, bouYoTXT2, yomi01, yomi02, yomi03, yomi04;
+        private string sound_source, up_path, update_time, add_credit, str_overNum;
+        private WaveOutEvent outputDevice;
+        private AudioFileReader audioFile;
         /// <summary>
         /// The monitor count is read once, when the form is created. Monitors plugged in or removed
         /// later are not seen.

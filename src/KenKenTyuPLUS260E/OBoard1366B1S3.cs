@@ -5,12 +5,623 @@ using System.Drawing;
 using System.IO;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
+using NAudio.Wave;
 using TalnoNia;
 
 namespace KenKenTyuPLUS260E
 {
     public partial class OBoard1366B1S3 : Form
     {
+        /// <summary>
+        /// Index 1-1000 holds the numbers: 0 waiting, 1 called and confirmed, 2 picked but not yet
+        /// confirmed. d_Display_c[0] is the called number and [1..3] the waiting ones shown.
+        /// </summary>
+        private int[] bTN = new int[1002];
+        private int[] mdata = new int[21];
+        private string[] mText = new string[7];
+        private string[] d_Display_c = new string[10];
+        private string[] d_BF_Display_c = new string[10];
+        private Control[] d_ControlName = new Control[4];
+        private string[] ST_number = new string[5];
+        private string[] main_line = new string[40];
+        private string[] main_subline = new string[40];
+
+        private int diff, G_Plus_S, BLKcounter, NumBlink, blin, MAX_num, comb1, overNUM;
+        private int mot_Comb3, befor_mot3, mot_Comb9, mot_Comb10, mot_Comb28, Mask;
+        private int resolution, origi_reso, ss_timing;
+        private float fSize1, fSize2;
+        private string reStart_value, resultExit, Form_Color, bouYoTXT1, bouYoTXT2, yomi01, yomi02;
+        private string up_path, add_credit, update_time, sound_source;
+        private WaveOutEvent outputDevice;
+        private AudioFileReader audioFile;
+
+        int iCount = Screen.AllScreens.Length;
+
+        DSPboardM2 formDSP = new DSPboardM2();
+        DSPboardM2 formDSP1280 = new DSPboardM2();
+        public KenKenTyuPLUS260E4.FormMemo1 fm1 = null;
+        public KenKenTyuPLUS260E4.FormMemo2 fm2 = null;
+
+        public OBoard1366B1S3()
+        {
+            InitializeComponent();
+        }
+
+        private void OBoard1366B1S3_Load(object sender, EventArgs e)
+        {
+            main_textRead();
+            main_readdataSet();
+            set_initial();
+            // With two screens the display goes to the second one, or to the first when line 21
+            // is not 0. With one screen it opens maximized over the console.
+            if (iCount != 1)
+            {
+                Screen scr = Screen.AllScreens[mot_Comb9 == 0 ? 1 : 0];
+                formDSP.StartPosition = FormStartPosition.Manual;
+                formDSP.Location = scr.Bounds.Location;
+                formDSP1280.StartPosition = FormStartPosition.Manual;
+                formDSP1280.Location = scr.Bounds.Location;
+            }
+            ControlNameSet();
+            subDSP_suji();
+            subDSP_moji();
+            formDSP.textBox81.Text = Form_Color;
+            formDSP1280.textBox81.Text = Form_Color;
+            textBox15.Visible = false;
+            enter_blink_off();
+            Batch_finished();
+            operat_moji();
+            if (ST_number[3] == "9")
+                TabControl1.TabPages[9].Controls["button1000"].Visible = false;
+            // With one screen the phone check is off, so the folder check below stays silent.
+            if (iCount == 1)
+                mot_Comb10 = 0;
+            if (resolution == 0)
+                formDSP.Show();
+            else
+                formDSP1280.Show();
+            if (!Directory.Exists(up_path) && mot_Comb10 == 1)
+            {
+                this.ActiveControl = Button1001;
+                KenKenTyuPLUS260G11.CheckMessage cMess = new KenKenTyuPLUS260G11.CheckMessage();
+                cMess.textBox1.Text = "スマホで確認用の画像保存フォルダが存在しません。" + Environment.NewLine + "設定でOneDrive内のフォルダーを指定してください。" + Environment.NewLine + "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine + "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
+                cMess.ShowDialog(this);
+                up_path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+            }
+            Mask_the_picture();
+            timer3.Start();
+            Memo_set();
+        }
+
+        private void set_initial()
+        {
+            update_time = "更新時間";
+            origi_reso = resolution;
+            // 2 means nothing has been pressed since start; Batch_finished then keeps the call
+            // button still.
+            diff = 2;
+            G_Plus_S = 0;
+            timer3.Interval = ss_timing;
+            befor_mot3 = mot_Comb3;
+            label10.Text = mot_Comb10.ToString();
+            label11.Text = "点滅回数： " + NumBlink;
+            reStart_value = main_subline[1].Substring(0, 2) + "+"
+                + main_subline[15].Substring(0, 1) + "+"
+                + main_subline[16].Substring(0, 1) + "+"
+                + main_subline[17].Substring(0, 3) + "+"
+                + main_subline[18].Substring(0, 3) + "+"
+                + main_subline[19].Substring(0, 1) + "+"
+                + main_subline[21].Substring(0, 1) + "+"
+                + main_subline[34].Substring(0, 1);
+            for (int i = 0; i <= 8; i++)
+                d_Display_c[i] = "";
+        }
+
+        /// <summary>
+        /// The called number is textBox0 and the three waiting numbers textBox1-3 of the display
+        /// that matches the resolution.
+        /// </summary>
+        private void ControlNameSet()
+        {
+            DSPboardM2 dsp = (resolution == 0) ? formDSP : formDSP1280;
+            for (int i = 0; i <= 3; i++)
+                d_ControlName[i] = dsp.Controls["textBox" + i];
+        }
+
+        private void Mask_the_picture()
+        {
+            if (Mask == 0)
+            {
+                pictureBox5.SendToBack();
+                checkBox1.Checked = false;
+            }
+            else
+            {
+                pictureBox5.BringToFront();
+                checkBox1.Checked = true;
+            }
+        }
+
+        private void main_textRead()
+        {
+            string readfile = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "configPLUS260S.ini");
+            int n = 1;
+            StreamReader sr = new StreamReader(readfile);
+            // Lines are stored from index 1; main_subline drops the 11-character key.
+            while ((main_line[n] = sr.ReadLine()) != null)
+            {
+                main_subline[n] = main_line[n].Substring(11);
+                n += 1;
+            }
+            sr.Close();
+        }
+
+        private void main_readdataSet()
+        {
+            ST_number[3] = main_subline[15].Substring(0, 1);
+            mot_Comb3 = Int32.Parse(main_subline[17].Substring(0, 3));
+            mot_Comb9 = Int32.Parse(main_subline[21].Substring(0, 1));
+            mot_Comb10 = Int32.Parse(main_subline[24].Substring(0, 1));
+            mot_Comb28 = Int32.Parse(main_subline[35].Substring(0, 1));
+            resolution = Int32.Parse(main_subline[19].Substring(0, 1));
+            add_credit = main_subline[37];
+            NumBlink = Int32.Parse(main_subline[14].Substring(0, 1));
+            Mask = int.Parse(main_subline[27].Substring(0, 1));
+            ss_timing = int.Parse(main_subline[36].Substring(0, 4));
+            Form_Color = main_subline[7].Substring(0, 1);
+            bouYoTXT1 = main_subline[32];
+            bouYoTXT2 = main_subline[33];
+            sound_source = main_subline[4].Substring(0, 11);
+            up_path = main_subline[25];
+            // The root of drive C means "not set"; the program folder is used.
+            if (up_path == @"c:\" || up_path == @"C:\")
+                up_path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+        }
+
+        /// <summary>
+        /// Reads memo 1 from lines 28-29 into mdata[1..10], fSize1, mText[1..3], and memo 2 from
+        /// lines 30-31 into mdata[11..20], fSize2, mText[4..6]: position and size in 5-character
+        /// fields, then six colour channels in 3-character fields. A memo saved open is reopened.
+        /// </summary>
+        private void Memo_set()
+        {
+            for (int m = 0; m <= 1; m++)
+            {
+                string conf = main_subline[28 + m * 2];
+                for (int k = 0; k < 4; k++)
+                    mdata[m * 10 + 1 + k] = Int32.Parse(conf.Substring(12 + k * 11, 5));
+                for (int k = 0; k < 6; k++)
+                    mdata[m * 10 + 5 + k] = Int32.Parse(conf.Substring(56 + k * 9, 3));
+                mText[m * 3 + 1] = conf.Substring(0, 6);
+                mText[m * 3 + 2] = conf.Substring(122);
+                mText[m * 3 + 3] = main_subline[29 + m * 2].Replace("$|", "\r\n");
+            }
+            fSize1 = Single.Parse(main_subline[28].Substring(110, 6));
+            fSize2 = Single.Parse(main_subline[30].Substring(110, 6));
+            if (mText[1] == "opened")
+                button1015.PerformClick();
+            if (mText[4] == "opened")
+                button1016.PerformClick();
+        }
+
+        /// <summary>
+        /// A number button cycles waiting to picked (Gold); a picked or called number goes back to
+        /// waiting (AliceBlue). Any press starts the call button blinking.
+        /// </summary>
+        private void Buttons_Click(object sender, EventArgs e)
+        {
+            int num = Int32.Parse(((Button)sender).Name.Substring(6));
+            if (bTN[num] == 0)
+            {
+                ((Control)sender).BackColor = Color.Gold;
+                bTN[num] = 2;
+            }
+            else
+            {
+                ((Control)sender).BackColor = Color.AliceBlue;
+                bTN[num] = 0;
+            }
+            enter_blink_on();
+            diff = 1;
+        }
+
+        private void decision_btn_Flag()
+        {
+            foreach (TabPage tabPage in TabControl1.TabPages)
+            {
+                foreach (Control c in tabPage.Controls)
+                {
+                    if (c is Button && c.BackColor.Name == "Gold")
+                    { c.BackColor = Color.Cyan; }
+                }
+            }
+            for (int i = 1; i <= 1000; i++)
+            {
+                if (bTN[i] == 2)
+                { bTN[i] = 1; }
+            }
+        }
+
+        /// <summary>
+        /// The called number shown is the highest confirmed one, plus the thousands digit of line
+        /// 15; nothing is shown while none is confirmed.
+        /// </summary>
+        private void d_set_max()
+        {
+            d_BF_Display_c[0] = d_Display_c[0];
+            MAX_num = 0;
+            for (int i = 1; i <= 1000; i++)
+            {
+                if (bTN[i] == 1)
+                { MAX_num = i; }
+            }
+            comb1 = Int32.Parse(ST_number[3]);
+            d_Display_c[0] = (MAX_num + comb1 * 1000).ToString();
+            if (MAX_num == 0)
+                d_Display_c[0] = "";
+        }
+
+        /// <summary>
+        /// Walks down from the called number and collects at most three waiting numbers below it,
+        /// shown in ascending order in slots 1-3; 10000 marks an empty slot.
+        /// </summary>
+        private void d_set_wait()
+        {
+            int cnt, i;
+            int[] nArr = new int[4];
+            for (int j = 1; j <= 3; j++)
+            {
+                nArr[j] = 10000;
+                d_BF_Display_c[j] = d_Display_c[j];
+            }
+            cnt = MAX_num;
+            i = 1;
+            while (cnt > 0 && i < 4)
+            {
+                if (bTN[cnt] == 0)
+                { nArr[i] = cnt; i += 1; }
+                cnt -= 1;
+            }
+            System.Array.Sort(nArr);
+            for (int j = 3; j >= 1; j--)
+            {
+                d_Display_c[j] = (nArr[j] + comb1 * 1000).ToString();
+                if (nArr[j] == 10000)
+                    d_Display_c[j] = "";
+            }
+            subDSP_suji();
+        }
+
+        /// <summary>
+        /// overNUM is the fourth waiting number below the called one, the first that does not fit
+        /// on the display; 0 when three or fewer wait.
+        /// </summary>
+        private void wait_No9()
+        {
+            int cnt = MAX_num, i = 1;
+            overNUM = 0;
+            while (cnt > 0 && i < 5)
+            {
+                if (bTN[cnt] == 0 && i == 4)
+                { overNUM = cnt; }
+                if (bTN[cnt] == 0)
+                { i += 1; }
+                cnt -= 1;
+            }
+            if (overNUM != 0)
+                overNUM += comb1 * 1000;
+        }
+
+        private void subDSP_moji()
+        {
+            DSPboardM2 dsp = (resolution == 0) ? formDSP : formDSP1280;
+            dsp.textBox11.Text = main_subline[8];   //固定文表示(上)
+            dsp.textBox12.Text = main_subline[9];   //固定文表示(下)
+            dsp.textBox69.Text = add_credit;
+            dsp.textBox77.Text = update_time;
+            dsp.Show();
+        }
+
+        private void subDSP_suji()
+        {
+            DSPboardM2 dsp = (resolution == 0) ? formDSP : formDSP1280;
+            dsp.textBox0.Text = d_Display_c[0];
+            dsp.textBox1.Text = d_Display_c[1];
+            dsp.textBox2.Text = d_Display_c[2];
+            dsp.textBox3.Text = d_Display_c[3];
+            dsp.textBox77.Text = update_time;
+            dsp.Show();
+        }
+
+        private void operat_moji()
+        {
+            button1002.Text = d_Display_c[0];
+            button1007.Text = d_Display_c[1];
+            button1008.Text = d_Display_c[2];
+            button1009.Text = d_Display_c[3];
+            if (overNUM == 0)
+            {
+                textBox15.Visible = false;
+            }
+            else
+            {
+                textBox15.Text = overNUM + "以下の待ち番号は表示されません";
+                textBox15.Visible = true;
+            }
+        }
+
+        /// <summary>
+        /// Numbers up to mot_Comb3 (line 17) start as called (Gold), the rest as waiting, and the
+        /// shown numbers are cleared.
+        /// </summary>
+        private void Batch_finished()
+        {
+            foreach (TabPage tabPage in TabControl1.TabPages)
+            {
+                foreach (Control c in tabPage.Controls)
+                {
+                    int ciNum = Int32.Parse(c.Name.Substring(6));
+                    if (c is Button)
+                        c.BackColor = (ciNum <= mot_Comb3) ? Color.Gold : Color.AliceBlue;
+                }
+            }
+            for (int i = 1; i <= 1000; i++)
+                bTN[i] = (i <= mot_Comb3) ? 1 : 0;
+            for (int i = 0; i <= 8; i++)
+                d_Display_c[i] = "";
+            if (mot_Comb3 == 0 && diff == 2)
+            {
+                enter_blink_off();
+                diff = 0;
+            }
+            else
+            {
+                enter_blink_on();
+                diff = 1;
+            }
+        }
+
+        private void PlaySound()
+        {
+            try
+            {
+                switch (sound_source)
+                {
+                    case "chime10.wav":
+                        sound_Stop();
+                        sound_Play(@"chime10.wav");
+                        break;
+                    case "chime20.wav":
+                        sound_Stop();
+                        sound_Play(@"chime20.wav");
+                        break;
+                    // Line 4 pads the name to 11 characters; the file has no space.
+                    case "sample .wav":
+                        sound_Stop();
+                        sound_Play(@"sample.wav");
+                        break;
+                    case "chime30.mp3":
+                        sound_Stop();
+                        sound_Play(@"chime30.mp3");
+                        break;
+                    case "chime40.mp3":
+                        sound_Stop();
+                        sound_Play(@"chime40.mp3");
+                        break;
+                }
+            }
+            catch (Exception)
+            {
+                Button1001.Focus();
+                KenKenTyuPLUS260G11.CheckMessage cMess = new KenKenTyuPLUS260G11.CheckMessage();
+                cMess.textBox1.Text = "チャイムを再生できません。" + Environment.NewLine + Environment.NewLine + "このチャイムの音源ファイルが壊れているか、ファイルが無い可能性があります。" + Environment.NewLine + "設定で別なチャイム音を指定するか、正常な音源ファイルをセットしてください。";
+                cMess.ShowDialog(this);
+            }
+        }
+
+        public void sound_Play(string fileName)
+        {
+            outputDevice = new WaveOutEvent();
+            audioFile = new AudioFileReader(fileName);
+            outputDevice.Init(audioFile);
+            outputDevice.Play();
+        }
+
+        public void sound_Stop()
+        {
+            if (outputDevice != null && outputDevice.PlaybackState != PlaybackState.Stopped)
+            {
+                try
+                {
+                    outputDevice.Stop();
+                    outputDevice.Dispose();
+                    outputDevice = null;
+                    audioFile.Dispose();
+                    audioFile = null;
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBox1.Checked)
+                pictureBox5.BringToFront();
+            else
+                pictureBox5.SendToBack();
+        }
+
+        private void enter_blink_off()
+        {
+            blin = 0;
+            timer1.Enabled = false;
+            Button1001.BackColor = Color.AliceBlue;
+        }
+
+        private void enter_blink_on()
+        {
+            blin = 1;
+            timer1.Enabled = true;
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            Button1001.BackColor = (blin == 0) ? Color.HotPink : Color.AliceBlue;
+            blin = 1 - blin;
+        }
+
+        /// <summary>
+        /// Blink driver: an odd BLKcounter darkens the changed numbers, an even one restores the
+        /// colours; the timer stops on the tick that sees 0.
+        /// </summary>
+        private void timer2_Tick(object sender, EventArgs e)
+        {
+            if (BLKcounter % 2 != 0)
+            {
+                FlashPlace();
+            }
+            else
+            {
+                d_ControlName[0].ForeColor = Color.Yellow;
+                for (int i = 1; i <= 3; i++)
+                    d_ControlName[i].ForeColor = Color.White;
+            }
+            if (BLKcounter == 0)
+                timer2.Enabled = false;
+            else
+                BLKcounter--;
+        }
+
+        /// <summary>
+        /// Darkens slot 0 if it changed, and each waiting slot whose number was not among the
+        /// waiting numbers before, so a number that only moved does not blink.
+        /// </summary>
+        private void FlashPlace()
+        {
+            if (d_Display_c[0] != d_BF_Display_c[0])
+                d_ControlName[0].ForeColor = Color.Black;
+            for (int i = 1; i <= 3; i++)
+            {
+                d_ControlName[i].ForeColor = Color.Black;
+                for (int j = 1; j <= 3; j++)
+                {
+                    if (d_Display_c[i] == d_BF_Display_c[j])
+                        d_ControlName[i].ForeColor = Color.White;
+                }
+            }
+        }
+
+        // One capture per Start(), after the display has had ss_timing to repaint.
+        private void timer3_Tick(object sender, EventArgs e)
+        {
+            timer3.Stop();
+            CaptureSelect();
+        }
+
+        private void koushinTIME()
+        {
+            if (mot_Comb10 == 1 && mot_Comb28 == 1)
+                update_time = " " + DateTime.Now.ToString("HH時mm分") + "に更新";
+            else
+                update_time = "更新時間";
+        }
+
+        private void CaptureSelect()
+        {
+            if (iCount != 1)
+                Num_Capture(Screen.AllScreens[mot_Comb9 == 0 ? 1 : 0]);
+        }
+
+        /// <summary>
+        /// Saves the display's screen as imgPS.jpg beside the program for the preview and, with
+        /// the phone check on, as 番号案内.jpg in up_path.
+        /// </summary>
+        private void Num_Capture(Screen scr)
+        {
+            using (Bitmap screenBmp = new Bitmap(scr.Bounds.Width, scr.Bounds.Height))
+            {
+                using (Graphics g = Graphics.FromImage(screenBmp))
+                {
+                    g.CopyFromScreen(scr.Bounds.Location, new Point(0, 0), screenBmp.Size);
+                }
+                string save1FileName = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "imgPS.jpg");
+                screenBmp.Save(save1FileName, ImageFormat.Jpeg);
+                pictureBox1.ImageLocation = save1FileName;
+                if (mot_Comb10 == 1)
+                {
+                    try
+                    {
+                        screenBmp.Save(Path.Combine(up_path, "番号案内.jpg"), ImageFormat.Jpeg);
+                    }
+                    catch (Exception)
+                    {
+                        Button1001.Focus();
+                        KenKenTyuPLUS260G11.CheckMessage cMess = new KenKenTyuPLUS260G11.CheckMessage();
+                        cMess.textBox1.Text = "スマホで確認用にキャプチャーした画像を保存できません。" + Environment.NewLine + "設定でOneDrive内のフォルダーを指定してください。" + Environment.NewLine + "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine + "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
+                        cMess.ShowDialog(this);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens memo 1 from mdata[1..10], fSize1 and mText[2..3] if it is not open. After the
+        /// first open the stored values fall back to the closed defaults.
+        /// </summary>
+        private void button1015_Click(object sender, EventArgs e)
+        {
+            if (fm1 == null || fm1.IsDisposed)
+            {
+                fm1 = new KenKenTyuPLUS260E4.FormMemo1();
+                fm1.Left = mdata[1];
+                fm1.Top = mdata[2];
+                fm1.StartPosition = FormStartPosition.Manual;
+                fm1.Width = mdata[3];
+                fm1.Height = mdata[4];
+                fm1.textBox1.BackColor = Color.FromArgb(mdata[5], mdata[6], mdata[7]);
+                fm1.textBox1.ForeColor = Color.FromArgb(mdata[8], mdata[9], mdata[10]);
+                fm1.textBox1.Font = new Font(mText[2], fSize1);
+                fm1.textBox1.Text = mText[3];
+                fm1.Show();
+                if (mText[1] == "closed")
+                    fm1.textBox1.Text = "";
+                mText[1] = "closed";
+                mdata[1] = 460; mdata[2] = 0; mdata[3] = 300; mdata[4] = 120;
+                mdata[5] = 255; mdata[6] = 255; mdata[7] = 128;
+                mdata[8] = 0; mdata[9] = 0; mdata[10] = 0;
+                fSize1 = 16;
+                mText[2] = "Yu Gothic UI";
+            }
+        }
+
+        private void button1016_Click(object sender, EventArgs e)
+        {
+            if (fm2 == null || fm2.IsDisposed)
+            {
+                fm2 = new KenKenTyuPLUS260E4.FormMemo2();
+                fm2.Left = mdata[11];
+                fm2.Top = mdata[12];
+                fm2.StartPosition = FormStartPosition.Manual;
+                fm2.Width = mdata[13];
+                fm2.Height = mdata[14];
+                fm2.textBox1.BackColor = Color.FromArgb(mdata[15], mdata[16], mdata[17]);
+                fm2.textBox1.ForeColor = Color.FromArgb(mdata[18], mdata[19], mdata[20]);
+                fm2.textBox1.Font = new Font(mText[5], fSize2);
+                fm2.textBox1.Text = mText[6];
+                fm2.Show();
+                if (mText[4] == "closed")
+                    fm2.textBox1.Text = "";
+                mText[4] = "closed";
+                mdata[11] = 800; mdata[12] = 0; mdata[13] = 300; mdata[14] = 120;
+                mdata[15] = 255; mdata[16] = 192; mdata[17] = 255;
+                mdata[18] = 0; mdata[19] = 0; mdata[20] = 0;
+                fSize2 = 16;
+                mText[5] = "Yu Gothic UI";
+            }
+        }
+
         /// <summary>
         /// Saves both memo windows' state into main_line[28..31], closing and disposing any memo
         /// that is still open, then writes main_line[1..38] to configPLUS260S.ini beside the
@@ -168,6 +779,15 @@ namespace KenKenTyuPLUS260E
             // current value.
             File.WriteAllLines(ran_path, viewoneline03, System.Text.Encoding.UTF8);
 
+        }
+
+        private void label10_TextChanged(object sender, EventArgs e)
+        {
+            // The number set from mot_Comb10 is replaced by the readable state.
+            if (mot_Comb10 == 0)
+                label10.Text = "スマホで確認： 無効";
+            else
+                label10.Text = "スマホで確認： 有効";
         }
 
         /// <summary>

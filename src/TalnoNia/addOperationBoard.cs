@@ -6,11 +6,304 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Windows.Forms.Design;
 using Microsoft.Web.WebView2.Core;//WebView関連
+using NAudio.Wave;
 
 namespace TalnoNia
 {
     public partial class addOperationBoard : Form
     {
+        // bTN[1..1000]: 0 waiting, 1 called (confirmed), 2 picked but not yet called.
+        private int[] bTN = new int[1001];
+        private int[] mdata = new int[21];
+        private string[] mText = new string[7];
+        private string[] d_Display_c = new string[10];
+        private string[] d_BF_Display_c = new string[10];
+        private string[] ST_number = new string[5];
+        private string[] main_line = new string[40];
+        private string[] main_subline = new string[40];
+        private Control[] d_ControlName = new Control[10];
+
+        int iCount = Screen.AllScreens.Length;
+
+        // One display form for both resolutions; resolution picks the instance that is shown.
+        DSPboard1366 formDSP = new DSPboard1366();
+        DSPboard1366 formDSP1280 = new DSPboard1366();
+        public KenKenTyuPLUS260E4.FormMemo1 fm1 = null;
+        public KenKenTyuPLUS260E4.FormMemo2 fm2 = null;
+
+        private int diff, G_Plus_S, BLKcounter, NumBlink, blin, Break_num, comb1, overNum;
+        private string str_overNum;
+        private int mot_Comb3, mot_Comb9, mot_Comb10, mot_Comb28, Mask, resolution, origi_reso, befor_mot3, ss_timing;
+        private float fSize1, fSize2;
+        private string reStart_value, resultExit, Form_Color, bouYoTXT1, bouYoTXT2, yomi01, yomi02;
+        private string up_path, add_credit, sound_source, update_time;
+        private WaveOutEvent outputDevice;
+        private AudioFileReader audioFile;
+
+        public addOperationBoard()
+        {
+            InitializeComponent();
+        }
+
+        private void addOperationBoard_Load(object sender, EventArgs e)
+        {
+            //config情報の読み込み
+            main_textRead();
+            main_readdataSet();
+            set_initial();
+
+            // With two screens the display goes to the second one when mot_Comb9 is 0, else to
+            // the first.
+            if (iCount != 1)
+            {
+                Screen Scr1 = Screen.AllScreens[mot_Comb9 == 0 ? 1 : 0];
+                formDSP.StartPosition = FormStartPosition.Manual;
+                formDSP.Location = Scr1.Bounds.Location;
+                formDSP1280.StartPosition = FormStartPosition.Manual;
+                formDSP1280.Location = Scr1.Bounds.Location;
+            }
+            ControlNameSet();
+            subDSP_suji();
+            WebView2_Initialize();
+            subDSP_moji();
+            formDSP.textBox81.Text = Form_Color;
+            formDSP1280.textBox81.Text = Form_Color;
+            textBox15.Visible = false;
+            enter_blink_off();
+            //完了番号から表示且つ色付け
+            Batch_finished();
+            operat_moji();
+            if (ST_number[3] == "9")
+            {
+                button1000.Visible = false;
+            }
+            if (iCount == 1)
+            {
+                mot_Comb10 = 0;
+            }
+            if (resolution == 0)
+            {
+                formDSP.Show();
+            }
+            else
+            {
+                formDSP1280.Show();
+            }
+            // A missing phone-check folder is reported, and the program folder is used instead.
+            if (!Directory.Exists(up_path) && mot_Comb10 == 1)
+            {
+                this.ActiveControl = Button1001;
+                KenKenTyuPLUS260G11.CheckMessage mb = new KenKenTyuPLUS260G11.CheckMessage();
+                mb.textBox1.Text = "スマホで確認用の画像保存フォルダが存在しません。" + Environment.NewLine +
+                                   "設定でOneDrive内のフォルダーを指定してください。" + Environment.NewLine +
+                                   "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine +
+                                   "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
+                mb.ShowDialog(this);
+                up_path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+            }
+            Mask_the_picture();
+            timer3.Start();
+            Memo_set();
+        }
+
+        private void set_initial()
+        {
+            update_time = "更新時間";
+            textBox66.Text = update_time;
+            origi_reso = resolution;
+            // 2 marks "nothing pressed since start"; Batch_finished keeps the call button still then.
+            diff = 2;
+            G_Plus_S = 0;
+            timer3.Interval = ss_timing;
+            befor_mot3 = mot_Comb3;
+            label12.Text = mot_Comb10.ToString();
+            label13.Text = "点滅回数： " + NumBlink;
+            reStart_value = main_subline[1].Substring(0, 2) + "+" + main_subline[15].Substring(0, 1) + "+" + main_subline[16].Substring(0, 1) + "+" + main_subline[17].Substring(0, 3) +
+                            "+" + main_subline[18].Substring(0, 3) + "+" + main_subline[19].Substring(0, 1) + "+" + main_subline[21].Substring(0, 1) + "+" + main_subline[34].Substring(0, 1);
+            for (int i = 0; i <= 8; i++)
+            {
+                d_Display_c[i] = "";
+            }
+        }
+
+        private void WebView2_Initialize()
+        {
+            if (resolution == 0)
+            {
+                formDSP.webView21.CoreWebView2InitializationCompleted += InitializationCompleted;
+                formDSP.webView21.EnsureCoreWebView2Async(null);
+            }
+            else
+            {
+                formDSP1280.webView21.CoreWebView2InitializationCompleted += InitializationCompleted;
+                formDSP1280.webView21.EnsureCoreWebView2Async(null);
+            }
+        }
+
+        private void InitializationCompleted(object sender, CoreWebView2InitializationCompletedEventArgs e)
+        {
+            if (resolution == 0)
+            {
+                formDSP.webView21.CoreWebView2.DOMContentLoaded += CoreWebView2_DOMContentLoaded;
+                formDSP.webView21.CoreWebView2.Settings.AreBrowserAcceleratorKeysEnabled = false;
+            }
+            else
+            {
+                formDSP1280.webView21.CoreWebView2.DOMContentLoaded += CoreWebView2_DOMContentLoaded;
+                formDSP1280.webView21.CoreWebView2.Settings.AreBrowserAcceleratorKeysEnabled = false;
+            }
+            webView2_set();
+        }
+
+        private void CoreWebView2_DOMContentLoaded(object sender, CoreWebView2DOMContentLoadedEventArgs e)
+        {
+            // The scrolling banner shows no scrollbar.
+            if (resolution == 0)
+            {
+                formDSP.webView21.ExecuteScriptAsync("document.body.style.msOverflowStyle = 'none';");
+                formDSP.webView21.ExecuteScriptAsync("document.body.style.overflow = 'hidden';");
+            }
+            else
+            {
+                formDSP1280.webView21.ExecuteScriptAsync("document.body.style.msOverflowStyle = 'none';");
+                formDSP1280.webView21.ExecuteScriptAsync("document.body.style.overflow = 'hidden';");
+            }
+        }
+
+        private void webView2_set()
+        {
+            string myPP = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+            string fileUri = new Uri(Path.Combine(myPP, "Scroll_Text260.html")).AbsoluteUri;
+
+            if (resolution == 0)
+            {
+                formDSP.webView21.CoreWebView2.Navigate(fileUri);
+            }
+            else
+            {
+                formDSP1280.webView21.CoreWebView2.Navigate(fileUri);
+            }
+        }
+        private void main_textRead()
+        {
+            string myPP = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+            string readfile = Path.Combine(myPP, "configPLUS260S.ini");
+            int iCount = 1;
+            StreamReader sr = new StreamReader(readfile);
+            // main_subline[N] is line N less its 11-character key.
+            while ((main_line[iCount] = sr.ReadLine()) != null)
+            {
+                main_subline[iCount] = main_line[iCount].Substring(11);
+                iCount += 1;
+            }
+            sr.Close();
+        }
+
+        private void main_readdataSet()
+        {
+            string myPP = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+
+            ST_number[3] = main_subline[15].Substring(0, 1);
+            mot_Comb3 = Int32.Parse(main_subline[17].Substring(0, 3));
+            mot_Comb9 = Int32.Parse(main_subline[21].Substring(0, 1));
+            mot_Comb10 = Int32.Parse(main_subline[24].Substring(0, 1));
+            mot_Comb28 = Int32.Parse(main_subline[35].Substring(0, 1));
+            resolution = Int32.Parse(main_subline[19].Substring(0, 1));
+            add_credit = main_subline[37];
+            NumBlink = Int32.Parse(main_subline[14].Substring(0, 1));
+            Mask = Int32.Parse(main_subline[27].Substring(0, 1));
+            ss_timing = Int32.Parse(main_subline[36].Substring(0, 4));
+            Form_Color = main_subline[7].Substring(0, 1);
+            bouYoTXT1 = main_subline[32];
+            bouYoTXT2 = main_subline[33];
+            sound_source = main_subline[4].Substring(0, 11);
+            up_path = main_subline[25];
+            // The root of drive C means "not set"; the program folder is used.
+            if (up_path == @"c:\" || up_path == @"C:\")
+            {
+                up_path = myPP;
+            }
+        }
+
+        // Lines 28 to 31 hold the memo windows as dataSet_and_wight writes them; a memo that
+        // was open at the last exit is opened again through its button.
+        private void Memo_set()
+        {
+            mdata[1] = Int32.Parse(main_subline[28].Substring(12, 5));
+            mdata[2] = Int32.Parse(main_subline[28].Substring(23, 5));
+            mdata[3] = Int32.Parse(main_subline[28].Substring(34, 5));
+            mdata[4] = Int32.Parse(main_subline[28].Substring(45, 5));
+            mdata[5] = Int32.Parse(main_subline[28].Substring(56, 3));
+            mdata[6] = Int32.Parse(main_subline[28].Substring(65, 3));
+            mdata[7] = Int32.Parse(main_subline[28].Substring(74, 3));
+            mdata[8] = Int32.Parse(main_subline[28].Substring(83, 3));
+            mdata[9] = Int32.Parse(main_subline[28].Substring(92, 3));
+            mdata[10] = Int32.Parse(main_subline[28].Substring(101, 3));
+            fSize1 = Single.Parse(main_subline[28].Substring(110, 6));
+            mText[1] = main_subline[28].Substring(0, 6);
+            mText[2] = main_subline[28].Substring(122);
+            mText[3] = main_subline[29].Replace("$|", "\r\n");
+
+            mdata[11] = Int32.Parse(main_subline[30].Substring(12, 5));
+            mdata[12] = Int32.Parse(main_subline[30].Substring(23, 5));
+            mdata[13] = Int32.Parse(main_subline[30].Substring(34, 5));
+            mdata[14] = Int32.Parse(main_subline[30].Substring(45, 5));
+            mdata[15] = Int32.Parse(main_subline[30].Substring(56, 3));
+            mdata[16] = Int32.Parse(main_subline[30].Substring(65, 3));
+            mdata[17] = Int32.Parse(main_subline[30].Substring(74, 3));
+            mdata[18] = Int32.Parse(main_subline[30].Substring(83, 3));
+            mdata[19] = Int32.Parse(main_subline[30].Substring(92, 3));
+            mdata[20] = Int32.Parse(main_subline[30].Substring(101, 3));
+            fSize2 = Single.Parse(main_subline[30].Substring(110, 6));
+            mText[4] = main_subline[30].Substring(0, 6);
+            mText[5] = main_subline[30].Substring(122);
+            mText[6] = main_subline[31].Replace("$|", "\r\n");
+
+            if (mText[1] == "opened")
+                button1015.PerformClick();
+            if (mText[4] == "opened")
+                button1016.PerformClick();
+        }
+
+        /// <summary>
+        /// Opens the first sticky note from the saved mdata/mText values; does nothing if the note
+        /// is already open.
+        /// </summary>
+        private void button1015_Click(object sender, EventArgs e)
+        {
+            if (fm1 == null || fm1.IsDisposed)
+            {
+                fm1 = new KenKenTyuPLUS260E4.FormMemo1();
+                fm1.Left = this.mdata[1];
+                fm1.Top = this.mdata[2];
+                fm1.StartPosition = FormStartPosition.Manual;
+                fm1.Width = this.mdata[3];
+                fm1.Height = this.mdata[4];
+                fm1.textBox1.BackColor = Color.FromArgb(mdata[5], mdata[6], mdata[7]);
+                fm1.textBox1.ForeColor = Color.FromArgb(mdata[8], mdata[9], mdata[10]);
+                fm1.textBox1.Font = new Font(mText[2], fSize1);
+                fm1.textBox1.Text = mText[3];
+                fm1.Show();
+                if (mText[1] == "closed")
+                {
+                    fm1.textBox1.Text = "";
+                }
+                mText[1] = "closed";
+                mdata[1] = 460;
+                mdata[2] = 0;
+                mdata[3] = 300;
+                mdata[4] = 120;
+                mdata[5] = 255;
+                mdata[6] = 255;
+                mdata[7] = 128;
+                mdata[8] = 0;
+                mdata[9] = 0;
+                mdata[10] = 0;
+                fSize1 = 16.0F;
+                mText[2] = "Yu Gothic UI";
+            }
+        }
+
         /// <summary>
         /// Opens the second sticky note from the saved mdata/mText values; does nothing if the note
         /// is already open.
@@ -19,7 +312,7 @@ namespace TalnoNia
         {
             if (fm2 == null || fm2.IsDisposed)
             {
-                fm2 = new BeldeTorPLUS260E4.FormMemo2();
+                fm2 = new KenKenTyuPLUS260E4.FormMemo2();
                 fm2.Left = this.mdata[11];
                 fm2.Top = this.mdata[12];
                 fm2.StartPosition = FormStartPosition.Manual;
@@ -295,12 +588,49 @@ namespace TalnoNia
                         catch (Exception)//IO例外が起きた場合、ファイルへの保存ができないのでエラー表示をする
                         {
                             Button1001.Focus();
-                            BeldeTorPLUS260G11.CheckMessage c_form11 = new BeldeTorPLUS260G11.CheckMessage();
+                            KenKenTyuPLUS260G11.CheckMessage c_form11 = new KenKenTyuPLUS260G11.CheckMessage();
                             c_form11.textBox1.Text = "スマホで確認用にキャプチャーした画像を保存できません。" + Environment.NewLine + "設定でOneDrive内のフォルダーを指定してください。" + Environment.NewLine + "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine + "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                             c_form11.ShowDialog(this);
                         }
                     }
                 }
+            }
+        }
+
+        // One capture per Start(): the delay (ss_timing) lets the screens repaint first.
+        private void timer3_Tick(object sender, EventArgs e)
+        {
+            timer3.Stop();
+            if (iCount != 1)
+            {
+                Primary_Num_Capture();
+            }
+        }
+
+        private void textBox66_TextChanged(object sender, EventArgs e)
+        {
+            // "更新時間" is the placeholder that koushinTIME stores when no time is shown.
+            if (textBox66.Text == "更新時間")
+            {
+                textBox66.Visible = false;
+            }
+            else
+            {
+                textBox66.Visible = true;
+            }
+        }
+
+        //更新時間は、スマホで確認が有効で表示する設定のときだけ記載する
+        private void koushinTIME()
+        {
+            if (mot_Comb10 == 1 && mot_Comb28 == 1)
+            {
+                DateTime dt = DateTime.Now;
+                update_time = " " + dt.ToString("HH時mm分") + "に更新";
+            }
+            else
+            {
+                update_time = "更新時間";
             }
         }
 
@@ -387,6 +717,33 @@ namespace TalnoNia
             }
         }
 
+        // Mask (line 27) 1 covers the capture preview; checkBox1 switches it by hand.
+        private void Mask_the_picture()
+        {
+            if (Mask == 0)
+            {
+                pictureBox5.SendToBack();
+                checkBox1.Checked = false;
+            }
+            else
+            {
+                pictureBox5.BringToFront();
+                checkBox1.Checked = true;
+            }
+        }
+
+        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBox1.Checked)
+            {
+                pictureBox5.BringToFront();
+            }
+            else
+            {
+                pictureBox5.SendToBack();
+            }
+        }
+
         /// <summary>
         /// Enter/call button. Buttons with bTN state 1 add their index to G_Comb and those with
         /// state 2 add to S_Comb. If the state-1 sum equals the last total and nothing is in state
@@ -441,6 +798,343 @@ namespace TalnoNia
             operat_moji();
             // Reset after use so the next press starts without a pending change.
             diff = 0;
+        }
+
+        //番号ボタン：押すたびに 待ち(0) → 選択(2, Gold) → 待ち(0)、呼出し済(1) は 待ち(0) に戻る
+        private void Buttons_Click(object sender, EventArgs e)
+        {
+            // The name after "button" is the number, e.g. "button37" gives 37.
+            string ctrlName = ((Button)sender).Name;
+            int num = Int32.Parse(ctrlName.Substring(6));
+
+            switch (bTN[num])
+            {
+                case 0:
+                    ((Control)sender).BackColor = Color.Gold;
+                    bTN[num] = 2;
+                    break;
+                case 1:
+                    ((Control)sender).BackColor = Color.AliceBlue;
+                    bTN[num] = 0;
+                    break;
+                case 2:
+                    ((Control)sender).BackColor = Color.AliceBlue;
+                    bTN[num] = 0;
+                    break;
+            }
+            enter_blink_on();
+            diff = 1;
+        }
+
+        //選択(2)の番号を呼出し済(1)にする
+        private void decision_btn_Flag()
+        {
+            foreach (TabPage tabPage in TabControl1.TabPages)
+            {
+                foreach (Control c in tabPage.Controls)
+                {
+                    if (c is Button && c.BackColor.Name == "Gold")
+                    {
+                        c.BackColor = Color.SpringGreen;
+                    }
+                }
+            }
+            for (int i = 1; i <= 1000; i++)
+            {
+                if (bTN[i] == 2)
+                {
+                    bTN[i] = 1;
+                }
+            }
+        }
+
+        //呼出しボタンの点滅
+        private void enter_blink_off()
+        {
+            blin = 0;
+            timer1.Enabled = false;
+            Button1001.BackColor = Color.AliceBlue;
+        }
+
+        private void enter_blink_on()
+        {
+            blin = 1;
+            timer1.Enabled = true;
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            switch (blin)
+            {
+                case 0:
+                    Button1001.BackColor = Color.HotPink;
+                    blin = 1;
+                    break;
+                case 1:
+                    Button1001.BackColor = Color.AliceBlue;
+                    blin = 0;
+                    break;
+            }
+        }
+
+        //表示する番号：ここまで全部済の番号（最初の待ち番号の一つ前）
+        private void d_set_max()
+        {
+            d_BF_Display_c[0] = d_Display_c[0];
+            Break_num = 0;
+            // The scan runs down, so the last hit is the lowest waiting number: with 1 to 5 done
+            // and 6 waiting, Break_num is 5.
+            for (int i = 1000; i >= 1; i--)
+            {
+                if (bTN[i] == 0)
+                {
+                    Break_num = i - 1;
+                }
+            }
+            // The first digit of line 15 gives the thousands: digit 2 and number 5 show "2005".
+            comb1 = int.Parse(ST_number[3]);
+            int cnt = Break_num + comb1 * 1000;
+            d_Display_c[0] = Convert.ToString(cnt).Trim();
+            if ((Break_num % 1000 == 0) && (Break_num / 1000 < 1))
+            {
+                d_Display_c[0] = "";
+            }
+        }
+
+        //表示する番号：済の番号より後の呼出し済の番号（8件まで、小さい順）
+        private void d_set_wait()
+        {
+            int i1, i2;
+            // 10001 marks an empty slot; slot 9 takes a ninth number, which does not fit.
+            int[] w1 = new int[10];
+            for (int j = 1; j <= 8; j++)
+            {
+                w1[j] = 10001;
+                d_BF_Display_c[j] = d_Display_c[j];
+            }
+            w1[0] = 0;
+
+            i1 = Break_num + 1;
+            i2 = 1;
+            while ((i1 <= 1000) && (i2 < 10))
+            {
+                if (bTN[i1] == 1)
+                {
+                    w1[i2] = i1;
+                    i2++;
+                }
+                i1++;
+            }
+            overNum = w1[9] + (comb1 * 1000);
+            str_overNum = Convert.ToString(overNum);
+            // All 1000 done: the next thousand is shown and nothing waits.
+            if (Break_num == 0 && bTN[1000] == 1)
+            {
+                for (int j = 1; j <= 8; j++)
+                {
+                    w1[j] = 10001;
+                }
+                i1 = (comb1 + 1) * 1000;
+                d_Display_c[0] = Convert.ToString(i1).Trim();
+            }
+            if (w1[9] == 0)
+            {
+                w1[9] = 10001;
+            }
+            Array.Sort(w1);
+
+            if (w1[9] != 10001)
+            {
+                textBox15.Text = str_overNum + " 番から表示されません";
+                textBox15.Visible = true;
+            }
+            else
+            {
+                textBox15.Visible = false;
+            }
+
+            for (int j = 1; j < 9; j++)
+            {
+                i1 = w1[j] + comb1 * 1000;
+                d_Display_c[j] = Convert.ToString(i1).Trim();
+                if (w1[j] == 10001)
+                {
+                    d_Display_c[j] = "";
+                }
+            }
+            subDSP_suji();
+        }
+
+        private void ControlNameSet()
+        {
+            string[] names = { "textBox0", "textBox11", "textBox12", "textBox13", "textBox14", "textBox15", "textBox16", "textBox17", "textBox18" };
+            for (int i = 0; i <= 8; i++)
+            {
+                if (resolution == 0)
+                {
+                    d_ControlName[i] = formDSP.Controls[names[i]];
+                }
+                else
+                {
+                    d_ControlName[i] = formDSP1280.Controls[names[i]];
+                }
+            }
+        }
+
+        //患者用モニター：固定の文字
+        private void subDSP_moji()
+        {
+            if (resolution == 0)
+            {
+                formDSP.textBox2.Text = main_subline[8];
+                formDSP.textBox3.Text = main_subline[9];
+                formDSP.textBox4.Text = main_subline[11];
+                formDSP.textBox5.Text = main_subline[12];
+                formDSP.textBox69.Text = add_credit;
+                formDSP.textBox77.Text = update_time;
+                formDSP.Show();
+            }
+            else
+            {
+                formDSP1280.textBox2.Text = main_subline[8];
+                formDSP1280.textBox3.Text = main_subline[9];
+                formDSP1280.textBox4.Text = main_subline[11];
+                formDSP1280.textBox5.Text = main_subline[12];
+                formDSP1280.textBox69.Text = add_credit;
+                formDSP1280.textBox77.Text = update_time;
+                formDSP1280.Show();
+            }
+        }
+
+        //患者用モニター：番号
+        private void subDSP_suji()
+        {
+            for (int i = 0; i <= 8; i++)
+            {
+                d_ControlName[i].Text = d_Display_c[i];
+            }
+            if (resolution == 0)
+            {
+                formDSP.textBox77.Text = update_time;
+                formDSP.Show();
+            }
+            else
+            {
+                formDSP1280.textBox77.Text = update_time;
+                formDSP1280.Show();
+            }
+        }
+
+        //操作盤の番号表示（患者用モニターと同じ番号）
+        private void operat_moji()
+        {
+            button1002.Text = d_Display_c[0];
+            button1007.Text = d_Display_c[1];
+            button1008.Text = d_Display_c[2];
+            button1009.Text = d_Display_c[3];
+            button1010.Text = d_Display_c[4];
+            button1011.Text = d_Display_c[5];
+            button1012.Text = d_Display_c[6];
+            button1013.Text = d_Display_c[7];
+            button1014.Text = d_Display_c[8];
+            textBox66.Text = update_time;
+        }
+
+        //完了番号（line 17）までを呼出し済にし、それ以外を待ちに戻す
+        private void Batch_finished()
+        {
+            foreach (TabPage tabPage in TabControl1.TabPages)
+            {
+                foreach (Control c in tabPage.Controls)
+                {
+                    int ciNum = Int32.Parse(c.Name.Substring(6));
+                    if (c is Button)
+                    {
+                        if (ciNum <= mot_Comb3)
+                        {
+                            c.BackColor = Color.Gold;
+                        }
+                        else
+                        {
+                            c.BackColor = Color.AliceBlue;
+                        }
+                    }
+                }
+            }
+            for (int i = 1; i <= 1000; i++)
+            {
+                if (i <= mot_Comb3)
+                {
+                    bTN[i] = 1;
+                }
+                else
+                {
+                    bTN[i] = 0;
+                }
+            }
+            for (int i = 0; i <= 8; i++)
+            {
+                d_Display_c[i] = "";
+            }
+            // The call button stays still only at a start with nothing done (diff 2).
+            if (mot_Comb3 == 0 && diff == 2)
+            {
+                enter_blink_off();
+            }
+            else
+            {
+                enter_blink_on();
+                diff = 1;
+            }
+        }
+
+        //変わった番号を点滅させる：奇数回で黒（消える）、偶数回で元の色
+        private void timer2_Tick(object sender, EventArgs e)
+        {
+            if (BLKcounter % 2 != 0)
+            {
+                FlashPlace();
+            }
+            else
+            {
+                d_ControlName[0].ForeColor = Color.Yellow;
+                for (int i = 1; i <= 8; i++)
+                {
+                    d_ControlName[i].ForeColor = Color.White;
+                }
+            }
+            if (BLKcounter == 0)
+            {
+                timer2.Enabled = false;
+            }
+            else
+            {
+                BLKcounter--;
+            }
+        }
+
+        // Slot 0 blinks when it changed; slots 1-8 blink when their number was in none of the
+        // previous slots 1-8.
+        private void FlashPlace()
+        {
+            if (d_Display_c[0] != d_BF_Display_c[0])
+            {
+                d_ControlName[0].ForeColor = Color.Black;
+            }
+            for (int i = 1; i <= 8; i++)
+            {
+                d_ControlName[i].ForeColor = Color.Black;
+            }
+            for (int i = 1; i <= 8; i++)
+            {
+                for (int j = 1; j <= 8; j++)
+                {
+                    if (d_Display_c[i] == d_BF_Display_c[j])
+                    {
+                        d_ControlName[i].ForeColor = Color.White;
+                    }
+                }
+            }
         }
 
         private void button1003_Click(object sender, EventArgs e)
@@ -508,6 +1202,72 @@ namespace TalnoNia
             PlaySound();
         }
 
+        private void PlaySound()
+        {
+            try
+            {
+                switch (sound_source)
+                {
+                    case "chime10.wav":
+                        sound_Stop();
+                        sound_Play(@"chime10.wav");
+                        break;
+                    case "chime20.wav":
+                        sound_Stop();
+                        sound_Play(@"chime20.wav");
+                        break;
+                    // The setting is padded to 11 characters; the file name has no space.
+                    case "sample .wav":
+                        sound_Stop();
+                        sound_Play(@"sample.wav");
+                        break;
+                    case "chime30.mp3":
+                        sound_Stop();
+                        sound_Play(@"chime30.mp3");
+                        break;
+                    case "chime40.mp3":
+                        sound_Stop();
+                        sound_Play(@"chime40.mp3");
+                        break;
+                }
+            }
+            catch (Exception)
+            {
+                Button1001.Focus();
+                KenKenTyuPLUS260G11.CheckMessage mb = new KenKenTyuPLUS260G11.CheckMessage();
+                mb.textBox1.Text = "チャイムを再生できません。" + Environment.NewLine + Environment.NewLine +
+                                   "このチャイムの音源ファイルが壊れているか、ファイルが無い可能性があります。" + Environment.NewLine +
+                                   "設定で別なチャイム音を指定するか、正常な音源ファイルをセットしてください。";
+                mb.ShowDialog(this);
+            }
+        }
+
+        public void sound_Play(string fileName)
+        {
+            outputDevice = new WaveOutEvent();
+            audioFile = new AudioFileReader(fileName);
+            outputDevice.Init(audioFile);
+            outputDevice.Play();
+        }
+
+        public void sound_Stop()
+        {
+            if (outputDevice != null && outputDevice.PlaybackState != PlaybackState.Stopped)
+            {
+                try
+                {
+                    outputDevice.Stop();
+                    outputDevice.Dispose();
+                    outputDevice = null;
+                    audioFile.Dispose();
+                    audioFile = null;
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
         private void button1005_Click(object sender, EventArgs e)//Setup 1　との統合バージョン
         {
             ConfigBoard c_form = new ConfigBoard();
@@ -559,7 +1319,7 @@ namespace TalnoNia
             // is asked to exit.
             if (resultExit != this.reStart_value)
             {
-                BeldeTorPLUS260G.ConfirmExit c_form13 = new BeldeTorPLUS260G.ConfirmExit();
+                KenKenTyuPLUS260G.ConfirmExit c_form13 = new KenKenTyuPLUS260G.ConfirmExit();
                 c_form13.button3.BackColor = Color.LightCoral;
                 c_form13.textBox1.BackColor = Color.MistyRose;
                 c_form13.textBox1.TextAlign = HorizontalAlignment.Left;
@@ -587,7 +1347,7 @@ namespace TalnoNia
 
         private void button1019_Click(object sender, EventArgs e)
         {
-            BeldeTorPLUS260G.ConfirmExit c_form = new BeldeTorPLUS260G.ConfirmExit();
+            KenKenTyuPLUS260G.ConfirmExit c_form = new KenKenTyuPLUS260G.ConfirmExit();
             c_form.button3.BackColor = Color.DarkSeaGreen;
             c_form.textBox1.BackColor = Color.PaleGoldenrod;
             c_form.textBox1.TextAlign = HorizontalAlignment.Left;
@@ -632,7 +1392,7 @@ namespace TalnoNia
         private void button1006_Click_1(object sender, EventArgs e)
         {
             //アプリケーションの終了
-            BeldeTorPLUS260G.ConfirmExit c_form = new BeldeTorPLUS260G.ConfirmExit();
+            KenKenTyuPLUS260G.ConfirmExit c_form = new KenKenTyuPLUS260G.ConfirmExit();
             c_form.button3.BackColor = Color.CadetBlue;
             c_form.textBox1.BackColor = Color.LightBlue;
             c_form.textBox1.TextAlign = HorizontalAlignment.Center;
@@ -672,7 +1432,7 @@ namespace TalnoNia
                 catch (Exception)
                 {
                     Button1001.Focus();
-                    BeldeTorPLUS260G11.CheckMessage c_form11 = new BeldeTorPLUS260G11.CheckMessage();
+                    KenKenTyuPLUS260G11.CheckMessage c_form11 = new KenKenTyuPLUS260G11.CheckMessage();
                     c_form11.textBox1.Text = "スマホで確認用の画像（番号案内.jpg）を保存できません。" + Environment.NewLine + "設定でOneDrive内のフォルダーを指定しているか確認し、direction_board.jpgがBeldeTorPLUS260M.exeと同じ場所にあるかも確認してください。" + Environment.NewLine + "また保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                     c_form11.ShowDialog(this);
                 }

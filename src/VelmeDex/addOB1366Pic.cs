@@ -4,16 +4,744 @@ using System.Windows.Forms;
 using System.Media;
 using System.IO;
 using TalnoNia;
-using RenbeViaTyuPLUS260E4;
-using RenbeViaTyu200M102B;
-using RenbeViaTyuPLUS260G;
-using RenbeViaTyuPLUS260G11;
+using KenKenTyuPLUS260E4;
+using KenKenTyu200M102B;
+using KenKenTyuPLUS260G;
+using KenKenTyuPLUS260G11;
 using System.Drawing.Imaging;
+using System.Collections.Generic;
+using NAudio.Wave;
 
 namespace VelmeDex
 {
     public partial class addOB1366Pic : Form
     {
+        /// <summary>
+        /// Index 1-1000 is the queue's number. 0 means waiting, 1 means finished and confirmed,
+        /// and 2 means picked but not yet confirmed.
+        /// </summary>
+        private int[] bTN = new int[1001];
+        private int[] mdata = new int[21];
+        private string[] mText = new string[7];
+        private string[] d_Display_c = new string[10];
+        private string[] d_BF_Display_c = new string[10];
+        private Control[] d_ControlName = new Control[10];
+        private string[] ST_number = new string[5];
+        private string[] main_line = new string[40];
+        private string[] main_subline = new string[40];
+
+        int iCount = Screen.AllScreens.Length;
+
+        DSPboardPic formDSP = new DSPboardPic();
+        DSPboardPic formDSP1280 = new DSPboardPic();
+        public FormMemo1 fm1 = null;
+        public FormMemo2 fm2 = null;
+        private WaveOutEvent outputDevice;
+        private AudioFileReader audioFile;
+
+        private int diff, blin, BLKcounter, NumBlink, Mask, G_Plus_S, Break_num, overNum, comb1;
+        private string str_overNum;
+        private int mot_Comb3, mot_Comb7, mot_Comb8, mot_Comb9, mot_Comb10, mot_Comb28;
+        private int resolution, origi_reso, befor_mot3, ss_timing;
+        private string reStart_value, resultExit, Form_Color, bouYoTXT1, bouYoTXT2, yomi01, yomi02;
+        private string sound_source, up_path, update_time, add_credit;
+        private float fSize1, fSize2;
+
+        /// <summary>
+        /// Slide show: picName names the picture set, playSEC is the time per picture in ms,
+        /// picFiles holds the set's pictures and picNo the one on the display. DSPpicName and
+        /// DSPpicSEC are what the console shows of it.
+        /// </summary>
+        private int playSEC, picNo;
+        private string picSEC, picName = "infopic00", temp_picName, DSPpicName, DSPpicSEC;
+        private List<string> picFiles = new List<string>();
+
+        public addOB1366Pic()
+        {
+            InitializeComponent();
+        }
+
+        private void addOB1366Pic_Load(object sender, EventArgs e)
+        {
+            main_textRead();
+            main_readdataSet();
+            set_initial();
+            // With one screen the display keeps its default position. mot_Comb9 == 0 puts it on
+            // the second monitor, any other value on the first.
+            if (iCount != 1)
+            {
+                Screen scr = (mot_Comb9 == 0) ? Screen.AllScreens[1] : Screen.AllScreens[0];
+                formDSP.StartPosition = FormStartPosition.Manual;
+                formDSP.Location = scr.Bounds.Location;
+                formDSP1280.StartPosition = FormStartPosition.Manual;
+                formDSP1280.Location = scr.Bounds.Location;
+            }
+            d_ControlNameSet();
+            subDSP_suji();
+            subDSP_moji();
+            formDSP.textBox81.Text = Form_Color;
+            formDSP1280.textBox81.Text = Form_Color;
+            textBox15.Visible = false;
+            enter_blink_off();
+            Batch_finished();
+            // The slide show starts from the settings the same way button1005_Click restarts it.
+            playSEC = (mot_Comb7 * 4 + 4) * 1000;
+            picSEC = playSEC / 1000 + " 秒/枚";
+            switch (mot_Comb8)
+            {
+                case 0: picName = "infopic00"; break;
+                case 1: picName = "infopic10"; break;
+                case 2: picName = "infopic20"; break;
+                case 3: picName = "infopic30"; break;
+                case 4: picName = "imgFolder"; break;
+            }
+            PicSet();
+            DSPpicName = (picName == "imgFolder") ? "imgFolder内画像" : picName;
+            DSPpicSEC = picSEC;
+            operat_moji();
+            if (ST_number[3] == "9")
+            {
+                TabControl1.TabPages[9].Controls["button1000"].Visible = false;
+            }
+            // With one screen the phone check is forced off.
+            if (iCount == 1)
+            {
+                mot_Comb10 = 0;
+            }
+            if (resolution == 0)
+            {
+                formDSP.Show();
+            }
+            else
+            {
+                formDSP1280.Show();
+            }
+            if (!Directory.Exists(up_path) && mot_Comb10 == 1)
+            {
+                this.ActiveControl = Button1001;
+                CheckMessage checkMessage = new CheckMessage();
+                checkMessage.textBox1.Text = "スマホで確認用の画像保存フォルダが存在しません。" + Environment.NewLine + "設定でOneDrive内のフォルダーを指定してください。" + Environment.NewLine + "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine + "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
+                checkMessage.ShowDialog(this);
+                // Without the folder the capture is still saved in the program folder.
+                up_path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+            }
+            Mask_the_picture();
+            timer4.Start();
+            Memo_set();
+        }
+
+        private void set_initial()
+        {
+            update_time = "更新時間";
+            origi_reso = resolution;
+            diff = 2;
+            G_Plus_S = 0;
+            timer4.Interval = ss_timing;
+            befor_mot3 = mot_Comb3;
+            label12.Text = mot_Comb10.ToString();
+            label13.Text = "点滅回数： " + NumBlink;
+            reStart_value = main_subline[1].Substring(0, 2) + "+" + main_subline[15].Substring(0, 1) +
+                            "+" + main_subline[16].Substring(0, 1) + "+" + main_subline[17].Substring(0, 3) +
+                            "+" + main_subline[18].Substring(0, 3) + "+" + main_subline[19].Substring(0, 1) +
+                            "+" + main_subline[21].Substring(0, 1) + "+" + main_subline[34].Substring(0, 1);
+            for (int i = 0; i <= 8; i++)
+            {
+                d_Display_c[i] = "";
+            }
+        }
+
+        private void Mask_the_picture()
+        {
+            if (Mask == 0)
+            {
+                pictureBox5.SendToBack();
+                checkBox1.Checked = false;
+            }
+            else
+            {
+                pictureBox5.BringToFront();
+                checkBox1.Checked = true;
+            }
+        }
+
+        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBox1.Checked)
+            {
+                pictureBox5.BringToFront();
+            }
+            else
+            {
+                pictureBox5.SendToBack();
+            }
+        }
+
+        private void d_ControlNameSet()
+        {
+            DSPboardPic dsp = (resolution == 0) ? formDSP : formDSP1280;
+            d_ControlName[0] = dsp.Controls["textBox0"];
+            for (int i = 1; i <= 8; i++)
+            {
+                d_ControlName[i] = dsp.Controls["textBox1" + i];
+            }
+        }
+
+        private void main_textRead()
+        {
+            string appStartupPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+            string readfile = Path.Combine(appStartupPath, "configPLUS260S.ini");
+            int iCount = 1;
+            StreamReader sr = new StreamReader(readfile);
+            // Line N of the file lands in slot N; slot 0 stays null.
+            while ((main_line[iCount] = sr.ReadLine()) != null)
+            {
+                main_subline[iCount] = main_line[iCount].Substring(11);
+                iCount += 1;
+            }
+            sr.Close();
+        }
+
+        private void main_readdataSet()
+        {
+            string appStartupPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+            ST_number[3] = main_subline[15].Substring(0, 1);
+            mot_Comb3 = Int32.Parse(main_subline[17].Substring(0, 3));
+            mot_Comb7 = Int32.Parse(main_subline[5].Substring(0, 1));
+            mot_Comb8 = Int32.Parse(main_subline[6].Substring(0, 1));
+            mot_Comb9 = Int32.Parse(main_subline[21].Substring(0, 1));
+            mot_Comb10 = Int32.Parse(main_subline[24].Substring(0, 1));
+            mot_Comb28 = Int32.Parse(main_subline[35].Substring(0, 1));
+            resolution = Int32.Parse(main_subline[19].Substring(0, 1));
+            add_credit = main_subline[37].Substring(0);
+            NumBlink = Int32.Parse(main_subline[14].Substring(0, 1));
+            Mask = int.Parse(main_subline[27].Substring(0, 1));
+            ss_timing = int.Parse(main_subline[36].Substring(0, 4));
+            Form_Color = main_subline[7].Substring(0, 1);
+            bouYoTXT1 = main_subline[32].Substring(0);
+            bouYoTXT2 = main_subline[33].Substring(0);
+            sound_source = main_subline[4].Substring(0, 11);
+            up_path = main_subline[25].Substring(0);
+            // The root of drive C means "not set"; the program folder is used.
+            if (up_path == @"c:\" || up_path == @"C:\")
+            {
+                up_path = appStartupPath;
+            }
+        }
+
+        private void Memo_set()
+        {
+            mdata[1] = Int32.Parse(main_subline[28].Substring(12, 5));
+            mdata[2] = Int32.Parse(main_subline[28].Substring(23, 5));
+            mdata[3] = Int32.Parse(main_subline[28].Substring(34, 5));
+            mdata[4] = Int32.Parse(main_subline[28].Substring(45, 5));
+            mdata[5] = Int32.Parse(main_subline[28].Substring(56, 3));
+            mdata[6] = Int32.Parse(main_subline[28].Substring(65, 3));
+            mdata[7] = Int32.Parse(main_subline[28].Substring(74, 3));
+            mdata[8] = Int32.Parse(main_subline[28].Substring(83, 3));
+            mdata[9] = Int32.Parse(main_subline[28].Substring(92, 3));
+            mdata[10] = Int32.Parse(main_subline[28].Substring(101, 3));
+            fSize1 = Single.Parse(main_subline[28].Substring(110, 6));
+            mText[1] = main_subline[28].Substring(0, 6);
+            mText[2] = main_subline[28].Substring(122);
+            mText[3] = main_subline[29].Substring(0).Replace("$|", "\r\n");
+            mdata[11] = Int32.Parse(main_subline[30].Substring(12, 5));
+            mdata[12] = Int32.Parse(main_subline[30].Substring(23, 5));
+            mdata[13] = Int32.Parse(main_subline[30].Substring(34, 5));
+            mdata[14] = Int32.Parse(main_subline[30].Substring(45, 5));
+            mdata[15] = Int32.Parse(main_subline[30].Substring(56, 3));
+            mdata[16] = Int32.Parse(main_subline[30].Substring(65, 3));
+            mdata[17] = Int32.Parse(main_subline[30].Substring(74, 3));
+            mdata[18] = Int32.Parse(main_subline[30].Substring(83, 3));
+            mdata[19] = Int32.Parse(main_subline[30].Substring(92, 3));
+            mdata[20] = Int32.Parse(main_subline[30].Substring(101, 3));
+            fSize2 = Single.Parse(main_subline[30].Substring(110, 6));
+            mText[4] = main_subline[30].Substring(0, 6);
+            mText[5] = main_subline[30].Substring(122);
+            mText[6] = main_subline[31].Substring(0).Replace("$|", "\r\n");
+            // A memo that was open at the last exit is opened again.
+            if (mText[1] == "opened")
+                button1015.PerformClick();
+            if (mText[4] == "opened")
+                button1016.PerformClick();
+        }
+
+        private void Buttons_Click(object sender, EventArgs e)
+        {
+            // "button37" gives the bTN index 37.
+            int num = Int32.Parse(((Button)sender).Name.Substring(6));
+            // A press makes a waiting number picked (Gold); a press on a picked or confirmed
+            // number returns it to waiting (AliceBlue).
+            switch (bTN[num])
+            {
+                case 0:
+                    ((Control)sender).BackColor = Color.Gold;
+                    bTN[num] = 2;
+                    break;
+                case 1:
+                case 2:
+                    ((Control)sender).BackColor = Color.AliceBlue;
+                    bTN[num] = 0;
+                    break;
+            }
+            enter_blink_on();
+            diff = 1;
+        }
+
+        private void decision_btn_Flag()
+        {
+            foreach (TabPage tabPage in TabControl1.TabPages)
+            {
+                foreach (Control c in tabPage.Controls)
+                {
+                    if (c is Button && c.BackColor.Name == "Gold")
+                    {
+                        c.BackColor = Color.SpringGreen;
+                    }
+                }
+            }
+            for (int i = 1; i <= 1000; i++)
+            {
+                if (bTN[i] == 2)
+                {
+                    bTN[i] = 1;
+                }
+            }
+        }
+
+        private void d_set_max()
+        {
+            d_BF_Display_c[0] = d_Display_c[0];
+            // The scan runs down, so Break_num ends one below the lowest unfinished number: with
+            // 1 to 5 finished and 6 free it is 5.
+            Break_num = 0;
+            for (int i = 1000; i >= 1; i--)
+            {
+                if (bTN[i] == 0)
+                {
+                    Break_num = i - 1;
+                }
+            }
+            // The first digit of line 15 sets the thousands: 2 and 5 give "2005".
+            comb1 = int.Parse(ST_number[3]);
+            d_Display_c[0] = Convert.ToString(Break_num + comb1 * 1000).Trim();
+            if (Break_num % 1000 == 0 && Break_num / 1000 < 1)
+            {
+                d_Display_c[0] = "";
+            }
+        }
+
+        private void d_set_wait()
+        {
+            int i1, i2;
+            // Slots 1-8 start at the 10001 sentinel (shown blank); slot 9 catches a ninth
+            // confirmed number, which does not fit.
+            int[] w1 = new int[10];
+            for (int i8 = 1; i8 <= 8; i8++)
+            {
+                w1[i8] = 10001;
+                d_BF_Display_c[i8] = d_Display_c[i8];
+            }
+            w1[0] = 0;
+            i1 = Break_num + 1;
+            i2 = 1;
+            // Up to nine confirmed numbers after the break point, ascending.
+            while (i1 <= 1000 && i2 < 10)
+            {
+                if (bTN[i1] == 1)
+                {
+                    w1[i2] = i1;
+                    i2++;
+                }
+                i1++;
+            }
+            overNum = w1[9] + (comb1 * 1000);
+            str_overNum = Convert.ToString(overNum);
+            // With Break_num 0 and 1000 finished the whole block is done: the next block's base
+            // is shown and the list is cleared.
+            if (Break_num == 0 && bTN[1000] == 1)
+            {
+                for (int i8 = 1; i8 <= 8; i8++)
+                {
+                    w1[i8] = 10001;
+                }
+                d_Display_c[0] = Convert.ToString((comb1 + 1) * 1000).Trim();
+            }
+            if (w1[9] == 0)
+            {
+                w1[9] = 10001;
+            }
+            Array.Sort(w1);
+            if (w1[9] != 10001)
+            {
+                textBox15.Text = str_overNum + " 番から表示されません";
+                textBox15.Visible = true;
+            }
+            else
+            {
+                textBox15.Visible = false;
+            }
+            for (int i8 = 1; i8 < 9; i8++)
+            {
+                d_Display_c[i8] = Convert.ToString(w1[i8] + comb1 * 1000).Trim();
+                if (w1[i8] == 10001)
+                {
+                    d_Display_c[i8] = "";
+                }
+            }
+            subDSP_suji();
+        }
+
+        private void subDSP_moji()
+        {
+            DSPboardPic dsp = (resolution == 0) ? formDSP : formDSP1280;
+            dsp.textBox2.Text = main_subline[8];
+            dsp.textBox3.Text = main_subline[9];
+            dsp.textBox4.Text = main_subline[11];
+            dsp.textBox5.Text = main_subline[12];
+            dsp.textBox69.Text = add_credit;
+            dsp.textBox77.Text = update_time;
+            dsp.Show();
+        }
+
+        private void subDSP_suji()
+        {
+            DSPboardPic dsp = (resolution == 0) ? formDSP : formDSP1280;
+            dsp.textBox0.Text = d_Display_c[0];
+            dsp.textBox11.Text = d_Display_c[1];
+            dsp.textBox12.Text = d_Display_c[2];
+            dsp.textBox13.Text = d_Display_c[3];
+            dsp.textBox14.Text = d_Display_c[4];
+            dsp.textBox15.Text = d_Display_c[5];
+            dsp.textBox16.Text = d_Display_c[6];
+            dsp.textBox17.Text = d_Display_c[7];
+            dsp.textBox18.Text = d_Display_c[8];
+            dsp.textBox77.Text = update_time;
+            dsp.Show();
+        }
+
+        private void operat_moji()
+        {
+            button1002.Text = d_Display_c[0];
+            button1007.Text = d_Display_c[1];
+            button1008.Text = d_Display_c[2];
+            button1009.Text = d_Display_c[3];
+            button1010.Text = d_Display_c[4];
+            button1011.Text = d_Display_c[5];
+            button1012.Text = d_Display_c[6];
+            button1013.Text = d_Display_c[7];
+            button1014.Text = d_Display_c[8];
+            label14.Text = "画像： " + DSPpicName;
+            label15.Text = DSPpicSEC;
+        }
+
+        private void Batch_finished()
+        {
+            // Numbers up to line 17's count start as finished, the rest as waiting.
+            foreach (TabPage tabPage in TabControl1.TabPages)
+            {
+                foreach (Control c in tabPage.Controls)
+                {
+                    int ciNum = Int32.Parse(c.Name.Substring(6));
+                    if (c is Button)
+                    {
+                        c.BackColor = (ciNum <= mot_Comb3) ? Color.Gold : Color.AliceBlue;
+                    }
+                }
+            }
+            for (int i = 1; i <= 1000; i++)
+            {
+                bTN[i] = (i <= mot_Comb3) ? 1 : 0;
+            }
+            for (int i = 0; i <= 8; i++)
+            {
+                d_Display_c[i] = "";
+            }
+            // The call button stays still only at the start with nothing finished (diff 2).
+            if (mot_Comb3 == 0 && diff == 2)
+            {
+                enter_blink_off();
+                diff = 0;
+            }
+            else
+            {
+                enter_blink_on();
+                diff = 1;
+            }
+        }
+
+        private void PlaySound()
+        {
+            try
+            {
+                switch (sound_source)
+                {
+                    case "chime10.wav":
+                        sound_Stop();
+                        sound_Play(@"chime10.wav");
+                        break;
+                    case "chime20.wav":
+                        sound_Stop();
+                        sound_Play(@"chime20.wav");
+                        break;
+                    // The settings value is padded to 11 characters; the file name is not.
+                    case "sample .wav":
+                        sound_Stop();
+                        sound_Play(@"sample.wav");
+                        break;
+                    case "chime30.mp3":
+                        sound_Stop();
+                        sound_Play(@"chime30.mp3");
+                        break;
+                    case "chime40.mp3":
+                        sound_Stop();
+                        sound_Play(@"chime40.mp3");
+                        break;
+                }
+            }
+            catch (Exception)
+            {
+                Button1001.Focus();
+                CheckMessage checkMessage = new CheckMessage();
+                checkMessage.textBox1.Text = "チャイムを再生できません。" + Environment.NewLine + Environment.NewLine + "このチャイムの音源ファイルが壊れているか、ファイルが無い可能性があります。" + Environment.NewLine + "設定で別なチャイム音を指定するか、正常な音源ファイルをセットしてください。";
+                checkMessage.ShowDialog(this);
+            }
+        }
+
+        public void sound_Play(string fileName)
+        {
+            outputDevice = new WaveOutEvent();
+            audioFile = new AudioFileReader(fileName);
+            outputDevice.Init(audioFile);
+            outputDevice.Play();
+        }
+
+        public void sound_Stop()
+        {
+            if (outputDevice != null && outputDevice.PlaybackState != PlaybackState.Stopped)
+            {
+                try
+                {
+                    outputDevice.Stop();
+                    outputDevice.Dispose();
+                    outputDevice = null;
+                    audioFile.Dispose();
+                    audioFile = null;
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        private void enter_blink_off()
+        {
+            blin = 0;
+            timer1.Enabled = false;
+            Button1001.BackColor = Color.AliceBlue;
+        }
+
+        private void enter_blink_on()
+        {
+            blin = 1;
+            timer1.Enabled = true;
+        }
+
+        /// <summary>
+        /// Flashes the call button until a call stops it.
+        /// </summary>
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            Button1001.BackColor = (blin == 0) ? Color.HotPink : Color.AliceBlue;
+            blin = 1 - blin;
+        }
+
+        /// <summary>
+        /// Blink driver: odd counts darken the changed numbers, even counts restore the colours;
+        /// it stops on 0, so the last tick leaves the normal colours.
+        /// </summary>
+        private void timer2_Tick(object sender, EventArgs e)
+        {
+            if (BLKcounter % 2 != 0)
+            {
+                FlashPlace();
+            }
+            else
+            {
+                d_ControlName[0].ForeColor = Color.Yellow;
+                for (int i = 1; i <= 8; i++)
+                {
+                    d_ControlName[i].ForeColor = Color.White;
+                }
+            }
+            if (BLKcounter == 0)
+            {
+                timer2.Enabled = false;
+            }
+            else
+            {
+                BLKcounter--;
+            }
+        }
+
+        /// <summary>
+        /// Darkens the numbers new since the last call: slot 0 if it changed, slots 1-8 whose value
+        /// was nowhere in the previous list.
+        /// </summary>
+        private void FlashPlace()
+        {
+            if (d_Display_c[0] != d_BF_Display_c[0])
+            {
+                d_ControlName[0].ForeColor = Color.Black;
+            }
+            for (int i = 1; i <= 8; i++)
+            {
+                d_ControlName[i].ForeColor = Color.Black;
+                for (int j = 1; j <= 8; j++)
+                {
+                    if (d_Display_c[i] == d_BF_Display_c[j])
+                    {
+                        d_ControlName[i].ForeColor = Color.White;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// One-shot: one capture per Start(), after the display has repainted.
+        /// </summary>
+        private void timer4_Tick(object sender, EventArgs e)
+        {
+            timer4.Stop();
+            CaptureSelect();
+        }
+
+        private void koushinTIME()
+        {
+            // The time is shown only with phone check on and line 35 at 1; "更新時間" hides it.
+            if (mot_Comb10 == 1 && mot_Comb28 == 1)
+            {
+                update_time = " " + DateTime.Now.ToString("HH時mm分") + "に更新";
+            }
+            else
+            {
+                update_time = "更新時間";
+            }
+        }
+
+        /// <summary>
+        /// No capture with one screen; mot_Comb9 == 0 captures the second monitor, any other value
+        /// the first.
+        /// </summary>
+        private void CaptureSelect()
+        {
+            if (iCount != 1)
+            {
+                if (mot_Comb9 == 0)
+                {
+                    Secondary_Num_Capture();
+                }
+                else
+                {
+                    Primary_Num_Capture();
+                }
+            }
+        }
+
+        private void Secondary_Num_Capture()
+        {
+            Screen myScreen = Screen.AllScreens[1];
+            using (Bitmap wmgSampleScreen = new Bitmap(myScreen.Bounds.Width, myScreen.Bounds.Height))
+            {
+                using (Graphics g = Graphics.FromImage(wmgSampleScreen))
+                {
+                    g.CopyFromScreen(new Point(myScreen.Bounds.X, myScreen.Bounds.Y), new Point(0, 0), wmgSampleScreen.Size);
+                    string appDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+                    string directionPath = Path.Combine(appDir, "imgPS.jpg");
+                    string upperPath = Path.Combine(up_path, "番号案内.jpg");
+                    wmgSampleScreen.Save(directionPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    pictureBox1.ImageLocation = directionPath;
+                    if (mot_Comb10 == 1)
+                    {
+                        try
+                        {
+                            wmgSampleScreen.Save(upperPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        }
+                        catch (Exception)
+                        {
+                            Button1001.Focus();
+                            CheckMessage ds = new CheckMessage();
+                            ds.textBox1.Text = "スマホで確認用にキャプチャーした画像を保存できません。" + Environment.NewLine +
+                                               "設定でOneDrive内のフォルダーを指定してください。" + Environment.NewLine +
+                                               "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine +
+                                               "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
+                            ds.ShowDialog(this);
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Collects the pictures of the set named by picName and shows the first on the patient
+        /// display; timer3 turns to the next one every playSEC ms. The sets 10, 20 and 30 are
+        /// picName_1.jpg, picName_2.jpg ... beside the program, "imgFolder" is every .jpg in that
+        /// folder by name, and "infopic00" has none, so the picture area stays empty.
+        /// </summary>
+        private void PicSet()
+        {
+            string appDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+            timer3.Stop();
+            picFiles.Clear();
+            if (picName == "imgFolder")
+            {
+                string[] files = Directory.GetFiles(Path.Combine(appDir, "imgFolder"), "*.jpg");
+                Array.Sort(files, StringComparer.Ordinal);
+                picFiles.AddRange(files);
+            }
+            else
+            {
+                for (int i = 1; File.Exists(Path.Combine(appDir, picName + "_" + i + ".jpg")); i++)
+                {
+                    picFiles.Add(Path.Combine(appDir, picName + "_" + i + ".jpg"));
+                }
+            }
+            picNo = 0;
+            PicShow();
+            if (picFiles.Count > 1)
+            {
+                timer3.Interval = playSEC;
+                timer3.Start();
+            }
+        }
+
+        private void timer3_Tick(object sender, EventArgs e)
+        {
+            picNo = (picNo + 1) % picFiles.Count;
+            PicShow();
+        }
+
+        /// <summary>
+        /// Puts a copy of picture picNo (none when the set is empty) into the display's picture
+        /// area, so the file itself is not kept open.
+        /// </summary>
+        private void PicShow()
+        {
+            PictureBox area = (resolution == 0) ? formDSP.pictureBox1 : formDSP1280.pictureBox1;
+            Image old = area.Image;
+            area.Image = null;
+            if (picFiles.Count > 0)
+            {
+                using (Image img = Image.FromFile(picFiles[picNo]))
+                {
+                    area.Image = new Bitmap(img);
+                }
+            }
+            if (old != null)
+            {
+                old.Dispose();
+            }
+        }
+
         private void Primary_Num_Capture()
         {
             // Always captures the first entry of Screen.AllScreens, whatever screen this form is

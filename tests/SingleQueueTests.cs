@@ -1,0 +1,113 @@
+using System;
+using System.Linq;
+using System.Drawing;
+using System.Windows.Forms;
+using TalnoNia;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The single-queue consoles (待ち番型, 追加型) and their patient display DSPboard1366.
+    /// </summary>
+    public class SingleQueueTests : IDisposable
+    {
+        public void Dispose()
+        {
+            Harness.Reset();
+        }
+
+        private static Form Open(string type)
+        {
+            Harness.Config((1, type));
+            Form board = type == "01追加型" ? (Form)new addOperationBoard() : new OperationBoard1366();
+            board.Show();
+            Harness.Pump(200);
+            return board;
+        }
+
+        private static string Call(Form board, params int[] picks)
+        {
+            foreach (int n in picks)
+            {
+                Harness.Find<Button>(board, "button" + n).PerformClick();
+            }
+            return Harness.Console(() => Harness.Find<Button>(board, "Button1001").PerformClick());
+        }
+
+        private static string[] Shown(DSPboard1366 dsp)
+        {
+            return new[] { dsp.textBox0.Text, dsp.textBox11.Text, dsp.textBox12.Text, dsp.textBox13.Text, dsp.textBox14.Text };
+        }
+
+        /// <summary>
+        /// 3 and 5 called: 待ち番型 shows the highest called number 5 and 1, 2, 4 still waiting;
+        /// 1, 2 and 4 called: 追加型 shows 2 (all done up to it) and 4.
+        /// </summary>
+        [Theory]
+        [InlineData("01待ち番型", new[] { 3, 5 }, "5", "1", "2", "4")]
+        [InlineData("01追加型", new[] { 1, 2, 4 }, "2", "4", "", "")]
+        public void PickAndCall_ShowsNumbers_Blinks_AndChimes(string type, int[] picks, string now, string w1, string w2, string w3)
+        {
+            Form board = Open(type);
+            DSPboard1366 dsp = Harness.Get<DSPboard1366>(board, "formDSP");
+            Harness.Find<Button>(board, "button" + picks[0]).PerformClick();
+            Assert.True(Harness.Get<Timer>(board, "timer1").Enabled);
+
+            string played = Call(board, new ArraySegment<int>(picks, 1, picks.Length - 1).ToArray());
+
+            Assert.Contains("sample.wav", played);
+            Assert.False(Harness.Get<Timer>(board, "timer1").Enabled);
+            Assert.True(dsp.Visible);
+            Assert.Equal(new[] { now, w1, w2, w3, "" }, Shown(dsp));
+            Assert.Equal(new[] { now, w1, w2, w3 }, new[] { "button1002", "button1007", "button1008", "button1009" }
+                .Select(n => Harness.Find<Button>(board, n).Text).ToArray());
+
+            // Second tick of the blink: the changed numbers go dark, an empty slot does not.
+            Timer blink = Harness.Get<Timer>(board, "timer2");
+            Assert.True(blink.Enabled);
+            blink.Stop();
+            Harness.Call(board, "timer2_Tick", null, EventArgs.Empty);
+            Harness.Call(board, "timer2_Tick", null, EventArgs.Empty);
+            Assert.Equal(Color.Black, dsp.textBox0.ForeColor);
+            Assert.Equal(Color.Black, dsp.textBox11.ForeColor);
+            Assert.Equal(Color.White, dsp.textBox14.ForeColor);
+
+            // A call with nothing changed neither chimes nor blinks.
+            Assert.Equal("", Call(board));
+            Assert.False(blink.Enabled);
+            Assert.Equal(now, dsp.textBox0.Text);
+        }
+
+        [Fact]
+        public void WaitingType_MoreThanEightWaiting_ShowsTheHighestEight_AndTheNotice()
+        {
+            Form board = Open("01待ち番型");
+            DSPboard1366 dsp = Harness.Get<DSPboard1366>(board, "formDSP");
+
+            Call(board, 10);
+
+            Assert.Equal(new[] { "10", "2", "3", "4", "5" }, Shown(dsp));
+            Assert.Equal("9", dsp.textBox18.Text);
+            TextBox notice = Harness.Find<TextBox>(board, "textBox15");
+            Assert.True(notice.Visible);
+            Assert.Equal("1以下の待ち番号は表示されません", notice.Text);
+
+            Call(board, 1);
+            Assert.False(notice.Visible);
+        }
+
+        [Fact]
+        public void AdditionType_FillingTheGap_MovesTheDoneUpToNumber()
+        {
+            Form board = Open("01追加型");
+            DSPboard1366 dsp = Harness.Get<DSPboard1366>(board, "formDSP");
+
+            Call(board, 1, 2, 4, 6);
+            Assert.Equal(new[] { "2", "4", "6", "", "" }, Shown(dsp));
+
+            Call(board, 3);
+            Assert.Equal(new[] { "4", "6", "", "", "" }, Shown(dsp));
+        }
+    }
+}
