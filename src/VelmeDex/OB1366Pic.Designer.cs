@@ -174,8 +174,7 @@ namespace VelmeDex
             this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
             this.timer3.Tick += new System.EventHandler(this.timer3_Tick);
             this.timer4.Tick += new System.EventHandler(this.timer4_Tick);
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(1340, 496);
             this.Name = "OB1366Pic";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
