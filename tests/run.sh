@@ -8,10 +8,11 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! fc-list
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth fonts-ipafont >/dev/null
 fi
 dotnet build tests/Tests.csproj -nologo -v q
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 cd tests/bin/Debug/net48
 set +e
 MONO_IOMAP=all xvfb-run -a -s "+xinerama -screen 0 1366x768x24 -screen 1 1366x768x24" \
-    mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe Tests.dll -parallel none -noshadow 2>&1 | tee ../../../../tests.log
+    mono "$packages"xunit.runner.console/2.9.3/tools/net48/xunit.console.exe Tests.dll -parallel none -noshadow 2>&1 | tee ../../../../tests.log
 set -e
 # The runner's summary reads "Total: N, Errors: N, Failed: N, Skipped: N".
 summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' ../../../../tests.log | tail -1)
