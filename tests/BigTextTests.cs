@@ -20,20 +20,7 @@ namespace Tests
 
         private static Form Open(params (int line, string value)[] more)
         {
-            Harness.Config(new[] { (1, "01待ち番型大きい文字") }.Concat(more).ToArray());
-            Form board = new OBoard1366B1S3();
-            board.Show();
-            Harness.Pump(200);
-            return board;
-        }
-
-        private static string Call(Form board, params int[] picks)
-        {
-            foreach (int n in picks)
-            {
-                Harness.Find<Button>(board, "button" + n).PerformClick();
-            }
-            return Harness.Console(() => Harness.Find<Button>(board, "Button1001").PerformClick());
+            return Harness.Open<OBoard1366B1S3>(new[] { (1, "01待ち番型大きい文字") }.Concat(more).ToArray());
         }
 
         private static string[] Shown(DSPboardM2 dsp)
@@ -62,7 +49,7 @@ namespace Tests
             Harness.Find<Button>(board, "button2").PerformClick();
             Assert.True(Harness.Get<Timer>(board, "timer1").Enabled);
 
-            string played = Call(board, 5);
+            string played = Harness.Call(board, 5);
 
             Assert.Contains("sample.wav", played);
             Assert.False(Harness.Get<Timer>(board, "timer1").Enabled);
@@ -74,14 +61,14 @@ namespace Tests
             Assert.Equal(Color.Black, dsp.textBox0.ForeColor);
             Assert.Equal(Color.Black, dsp.textBox3.ForeColor);
 
-            Call(board, 7);
+            Harness.Call(board, 7);
             Assert.Equal(new[] { "7", "3", "4", "6" }, Shown(dsp));
             BlinkToDark(board);
             Assert.Equal(new[] { Color.Black, Color.White, Color.White, Color.Black },
                 new[] { dsp.textBox0, dsp.textBox1, dsp.textBox2, dsp.textBox3 }.Select(t => t.ForeColor).ToArray());
 
             // A call with nothing changed neither chimes nor blinks.
-            Assert.Equal("", Call(board));
+            Assert.Equal("", Harness.Call(board));
             Assert.False(Harness.Get<Timer>(board, "timer2").Enabled);
         }
 
@@ -96,11 +83,11 @@ namespace Tests
             DSPboardM2 dsp = Harness.Get<DSPboardM2>(board, "formDSP");
             TextBox notice = Harness.Find<TextBox>(board, "textBox15");
 
-            Call(board, 4);
+            Harness.Call(board, 4);
             Assert.Equal(new[] { "2004", "2001", "2002", "2003" }, Shown(dsp));
             Assert.False(notice.Visible);
 
-            Call(board, 6);
+            Harness.Call(board, 6);
             Assert.Equal(new[] { "2006", "2002", "2003", "2005" }, Shown(dsp));
             Assert.True(notice.Visible);
             Assert.Equal("2001以下の待ち番号は表示されません", notice.Text);

@@ -32,6 +32,33 @@ namespace Tests
             File.WriteAllLines(Path.Combine(AppBase, "configPLUS260S.ini"), lines, Encoding.UTF8);
         }
 
+        /// <summary>
+        /// Writes the settings file and shows the console as the start does, with its display.
+        /// </summary>
+        public static T Open<T>(params (int line, string value)[] settings) where T : Form, new()
+        {
+            Config(settings);
+            T board = new T();
+            board.Show();
+            Pump(300);
+            return board;
+        }
+
+        /// <summary>
+        /// Picks the numbers and presses the console's call button (確定 on the two-queue ones);
+        /// returns what was played.
+        /// </summary>
+        public static string Call(Form board, params int[] picks)
+        {
+            foreach (int n in picks)
+            {
+                Find<Button>(board, "button" + n).PerformClick();
+            }
+            Control[] confirm = board.Controls.Find("Button3001", true);
+            Button call = confirm.Length > 0 ? (Button)confirm[0] : Find<Button>(board, "Button1001");
+            return Console(() => call.PerformClick());
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             MethodInfo info = target.GetType().GetMethods(All).First(m => m.Name == method && m.GetParameters().Length == args.Length);
@@ -49,19 +76,6 @@ namespace Tests
         {
             FieldInfo field = target.GetType().GetField(member, All);
             return (T)(field != null ? field.GetValue(target) : target.GetType().GetProperty(member, All).GetValue(target));
-        }
-
-        public static void Set(object target, string member, object value)
-        {
-            FieldInfo field = target.GetType().GetField(member, All);
-            if (field != null)
-            {
-                field.SetValue(target, value);
-            }
-            else
-            {
-                target.GetType().GetProperty(member, All).SetValue(target, value);
-            }
         }
 
         public static T Find<T>(Control parent, string name) where T : Control

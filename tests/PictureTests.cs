@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using KenKenTyu200M102B;
 using TalnoNia;
@@ -27,12 +28,10 @@ namespace Tests
             }
         }
 
-        private static Form Open(string type)
+        private static Form Open(string type, params (int line, string value)[] settings)
         {
-            Form board = type.EndsWith("追加型Picture") ? (Form)new addOB1366Pic() : new OB1366Pic();
-            board.Show();
-            Harness.Pump(300);
-            return board;
+            settings = new[] { (1, type) }.Concat(settings).ToArray();
+            return type.EndsWith("追加型Picture") ? (Form)Harness.Open<addOB1366Pic>(settings) : Harness.Open<OB1366Pic>(settings);
         }
 
         private static bool PumpUntil(Func<bool> done, int ms)
@@ -59,16 +58,12 @@ namespace Tests
         [InlineData("01追加型Picture", new[] { 1, 2, 4 }, "2", "4", "", "")]
         public void PickAndCall_ShowsNumbers_Blinks_AndChimes(string type, int[] picks, string now, string w1, string w2, string w3)
         {
-            Harness.Config((1, type));
             Form board = Open(type);
             DSPboardPic dsp = Harness.Get<DSPboardPic>(board, "formDSP");
-            foreach (int n in picks)
-            {
-                Harness.Find<Button>(board, "button" + n).PerformClick();
-            }
+            Harness.Find<Button>(board, "button" + picks[0]).PerformClick();
             Assert.True(Harness.Get<Timer>(board, "timer1").Enabled);
 
-            string played = Harness.Console(() => Harness.Find<Button>(board, "Button1001").PerformClick());
+            string played = Harness.Call(board, picks.Skip(1).ToArray());
 
             Assert.Contains("sample.wav", played);
             Assert.False(Harness.Get<Timer>(board, "timer1").Enabled);
@@ -106,8 +101,7 @@ namespace Tests
                     bmp.Save(Path.Combine(ImgFolder, pic.Item1), ImageFormat.Jpeg);
                 }
             }
-            Harness.Config((1, type), (5, "0"), (6, "4"));
-            Form board = Open(type);
+            Form board = Open(type, (5, "0"), (6, "4"));
             DSPboardPic dsp = Harness.Get<DSPboardPic>(board, "formDSP");
 
             Assert.True(Pixel(dsp.pictureBox1).R > 200 && Pixel(dsp.pictureBox1).B < 60);

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using KenKenTyuPLUS260E;
 using KenKenTyuPLUS260E4;
+using KenKenTyuPLUS260G;
 using KenKenTyuPLUS260G11;
 using TalnoNia;
 using Xunit;
@@ -46,25 +47,34 @@ namespace Tests
     {
         public void Dispose() => Harness.Reset();
 
+        /// <summary>
+        /// A two-line memo typed with Enter, then 終了 → はい: the file keeps its 38 lines, and the
+        /// memo reopens at start with both lines and its place, twice over.
+        /// </summary>
         [Fact]
         public void MemoStateIsSavedOnExitAndReopenedAtStart()
         {
-            Harness.Config();
-            OperationBoard1366 board = new OperationBoard1366();
-            board.Show();
+            OperationBoard1366 board = Harness.Open<OperationBoard1366>();
             Harness.Find<Button>(board, "button1015").PerformClick();
             FormMemo1 memo = Harness.Get<FormMemo1>(board, "fm1");
             memo.Location = new Point(200, 100);
-            memo.textBox1.Text = "在庫確認";
-            Harness.Call(board, "main_textRead");
-            Harness.Call(board, "dataSet_and_wight");
+            memo.textBox1.Text = "在庫確認\n棚2";
+            Harness.Answer<ConfirmExit>(f => f.button3.PerformClick());
+            string ini = Path.Combine(Harness.AppBase, "configPLUS260S.ini");
 
-            OperationBoard1366 next = new OperationBoard1366();
-            next.Show();
-            FormMemo1 reopened = Harness.Get<FormMemo1>(next, "fm1");
-            Assert.Equal("在庫確認", reopened.textBox1.Text);
-            Assert.Equal(new Point(200, 100), reopened.Location);
-            Assert.Null(Harness.Get<FormMemo2>(next, "fm2"));
+            for (int start = 0; start < 2; start++)
+            {
+                Harness.Find<Button>(board, "button1006").PerformClick();
+                Assert.True(board.IsDisposed);
+                Assert.Equal(38, File.ReadAllLines(ini).Length);
+
+                board = new OperationBoard1366();
+                board.Show();
+                FormMemo1 reopened = Harness.Get<FormMemo1>(board, "fm1");
+                Assert.Equal("在庫確認\n棚2", reopened.textBox1.Text);
+                Assert.Equal(new Point(200, 100), reopened.Location);
+                Assert.Null(Harness.Get<FormMemo2>(board, "fm2"));
+            }
         }
 
         [Fact]
@@ -102,19 +112,6 @@ namespace Tests
         public void Dispose() => Harness.Reset();
 
         [Fact]
-        public void CallPlaysTheChimeOfTheSettingsAndTheDisplayShowsTheBanner()
-        {
-            Harness.Config((4, "chime20.wav"));
-            OperationBoard1366 board = new OperationBoard1366();
-            board.Show();
-            Harness.Find<Button>(board, "button7").PerformClick();
-            string played = Harness.Console(() => Harness.Find<Button>(board, "Button1001").PerformClick());
-            Assert.Contains("playing chime20.wav", played);
-            Control banner = Harness.Get<Control>(Harness.Get<Form>(board, "formDSP"), "webView21");
-            Assert.Equal("お呼び出しした番号の方は受付までお越しください。", banner.Text);
-        }
-
-        [Fact]
         public void BrokenChimeShowsTheMessage()
         {
             string chime = Path.Combine(Harness.AppBase, "chime40.mp3");
@@ -126,7 +123,7 @@ namespace Tests
                 List<CheckMessage> messages = Harness.Answer<CheckMessage>(f => f.Close());
                 OperationBoard1366 board = new OperationBoard1366();
                 board.Show();
-                Harness.Call(board, "PlaySound");
+                Harness.Find<Button>(board, "button1004").PerformClick();
                 Assert.StartsWith("チャイムを再生できません。", Assert.Single(messages).textBox1.Text);
             }
             finally

@@ -19,20 +19,7 @@ namespace Tests
 
         private static Form Open(string type)
         {
-            Harness.Config((1, type));
-            Form board = type == "01追加型" ? (Form)new addOperationBoard() : new OperationBoard1366();
-            board.Show();
-            Harness.Pump(200);
-            return board;
-        }
-
-        private static string Call(Form board, params int[] picks)
-        {
-            foreach (int n in picks)
-            {
-                Harness.Find<Button>(board, "button" + n).PerformClick();
-            }
-            return Harness.Console(() => Harness.Find<Button>(board, "Button1001").PerformClick());
+            return type == "01追加型" ? (Form)Harness.Open<addOperationBoard>((1, type)) : Harness.Open<OperationBoard1366>((1, type));
         }
 
         private static string[] Shown(DSPboard1366 dsp)
@@ -54,11 +41,12 @@ namespace Tests
             Harness.Find<Button>(board, "button" + picks[0]).PerformClick();
             Assert.True(Harness.Get<Timer>(board, "timer1").Enabled);
 
-            string played = Call(board, new ArraySegment<int>(picks, 1, picks.Length - 1).ToArray());
+            string played = Harness.Call(board, new ArraySegment<int>(picks, 1, picks.Length - 1).ToArray());
 
             Assert.Contains("sample.wav", played);
             Assert.False(Harness.Get<Timer>(board, "timer1").Enabled);
             Assert.True(dsp.Visible);
+            Assert.Equal("お呼び出しした番号の方は受付までお越しください。", dsp.webView21.Text);
             Assert.Equal(new[] { now, w1, w2, w3, "" }, Shown(dsp));
             Assert.Equal(new[] { now, w1, w2, w3 }, new[] { "button1002", "button1007", "button1008", "button1009" }
                 .Select(n => Harness.Find<Button>(board, n).Text).ToArray());
@@ -74,7 +62,7 @@ namespace Tests
             Assert.Equal(Color.White, dsp.textBox14.ForeColor);
 
             // A call with nothing changed neither chimes nor blinks.
-            Assert.Equal("", Call(board));
+            Assert.Equal("", Harness.Call(board));
             Assert.False(blink.Enabled);
             Assert.Equal(now, dsp.textBox0.Text);
         }
@@ -85,7 +73,7 @@ namespace Tests
             Form board = Open("01待ち番型");
             DSPboard1366 dsp = Harness.Get<DSPboard1366>(board, "formDSP");
 
-            Call(board, 10);
+            Harness.Call(board, 10);
 
             Assert.Equal(new[] { "10", "2", "3", "4", "5" }, Shown(dsp));
             Assert.Equal("9", dsp.textBox18.Text);
@@ -93,8 +81,22 @@ namespace Tests
             Assert.True(notice.Visible);
             Assert.Equal("1以下の待ち番号は表示されません", notice.Text);
 
-            Call(board, 1);
+            Harness.Call(board, 1);
             Assert.False(notice.Visible);
+        }
+
+        /// <summary>
+        /// 読み上げ文をコピー puts the called number and the waiting ones into lines 32 and 33's texts.
+        /// </summary>
+        [Fact]
+        public void ReadAloudCopy_PutsTheNumbersIntoTheTemplates()
+        {
+            Form board = Open("01待ち番型");
+            Harness.Call(board, 3, 5, 7);
+
+            Harness.Find<Button>(board, "button1017").PerformClick();
+
+            Assert.Equal("7番の方、お薬ができました。1番、2番、4番、6番、の方は、しばらくお待ちください。", Clipboard.GetText());
         }
 
         [Fact]
@@ -103,10 +105,10 @@ namespace Tests
             Form board = Open("01追加型");
             DSPboard1366 dsp = Harness.Get<DSPboard1366>(board, "formDSP");
 
-            Call(board, 1, 2, 4, 6);
+            Harness.Call(board, 1, 2, 4, 6);
             Assert.Equal(new[] { "2", "4", "6", "", "" }, Shown(dsp));
 
-            Call(board, 3);
+            Harness.Call(board, 3);
             Assert.Equal(new[] { "4", "6", "", "", "" }, Shown(dsp));
         }
     }

@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using KenKenTyu200;
 using KenKenTyu200M102B;
+using KenKenTyuPLUS260E4;
 using KenKenTyuPLUS260G;
 using KenKenTyuPLUS260G11;
 using TalnoNia;
@@ -25,20 +26,8 @@ namespace Tests
 
         private static Form Open(string type, params (int line, string value)[] settings)
         {
-            Harness.Config(new[] { (1, type) }.Concat(settings).ToArray());
-            Form board = type == "01追加型2系統" ? (Form)new addTwOB() : new TwOperationBoard();
-            board.Show();
-            Harness.Pump(200);
-            return board;
-        }
-
-        private static string Call(Form board, params int[] picks)
-        {
-            foreach (int n in picks)
-            {
-                Harness.Find<Button>(board, "button" + n).PerformClick();
-            }
-            return Harness.Console(() => Harness.Find<Button>(board, "Button3001").PerformClick());
+            settings = new[] { (1, type) }.Concat(settings).ToArray();
+            return type == "01追加型2系統" ? (Form)Harness.Open<addTwOB>(settings) : Harness.Open<TwOperationBoard>(settings);
         }
 
         private static string[] Row(DSPboardC dsp, int row)
@@ -72,7 +61,7 @@ namespace Tests
             Harness.Find<Button>(board, "button" + upper[0]).PerformClick();
             Assert.True(Harness.Get<Timer>(board, "timer1").Enabled);
 
-            string played = Call(board, upper.Skip(1).Concat(lower).ToArray());
+            string played = Harness.Call(board, upper.Skip(1).Concat(lower).ToArray());
 
             Assert.Single(Regex.Matches(played, "playing sample.wav"));
             Assert.False(Harness.Get<Timer>(board, "timer1").Enabled);
@@ -103,14 +92,14 @@ namespace Tests
             again.PerformClick();
             again.PerformClick();
             Assert.Equal(Color.AliceBlue, again.BackColor);
-            Assert.Equal("", Call(board));
+            Assert.Equal("", Harness.Call(board));
             Assert.False(blink.Enabled);
             Assert.Equal(Expect(top), Row(dsp, 0));
         }
 
         /// <summary>
         /// 待ち番型 shows the eight highest waiting numbers below the called one, with the queue's
-        /// thousands digit; a ninth waiting number raises the notice, on either queue.
+        /// thousands digit, whole; a ninth waiting number raises the notice, on either queue.
         /// </summary>
         [Fact]
         public void WaitingList_ShowsEightBelowHighest_AndOverflowNotice()
@@ -120,17 +109,19 @@ namespace Tests
             TextBox upperNotice = Harness.Find<TextBox>(board, "textBox15");
             TextBox lowerNotice = Harness.Find<TextBox>(board, "textBox16");
 
-            Call(board, 12, 1012);
+            Harness.Call(board, 12, 1012);
 
             Assert.Equal(new[] { "2012", "2004", "2005", "2006", "2007", "2008", "2009", "2010", "2011" }, Row(dsp, 0));
             Assert.Equal(new[] { "12", "4", "5", "6", "7", "8", "9", "10", "11" }, Row(dsp, 1));
+            // The four digits show whole: each box is wide enough for them at its font.
+            Assert.All(new[] { dsp.textBox0, dsp.textBox11 }, box => Assert.InRange(TextRenderer.MeasureText(box.Text, box.Font).Width, 1, box.Width));
             Assert.True(upperNotice.Visible);
             Assert.Equal("2003以下の待ち番号は表示されません", upperNotice.Text);
             Assert.True(lowerNotice.Visible);
             Assert.Equal("3以下の待ち番号は表示されません", lowerNotice.Text);
 
             // 1-3 called as well: exactly eight wait, so the upper notice goes.
-            Call(board, 1, 2, 3);
+            Harness.Call(board, 1, 2, 3);
             Assert.Equal("2004", dsp.textBox11.Text);
             Assert.False(upperNotice.Visible);
             Assert.True(lowerNotice.Visible);
@@ -147,14 +138,14 @@ namespace Tests
             DSPboardC dsp = Harness.Get<DSPboardC>(board, "formDSP");
             TextBox notice = Harness.Find<TextBox>(board, "textBox15");
 
-            Call(board, 1, 2, 3, 5, 6);
+            Harness.Call(board, 1, 2, 3, 5, 6);
             Assert.Equal(Expect("3", "5", "6"), Row(dsp, 0));
 
-            Call(board, 4);
+            Harness.Call(board, 4);
             Assert.Equal(Expect("6"), Row(dsp, 0));
             Assert.False(notice.Visible);
 
-            Call(board, 8, 9, 10, 11, 12, 13, 14, 15, 16);
+            Harness.Call(board, 8, 9, 10, 11, 12, 13, 14, 15, 16);
             Assert.Equal(new[] { "6", "8", "9", "10", "11", "12", "13", "14", "15" }, Row(dsp, 0));
             Assert.True(notice.Visible);
             Assert.Equal("16 番から表示されません", notice.Text);
@@ -169,7 +160,7 @@ namespace Tests
         {
             Form board = Open("01待ち番型2系統");
             DSPboardC dsp = Harness.Get<DSPboardC>(board, "formDSP");
-            Call(board, 3, 1002);
+            Harness.Call(board, 3, 1002);
             Harness.Answer<ConfirmExit>(f => f.button3.PerformClick());
 
             Harness.Find<Button>(board, "button3020").PerformClick();
@@ -229,16 +220,17 @@ namespace Tests
             File.Delete(shared);
             File.Delete(local);
 
-            Call(board, 3);
+            Harness.Call(board, 3);
             Harness.Pump(400);
 
             Assert.True(File.Exists(local));
             Assert.True(File.Exists(shared));
             Assert.Equal(local, Harness.Find<PictureBox>(board, "pictureBox1").ImageLocation);
 
+            // The folder goes away while the console runs.
             var messages = Harness.Answer<CheckMessage>(f => f.Close());
-            Harness.Set(board, "up_path", "/proc");
-            Call(board, 5);
+            Directory.Delete(folder, true);
+            Harness.Call(board, 5);
             Harness.Pump(400);
             Assert.Single(messages);
             Assert.Contains("保存できません", messages[0].textBox1.Text);
@@ -263,20 +255,26 @@ namespace Tests
         }
 
         /// <summary>
-        /// Exit, confirmed, saves the open memo 1 into the settings file and closes the console.
+        /// Exit, confirmed, saves the open two-line memo 1 into the settings file, which keeps its
+        /// 38 lines, and closes the console; the next start reopens the memo with both lines.
         /// </summary>
         [Fact]
         public void Exit_SavesOpenMemo_AndCloses()
         {
             Form board = Open("01待ち番型2系統");
             Harness.Find<Button>(board, "button2004").PerformClick();
-            Assert.True(Harness.Get<Form>(board, "fm1").Visible);
+            Harness.Get<FormMemo1>(board, "fm1").textBox1.Text = "在庫確認\n棚2";
             Harness.Answer<ConfirmExit>(f => f.button3.PerformClick());
 
             Harness.Find<Button>(board, "Button3005").PerformClick();
 
             Assert.True(board.IsDisposed);
-            Assert.StartsWith("Memo1_Conf:opened", File.ReadAllLines(Path.Combine(Harness.AppBase, "configPLUS260S.ini"))[27]);
+            string[] lines = File.ReadAllLines(Path.Combine(Harness.AppBase, "configPLUS260S.ini"));
+            Assert.Equal(38, lines.Length);
+            Assert.StartsWith("Memo1_Conf:opened", lines[27]);
+            board = new TwOperationBoard();
+            board.Show();
+            Assert.Equal(new[] { "在庫確認", "棚2" }, Harness.Get<FormMemo1>(board, "fm1").textBox1.Lines);
         }
     }
 }

@@ -496,7 +496,7 @@ namespace KenKenTyu200
                 string m1_text = this.fm1.textBox1.Text;
                 // Line breaks become "$|" so the text stays on one line of the settings file,
                 // which is written one record per line.
-                m1_text = m1_text.Replace("\r\n", "$|");
+                m1_text = m1_text.Replace("\r\n", "$|").Replace("\n", "$|");
 
                 // Record layout: fixed-width fields separated by "*" with 4-letter keys. Positions
                 // and sizes use 5 characters, colour channels 3, and size 6 (two decimals, such as
@@ -592,7 +592,7 @@ namespace KenKenTyu200
 
                 // 文章を変更しておく
                 string m2_text = this.fm2.textBox1.Text;
-                m2_text = m2_text.Replace("\r\n", "$|");
+                m2_text = m2_text.Replace("\r\n", "$|").Replace("\n", "$|");
 
                 this.main_line[30] = "Memo2_Conf:opened" +
                                      "*PosX:" + Xpos2.PadRight(5, ' ') +

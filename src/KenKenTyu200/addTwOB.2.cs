@@ -517,7 +517,7 @@ namespace KenKenTyu200
                 string saveTxtText = fm1.textBox1.Text;
 
                 // Line breaks become "$|" so the memo text stays on a single config line.
-                saveTxtText = saveTxtText.Replace("\r\n", "$|");
+                saveTxtText = saveTxtText.Replace("\r\n", "$|").Replace("\n", "$|");
 
                 // Field order and pad widths are fixed: 5 for position and size, 3 for each colour
                 // channel, and 6 for the font size, formatted with two decimals such as "16.00 ".
@@ -601,7 +601,7 @@ namespace KenKenTyu200
 
                 string saveTxtText = fm2.textBox1.Text;
 
-                saveTxtText = saveTxtText.Replace("\r\n", "$|");
+                saveTxtText = saveTxtText.Replace("\r\n", "$|").Replace("\n", "$|");
 
                 main_line[30] = "Memo2_Conf:opened*PosX:" + x.PadRight(5, ' ') + "*PosY:" + y.PadRight(5, ' ') + "*Widt:" + W.PadRight(5, ' ') + "*Heig:" + H.PadRight(5, ' ') + "*tBcR:" + redBackText.PadRight(3, ' ') + "*tBcG:" + GreenBackText.PadRight(3, ' ') + "*tBcB:" + BlueBackText.PadRight(3, ' ') + "*tFcR:" + redForeText.PadRight(3, ' ') + "*tFcG:" + GreenForeText.PadRight(3, ' ') + "*tFcB:" + BlueForeText.PadRight(3, ' ') + "*Size:" + saveFsize.PadRight(6, ' ') + "*Name:" + saveFName;
                 main_line[31] = "Memo2_Text:" + saveTxtText;

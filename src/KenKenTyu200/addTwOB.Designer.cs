@@ -19,6 +19,24 @@ namespace KenKenTyu200
 
         #region Windows Form Designer generated code
 
+        private System.Windows.Forms.Button NewButton(string name, string text, int x, int y, int w, int h, float size, System.EventHandler click)
+        {
+            System.Windows.Forms.Button b = new System.Windows.Forms.Button();
+            b.BackColor = System.Drawing.Color.AliceBlue;
+            b.Font = new System.Drawing.Font("MS UI Gothic", size, System.Drawing.FontStyle.Bold);
+            b.Location = new System.Drawing.Point(x, y);
+            b.Name = name;
+            b.Size = new System.Drawing.Size(w, h);
+            b.Text = text;
+            b.UseVisualStyleBackColor = false;
+            if (click != null)
+            {
+                b.Click += click;
+            }
+            this.Controls.Add(b);
+            return b;
+        }
+
         /// <summary>
         /// Each TabControl holds ten pages of 100 number buttons (buttonN, Text N) and nothing
         /// else, because Batch_finished_A/B parse a number from every control name there. Controls
@@ -49,22 +67,6 @@ namespace KenKenTyu200
             this.button2206 = new System.Windows.Forms.Button();
             this.button2207 = new System.Windows.Forms.Button();
             this.button2208 = new System.Windows.Forms.Button();
-            this.Button3001 = new System.Windows.Forms.Button();
-            this.Button3002 = new System.Windows.Forms.Button();
-            this.Button3003 = new System.Windows.Forms.Button();
-            this.button4003 = new System.Windows.Forms.Button();
-            this.button3203 = new System.Windows.Forms.Button();
-            this.button4004 = new System.Windows.Forms.Button();
-            this.Button3004 = new System.Windows.Forms.Button();
-            this.Button3005 = new System.Windows.Forms.Button();
-            this.button3017 = new System.Windows.Forms.Button();
-            this.button3018 = new System.Windows.Forms.Button();
-            this.button4017 = new System.Windows.Forms.Button();
-            this.button4018 = new System.Windows.Forms.Button();
-            this.button3020 = new System.Windows.Forms.Button();
-            this.button4020 = new System.Windows.Forms.Button();
-            this.button2005 = new System.Windows.Forms.Button();
-            this.button2004 = new System.Windows.Forms.Button();
             this.label8 = new System.Windows.Forms.Label();
             this.label22 = new System.Windows.Forms.Label();
             this.label23 = new System.Windows.Forms.Label();
@@ -160,32 +162,44 @@ namespace KenKenTyu200
             this.textBox10.Text = "確定ボタンを押してください";
             this.textBox66.TextChanged += new System.EventHandler(this.textBox66_TextChanged);
             // 
-            // command buttons: text, place (x, y, width, height), handler
+            // command buttons: NewButton adds each to the form, after the controls above
             // 
-            System.Windows.Forms.Button[] commands = { this.Button3001, this.button4003, this.Button3003, this.button4004, this.button3203, this.button3017, this.button3018,
-                this.button4017, this.button4018, this.button3020, this.button4020, this.Button3002, this.Button3004, this.button2005, this.button2004, this.Button3005 };
-            string[] commandNames = { "Button3001", "button4003", "Button3003", "button4004", "button3203", "button3017", "button3018",
-                "button4017", "button4018", "button3020", "button4020", "Button3002", "Button3004", "button2005", "button2004", "Button3005" };
-            string[] commandTexts = { "確定", "上段 待ち時間を設定", "待ち時間", "下段 待ち時間を設定", "待ち時間", "上段 読み上げ文をコピー", "上段 読み上げ文を再コピー",
-                "下段 読み上げ文をコピー", "下段 読み上げ文を再コピー", "上段クリア", "下段クリア", "チャイム", "設定", "メモ1", "メモ2", "終了" };
-            int[,] commandPlaces = { { 1110, 30, 235, 88 }, { 915, 154, 150, 40 }, { 915, 154, 150, 40 }, { 915, 501, 150, 40 }, { 915, 501, 150, 40 },
-                { 575, 154, 200, 40 }, { 575, 154, 200, 40 }, { 575, 501, 200, 40 }, { 575, 501, 200, 40 }, { 785, 154, 120, 40 }, { 785, 501, 120, 40 },
-                { 1230, 154, 115, 40 }, { 1230, 210, 115, 40 }, { 1230, 260, 115, 35 }, { 1230, 300, 115, 35 }, { 1230, 640, 115, 45 } };
-            System.EventHandler[] commandClicks = { this.Button3001_Click, this.button4003_Click, this.Button3003_Click, this.button4004_Click, this.button3203_Click_1,
-                this.button3017_Click, this.button3018_Click, this.button4017_Click, this.button4018_Click, this.button3020_Click, this.button4020_Click,
-                this.Button3002_Click, this.Button3004_Click_1, this.button2005_Click, this.button2004_Click, this.Button3005_Click };
-            for (int c = 0; c < commands.Length; c++)
-            {
-                commands[c].BackColor = System.Drawing.Color.AliceBlue;
-                commands[c].Font = new System.Drawing.Font("MS UI Gothic", c == 0 ? 24F : 11F, System.Drawing.FontStyle.Bold);
-                commands[c].Location = new System.Drawing.Point(commandPlaces[c, 0], commandPlaces[c, 1]);
-                commands[c].Name = commandNames[c];
-                commands[c].Size = new System.Drawing.Size(commandPlaces[c, 2], commandPlaces[c, 3]);
-                commands[c].TabIndex = c;
-                commands[c].Text = commandTexts[c];
-                commands[c].UseVisualStyleBackColor = false;
-                commands[c].Click += commandClicks[c];
-            }
+            this.Controls.Add(this.TabControl1);
+            this.Controls.Add(this.TabControl2);
+            this.Controls.AddRange(mirror);
+            this.Controls.AddRange(boxes);
+            this.Button3001 = NewButton("Button3001", "確定", 1110, 30, 235, 88, 24F, new System.EventHandler(this.Button3001_Click));
+            this.Button3001.TabIndex = 0;
+            this.button4003 = NewButton("button4003", "上段 待ち時間を設定", 915, 154, 150, 40, 11F, new System.EventHandler(this.button4003_Click));
+            this.button4003.TabIndex = 1;
+            this.Button3003 = NewButton("Button3003", "待ち時間", 915, 154, 150, 40, 11F, new System.EventHandler(this.Button3003_Click));
+            this.Button3003.TabIndex = 2;
+            this.button4004 = NewButton("button4004", "下段 待ち時間を設定", 915, 501, 150, 40, 11F, new System.EventHandler(this.button4004_Click));
+            this.button4004.TabIndex = 3;
+            this.button3203 = NewButton("button3203", "待ち時間", 915, 501, 150, 40, 11F, new System.EventHandler(this.button3203_Click_1));
+            this.button3203.TabIndex = 4;
+            this.button3017 = NewButton("button3017", "上段 読み上げ文をコピー", 575, 154, 200, 40, 11F, new System.EventHandler(this.button3017_Click));
+            this.button3017.TabIndex = 5;
+            this.button3018 = NewButton("button3018", "上段 読み上げ文を再コピー", 575, 154, 200, 40, 11F, new System.EventHandler(this.button3018_Click));
+            this.button3018.TabIndex = 6;
+            this.button4017 = NewButton("button4017", "下段 読み上げ文をコピー", 575, 501, 200, 40, 11F, new System.EventHandler(this.button4017_Click));
+            this.button4017.TabIndex = 7;
+            this.button4018 = NewButton("button4018", "下段 読み上げ文を再コピー", 575, 501, 200, 40, 11F, new System.EventHandler(this.button4018_Click));
+            this.button4018.TabIndex = 8;
+            this.button3020 = NewButton("button3020", "上段クリア", 785, 154, 120, 40, 11F, new System.EventHandler(this.button3020_Click));
+            this.button3020.TabIndex = 9;
+            this.button4020 = NewButton("button4020", "下段クリア", 785, 501, 120, 40, 11F, new System.EventHandler(this.button4020_Click));
+            this.button4020.TabIndex = 10;
+            this.Button3002 = NewButton("Button3002", "チャイム", 1230, 154, 115, 40, 11F, new System.EventHandler(this.Button3002_Click));
+            this.Button3002.TabIndex = 11;
+            this.Button3004 = NewButton("Button3004", "設定", 1230, 210, 115, 40, 11F, new System.EventHandler(this.Button3004_Click_1));
+            this.Button3004.TabIndex = 12;
+            this.button2005 = NewButton("button2005", "メモ1", 1230, 260, 115, 35, 11F, new System.EventHandler(this.button2005_Click));
+            this.button2005.TabIndex = 13;
+            this.button2004 = NewButton("button2004", "メモ2", 1230, 300, 115, 35, 11F, new System.EventHandler(this.button2004_Click));
+            this.button2004.TabIndex = 14;
+            this.Button3005 = NewButton("Button3005", "終了", 1230, 640, 115, 45, 11F, new System.EventHandler(this.Button3005_Click));
+            this.Button3005.TabIndex = 15;
             // 
             // label8 (focus target), label22 (phone check), label23 (blink count)
             // 
@@ -232,11 +246,6 @@ namespace KenKenTyu200
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.WhiteSmoke;
             this.ClientSize = new System.Drawing.Size(1350, 695);
-            this.Controls.Add(this.TabControl1);
-            this.Controls.Add(this.TabControl2);
-            this.Controls.AddRange(mirror);
-            this.Controls.AddRange(boxes);
-            this.Controls.AddRange(commands);
             this.Controls.Add(this.label8);
             this.Controls.Add(this.label22);
             this.Controls.Add(this.label23);

@@ -114,6 +114,13 @@ namespace KenKenTyu200M102B
             box.Size = new Size(w, h);
             box.TabStop = false;
             box.TextAlign = HorizontalAlignment.Center;
+            box.WordWrap = false;
+            // A number with its thousands digit stays whole: where four digits are wider than the
+            // box at the font found here, the font shrinks until they fit.
+            while (box.Multiline && TextRenderer.MeasureText("0000", box.Font).Width > w)
+            {
+                box.Font = new Font("MS UI Gothic", box.Font.Size - 1F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
+            }
             return box;
         }
 

@@ -689,7 +689,7 @@ namespace KenKenTyuPLUS260E
                 // The file stores one record per line, so line breaks inside the memo become "$|".
                 // Text loses its line breaks if it is read back without turning "$|" into a line
                 // break again.
-                memoText1 = memoText1.Replace("\r\n", "$|"); // 改行を「$|」に置き換えて１行で
+                memoText1 = memoText1.Replace("\r\n", "$|").Replace("\n", "$|"); // 改行を「$|」に置き換えて１行で
 
                 // Each field has a fixed tag and padded width: position and size 5, colour
                 // channels 3, font size 6. Font size is written as "F2", e.g. 16 becomes "16.00 ".
@@ -751,7 +751,7 @@ namespace KenKenTyuPLUS260E
                 string fSize = fontsize.ToString("F2");
                 string fName = fm2.textBox1.Font.Name;
                 string memoText2 = fm2.textBox1.Text;
-                memoText2 = memoText2.Replace("\r\n", "$|"); // 改行を「$|」に置き換えて１行で
+                memoText2 = memoText2.Replace("\r\n", "$|").Replace("\n", "$|"); // 改行を「$|」に置き換えて１行で
                 main_line[30] = "Memo2_Conf:opened*PosX:" + positionX.PadRight(5, ' ') + "*PosY:" + positionY.PadRight(5, ' ') + "*Widt:" + width.PadRight(5, ' ') + "*Heig:" + height.PadRight(5, ' ') + "*tBcR:" + backR.PadRight(3, ' ') + "*tBcG:" + backG.PadRight(3, ' ') + "*tBcB:" + backB.PadRight(3, ' ') + "*tFcR:" + forR.PadRight(3, ' ') + "*tFcG:" + forG.PadRight(3, ' ') + "*tFcB:" + forB.PadRight(3, ' ') + "*Size:" + fSize.PadRight(6, ' ') + "*Name:" + fName;
                 main_line[31] = "Memo2_Text:" + memoText2;
                 fm2.Close();

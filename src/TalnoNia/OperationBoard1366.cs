@@ -450,7 +450,7 @@ namespace TalnoNia
             fSize1 = Single.Parse(main_subline[28].Substring(110, 6));
             mText[1] = main_subline[28].Substring(0, 6);
             mText[2] = main_subline[28].Substring(122);
-            mText[3] = main_subline[29].Replace("$|", "\r\n");
+            mText[3] = main_subline[29].Replace("$|", Environment.NewLine);
 
             mdata[11] = Int32.Parse(main_subline[30].Substring(12, 5));
             mdata[12] = Int32.Parse(main_subline[30].Substring(23, 5));
@@ -465,7 +465,7 @@ namespace TalnoNia
             fSize2 = Single.Parse(main_subline[30].Substring(110, 6));
             mText[4] = main_subline[30].Substring(0, 6);
             mText[5] = main_subline[30].Substring(122);
-            mText[6] = main_subline[31].Replace("$|", "\r\n");
+            mText[6] = main_subline[31].Replace("$|", Environment.NewLine);
 
             if (mText[1] == "opened")
                 button1015.PerformClick();

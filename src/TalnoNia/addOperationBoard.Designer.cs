@@ -6,16 +6,29 @@ namespace TalnoNia
 
         #region Windows Form Designer generated code
 
+        private System.Windows.Forms.Button NewButton(string name, string text, int x, int y, int w, int h, float size, System.EventHandler click)
+        {
+            System.Windows.Forms.Button b = new System.Windows.Forms.Button();
+            b.BackColor = System.Drawing.Color.AliceBlue;
+            b.Font = new System.Drawing.Font("MS UI Gothic", size, System.Drawing.FontStyle.Bold);
+            b.Location = new System.Drawing.Point(x, y);
+            b.Name = name;
+            b.Size = new System.Drawing.Size(w, h);
+            b.Text = text;
+            b.UseVisualStyleBackColor = false;
+            if (click != null)
+            {
+                b.Click += click;
+            }
+            this.Controls.Add(b);
+            return b;
+        }
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
             this.TabControl1 = new System.Windows.Forms.TabControl();
-            this.Button1001 = new System.Windows.Forms.Button();
             this.button1002 = new System.Windows.Forms.Button();
-            this.button1003 = new System.Windows.Forms.Button();
-            this.button1004 = new System.Windows.Forms.Button();
-            this.button1005 = new System.Windows.Forms.Button();
-            this.button1006 = new System.Windows.Forms.Button();
             this.button1007 = new System.Windows.Forms.Button();
             this.button1008 = new System.Windows.Forms.Button();
             this.button1009 = new System.Windows.Forms.Button();
@@ -24,12 +37,6 @@ namespace TalnoNia
             this.button1012 = new System.Windows.Forms.Button();
             this.button1013 = new System.Windows.Forms.Button();
             this.button1014 = new System.Windows.Forms.Button();
-            this.button1015 = new System.Windows.Forms.Button();
-            this.button1016 = new System.Windows.Forms.Button();
-            this.button1017 = new System.Windows.Forms.Button();
-            this.button1018 = new System.Windows.Forms.Button();
-            this.button1019 = new System.Windows.Forms.Button();
-            this.button1023 = new System.Windows.Forms.Button();
             this.textBox15 = new System.Windows.Forms.TextBox();
             this.textBox66 = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
@@ -103,32 +110,23 @@ namespace TalnoNia
             this.textBox15.Size = new System.Drawing.Size(480, 23);
             this.textBox15.Visible = false;
             // 
-            // operator buttons
+            // operator buttons: NewButton adds each to the form, after the controls above
             // 
-            System.Action<System.Windows.Forms.Button, string, string, int, int, int, int, System.EventHandler> set =
-                (b, name, text, x, y, w, h, click) =>
-                {
-                    b.BackColor = System.Drawing.Color.AliceBlue;
-                    b.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold);
-                    b.Location = new System.Drawing.Point(x, y);
-                    b.Name = name;
-                    b.Size = new System.Drawing.Size(w, h);
-                    b.Text = text;
-                    b.UseVisualStyleBackColor = false;
-                    b.Click += click;
-                };
-            set(this.Button1001, "Button1001", "呼出し", 850, 270, 235, 80, new System.EventHandler(this.Button1001_Click));
-            this.Button1001.Font = new System.Drawing.Font("MS UI Gothic", 22F, System.Drawing.FontStyle.Bold);
-            set(this.button1004, "button1004", "チャイム", 1095, 270, 235, 80, new System.EventHandler(this.button1004_Click));
-            set(this.button1023, "button1023", "待ち時間の設定", 850, 360, 235, 45, new System.EventHandler(this.button1023_Click));
-            set(this.button1003, "button1003", "待ち時間", 850, 360, 235, 45, new System.EventHandler(this.button1003_Click));
-            set(this.button1005, "button1005", "設定", 1095, 360, 235, 45, new System.EventHandler(this.button1005_Click));
-            set(this.button1015, "button1015", "メモ1", 850, 415, 115, 40, new System.EventHandler(this.button1015_Click));
-            set(this.button1016, "button1016", "メモ2", 970, 415, 115, 40, new System.EventHandler(this.button1016_Click));
-            set(this.button1017, "button1017", "読み上げ文をコピー", 1095, 415, 235, 40, new System.EventHandler(this.button1017_Click));
-            set(this.button1018, "button1018", "読み上げ文を再コピー", 1095, 415, 235, 40, new System.EventHandler(this.button1018_Click));
-            set(this.button1019, "button1019", "一括クリア", 850, 465, 235, 40, new System.EventHandler(this.button1019_Click));
-            set(this.button1006, "button1006", "終了", 1095, 465, 235, 40, new System.EventHandler(this.button1006_Click_1));
+            this.Controls.Add(this.TabControl1);
+            this.Controls.Add(this.button1002);
+            this.Controls.AddRange(slots);
+            this.Controls.Add(this.textBox15);
+            this.Button1001 = NewButton("Button1001", "呼出し", 850, 270, 235, 80, 22F, new System.EventHandler(this.Button1001_Click));
+            this.button1004 = NewButton("button1004", "チャイム", 1095, 270, 235, 80, 12F, new System.EventHandler(this.button1004_Click));
+            this.button1023 = NewButton("button1023", "待ち時間の設定", 850, 360, 235, 45, 12F, new System.EventHandler(this.button1023_Click));
+            this.button1003 = NewButton("button1003", "待ち時間", 850, 360, 235, 45, 12F, new System.EventHandler(this.button1003_Click));
+            this.button1005 = NewButton("button1005", "設定", 1095, 360, 235, 45, 12F, new System.EventHandler(this.button1005_Click));
+            this.button1015 = NewButton("button1015", "メモ1", 850, 415, 115, 40, 12F, new System.EventHandler(this.button1015_Click));
+            this.button1016 = NewButton("button1016", "メモ2", 970, 415, 115, 40, 12F, new System.EventHandler(this.button1016_Click));
+            this.button1017 = NewButton("button1017", "読み上げ文をコピー", 1095, 415, 235, 40, 12F, new System.EventHandler(this.button1017_Click));
+            this.button1018 = NewButton("button1018", "読み上げ文を再コピー", 1095, 415, 235, 40, 12F, new System.EventHandler(this.button1018_Click));
+            this.button1019 = NewButton("button1019", "一括クリア", 850, 465, 235, 40, 12F, new System.EventHandler(this.button1019_Click));
+            this.button1006 = NewButton("button1006", "終了", 1095, 465, 235, 40, 12F, new System.EventHandler(this.button1006_Click_1));
             // 
             // status: phone check, blinks, update time, capture preview and its mask
             // 
@@ -175,21 +173,6 @@ namespace TalnoNia
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.WhiteSmoke;
             this.ClientSize = new System.Drawing.Size(1340, 682);
-            this.Controls.Add(this.TabControl1);
-            this.Controls.Add(this.button1002);
-            this.Controls.AddRange(slots);
-            this.Controls.Add(this.textBox15);
-            this.Controls.Add(this.Button1001);
-            this.Controls.Add(this.button1004);
-            this.Controls.Add(this.button1023);
-            this.Controls.Add(this.button1003);
-            this.Controls.Add(this.button1005);
-            this.Controls.Add(this.button1015);
-            this.Controls.Add(this.button1016);
-            this.Controls.Add(this.button1017);
-            this.Controls.Add(this.button1018);
-            this.Controls.Add(this.button1019);
-            this.Controls.Add(this.button1006);
             this.Controls.Add(this.label12);
             this.Controls.Add(this.label13);
             this.Controls.Add(this.textBox66);

@@ -431,7 +431,7 @@ namespace TalnoNia
                 string tag_text = fm1.textBox1.Text;
                 // A TextBox line break is CRLF, and every ini entry must fit on one line. "$|"
                 // stands in for each line break.
-                tag_text = tag_text.Replace("\r\n", "$|");
+                tag_text = tag_text.Replace("\r\n", "$|").Replace("\n", "$|");
 
                 // Fixed-width fields: 5 characters for positions and sizes, 3 for each colour
                 // channel, 6 for the size ("16.00 "). The name comes last with no padding, so a
@@ -508,7 +508,7 @@ namespace TalnoNia
                 string tSize = fs.ToString("F2");
                 string tName = fm2.textBox1.Font.Name;
                 string tag_text = fm2.textBox1.Text;
-                tag_text = tag_text.Replace("\r\n", "$|");  //テキストの改行はCRLFコードになるためこのプログラムでは1行扱い これを$|で置き換えて
+                tag_text = tag_text.Replace("\r\n", "$|").Replace("\n", "$|");  //テキストの改行はCRLFかLFコードになるためこのプログラムでは1行扱い これを$|で置き換えて
 
                 main_line[30] = "Memo2_Conf:opened" + "*PosX:" + kk.PadRight(5, ' ') + "*PosY:" + k2.PadRight(5, ' ') + "*Widt:" + k3.PadRight(5, ' ') + "*Heig:" + k4.PadRight(5, ' ') + "*tBcR:" + tBcR.PadRight(3, ' ') + "*tBcG:" + tBcG.PadRight(3, ' ') + "*tBcB:" + tBcB.PadRight(3, ' ') + "*tFcR:" + tFcR.PadRight(3, ' ') + "*tFcG:" + tFcG.PadRight(3, ' ') + "*tFcB:" + tFcB.PadRight(3, ' ') + "*Size:" + tSize.PadRight(6, ' ') + "*Name:" + tName;
                 main_line[31] = "Memo2_Text:" + tag_text;

@@ -955,7 +955,7 @@ namespace VelmeDex
                 string text = fm1.textBox1.Text;
                 // Line breaks become "$|" so the whole memo text fits on one config line. Text
                 // that already contains "$|" will read back as a line break.
-                text = text.Replace("\r\n", "$|");
+                text = text.Replace("\r\n", "$|").Replace("\n", "$|");
                 // The config line has fixed field widths: 5 for position and size, 3 for each
                 // colour byte, 6 for the size with two decimals. Numbers longer than the width are
                 // not cut.
@@ -1027,7 +1027,7 @@ namespace VelmeDex
                 string size1 = f1.ToString("F2");
                 string name1 = fm2.textBox1.Font.Name;
                 string text1 = fm2.textBox1.Text;
-                text1 = text1.Replace("\r\n", "$|");
+                text1 = text1.Replace("\r\n", "$|").Replace("\n", "$|");
                 main_line[30] = "Memo2_Conf:opened*PosX:" + x1.PadRight(5, ' ') + "*PosY:" + y1.PadRight(5, ' ') +
                                "*Widt:" + ww1.PadRight(5, ' ') + "*Heig:" + hh1.PadRight(5, ' ') +
                                "*tBcR:" + re2.PadRight(3, ' ') + "*tBcG:" + gn2.PadRight(3, ' ') + "*tBcB:" + bl2.PadRight(3, ' ') +

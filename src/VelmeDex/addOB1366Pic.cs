@@ -971,7 +971,7 @@ namespace VelmeDex
                 string StringText = fm1.textBox1.Text;
                 // Line breaks are stored as "$|" because each setting must stay on one line of the
                 // file. Text typed as "$|" will come back as a line break.
-                StringText = StringText.Replace("\r\n", "$|");
+                StringText = StringText.Replace("\r\n", "$|").Replace("\n", "$|");
 
                 // A fixed layout of key:value fields separated by "*". Colour values are padded to
                 // 3 characters and font size to 6, to match the closed-branch literals. The font
@@ -1074,7 +1074,7 @@ namespace VelmeDex
                 string StringFontSize = fontSize.ToString("F2");
                 string StringFontName = fm2.textBox1.Font.Name;
                 string StringText = fm2.textBox1.Text;
-                StringText = StringText.Replace("\r\n", "$|");
+                StringText = StringText.Replace("\r\n", "$|").Replace("\n", "$|");
 
                 main_line[30] = "Memo2_Conf:" + "opened" + "*" +
                     "PosX:" + StringX.PadRight(5, ' ') + "*" +

@@ -1,8 +1,9 @@
 // Stand-in for NAudio.dll's WaveOutEvent and AudioFileReader. The real WaveOutEvent drives a sound
-// device through winmm.dll, which this machine has not, and the NAudio package that holds both
-// does not restore here. AudioFileReader opens and checks the real file through the served
-// NAudio.Core (WAV header and data, MP3 frames) and throws for a missing or broken file, as the
-// real one does; WaveOutEvent plays nothing and writes one line to standard output instead.
+// device through winmm.dll, which this machine has not. The NAudio package (NAudio.dll, with
+// AudioFileReader) does not restore here: it needs NAudio.WinForms, which is not served.
+// AudioFileReader opens and checks the real file through the served NAudio.Core (WAV header and
+// data, MP3 frames) and throws for a missing or broken file, as the real one does; WaveOutEvent
+// plays nothing and writes one line to standard output instead.
 using System;
 using System.IO;
 

@@ -55,6 +55,11 @@ namespace Microsoft.Web.WebView2.WinForms
 {
     public class WebView2 : System.Windows.Forms.Label
     {
+        public WebView2()
+        {
+            UseMnemonic = false;
+        }
+
         public CoreWebView2 CoreWebView2 { get; private set; }
 
         public event EventHandler<CoreWebView2InitializationCompletedEventArgs> CoreWebView2InitializationCompleted;
