@@ -45,14 +45,16 @@ namespace Tests
         }
 
         /// <summary>
-        /// Picks the numbers and presses the console's call button (確定 on the two-queue ones);
-        /// returns what was played.
+        /// Picks the numbers, each on its tab page as the operator would, and presses the console's
+        /// call button (確定 on the two-queue ones); returns what was played.
         /// </summary>
         public static string Call(Form board, params int[] picks)
         {
             foreach (int n in picks)
             {
-                Find<Button>(board, "button" + n).PerformClick();
+                Button pick = Find<Button>(board, "button" + n);
+                ((TabControl)pick.Parent.Parent).SelectedTab = (TabPage)pick.Parent;
+                pick.PerformClick();
             }
             Control[] confirm = board.Controls.Find("Button3001", true);
             Button call = confirm.Length > 0 ? (Button)confirm[0] : Find<Button>(board, "Button1001");

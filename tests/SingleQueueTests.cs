@@ -99,17 +99,30 @@ namespace Tests
             Assert.Equal("7番の方、お薬ができました。1番、2番、4番、6番、の方は、しばらくお待ちください。", Clipboard.GetText());
         }
 
-        [Fact]
-        public void AdditionType_FillingTheGap_MovesTheDoneUpToNumber()
+        /// <summary>
+        /// 追加型 and 追加型Picture: filling the gap moves the done-up-to number; with 1 waiting and
+        /// 1000 called nothing is done yet, and with every number done the next thousand shows.
+        /// </summary>
+        [Theory]
+        [InlineData("01追加型")]
+        [InlineData("01追加型Picture")]
+        public void AdditionType_FillingTheGap_MovesTheDoneUpToNumber(string type)
         {
-            Form board = Open("01追加型");
-            DSPboard1366 dsp = Harness.Get<DSPboard1366>(board, "formDSP");
+            Form board = type == "01追加型" ? Open(type) : Harness.Open<VelmeDex.addOB1366Pic>((1, type));
+            Form dsp = Harness.Get<Form>(board, "formDSP");
+            Func<string[]> shown = () => new[] { "textBox0", "textBox11", "textBox12", "textBox13", "textBox14" }.Select(n => dsp.Controls[n].Text).ToArray();
 
             Harness.Call(board, 1, 2, 4, 6);
-            Assert.Equal(new[] { "2", "4", "6", "", "" }, Shown(dsp));
+            Assert.Equal(new[] { "2", "4", "6", "", "" }, shown());
 
             Harness.Call(board, 3);
-            Assert.Equal(new[] { "4", "6", "", "", "" }, Shown(dsp));
+            Assert.Equal(new[] { "4", "6", "", "", "" }, shown());
+
+            Harness.Call(board, 1, 1000);
+            Assert.Equal(new[] { "", "2", "3", "4", "6" }, shown());
+
+            Harness.Call(board, new[] { 1, 5 }.Concat(Enumerable.Range(7, 993)).ToArray());
+            Assert.Equal(new[] { "1000", "", "", "", "" }, shown());
         }
     }
 }

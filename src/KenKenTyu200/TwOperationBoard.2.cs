@@ -188,7 +188,7 @@ namespace KenKenTyu200
         private void CaptureSelect()
         { // 子画面の取り込み
             // With iCount == 1 no capture is taken at all. mot_Comb9 == 0 captures the second
-            // monitor (AllScreens[1]), and any other value captures the first.
+            // monitor (AllScreens[1]), and any other value captures the primary one.
             if (iCount != 1)
             {
                 if (mot_Comb9 == 0)
@@ -249,6 +249,7 @@ namespace KenKenTyu200
                                                     + System.Environment.NewLine + "または、スマホで確認の設定を「使用しない」にしてください。"
                                                     + System.Environment.NewLine + "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                             frmOther.ShowDialog(this);
+                            frmOther.Dispose();
                         }
                     }
                 }
@@ -258,9 +259,9 @@ namespace KenKenTyu200
         //***** Ｐｒｉｍａｒｙです一時的な包む *****
         private void Primary_Num_Capture()
         {
-            // Same steps as the secondary capture, but reading AllScreens[0]. The two methods
+            // Same steps as the secondary capture, but reading the primary screen. The two methods
             // write the same file names, so only the last capture survives.
-            Screen currentScreen = Screen.AllScreens[0];
+            Screen currentScreen = Screen.PrimaryScreen;
             Point screenOrigin = new Point(currentScreen.Bounds.X, currentScreen.Bounds.Y);
             int width = currentScreen.Bounds.Width;
             int height = currentScreen.Bounds.Height;
@@ -296,6 +297,7 @@ namespace KenKenTyu200
                                                     + System.Environment.NewLine + "または、スマホで確認の設定を「使用しない」にしてください。"
                                                     + System.Environment.NewLine + "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                             frmOther.ShowDialog(this);
+                            frmOther.Dispose();
                         }
                     }
                 }
@@ -417,8 +419,8 @@ namespace KenKenTyu200
         {
             // ディスプレイの画面サイズを取得し画面内に収める
             Screen myScreen = Screen.FromControl(this);
-            int w = myScreen.Bounds.Width;  //横のドット数
-            int h = myScreen.Bounds.Height; //縦のドット数
+            int w = myScreen.Bounds.Right;  //右端の座標
+            int h = myScreen.Bounds.Bottom; //下端の座標
 
             // 画面外のものを無理やり内側に押し込む
             int wixwx = w - 100;
@@ -434,21 +436,21 @@ namespace KenKenTyu200
                 string Heig1 = fm1.Height.ToString();
 
                 // ディスプレー外に出そうなときは　かってに戻す
-                if (int.Parse(Xpos1) < 0)
+                if (int.Parse(Xpos1) < myScreen.Bounds.X)
                 {
                     // The clamped values are kept as 5-character padded strings so each field has
                     // a fixed width. int.Parse accepts trailing spaces, so the later checks still
                     // parse them.
-                    Xpos1 = "0    ";
+                    Xpos1 = myScreen.Bounds.X.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(Xpos1) > wixwx)
                 {
                     Xpos1 = wixwx.ToString().PadRight(5, ' '); ;
                 }
                 // ディスプレー外に出そうなときは　かってに戻す
-                if (int.Parse(Ypos1) < 0)
+                if (int.Parse(Ypos1) < myScreen.Bounds.Y)
                 {
-                    Ypos1 = "0    ";
+                    Ypos1 = myScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(Ypos1) > wixhx)
                 {
@@ -538,18 +540,18 @@ namespace KenKenTyu200
                 string Heig2 = fm2.Height.ToString();
 
                 // ディスプレー外に出そうなときは　かってに戻す
-                if (int.Parse(Xpos2) < 0)
+                if (int.Parse(Xpos2) < myScreen.Bounds.X)
                 {
-                    Xpos2 = "0    ";
+                    Xpos2 = myScreen.Bounds.X.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(Xpos2) > wixwx)
                 {
                     Xpos2 = wixwx.ToString().PadRight(5, ' '); ;
                 }
                 // ディスプレー外に出そうなときは　かってに戻す
-                if (int.Parse(Ypos2) < 0)
+                if (int.Parse(Ypos2) < myScreen.Bounds.Y)
                 {
-                    Ypos2 = "0    ";
+                    Ypos2 = myScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(Ypos2) > wixhx)
                 {

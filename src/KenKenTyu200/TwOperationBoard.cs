@@ -361,17 +361,19 @@ namespace KenKenTyu200
 
             readfile = Path.Combine(appStartupPath, "configPLUS260S.ini");
             int iCount = 1;
-            StreamReader sr = new StreamReader(readfile);
-            // main_line and main_subline are filled from index 1, so index 0 stays null; a file of
-            // 40 or more lines overflows the 40-slot arrays.
-            while ((main_line[iCount] = sr.ReadLine()) != null)
+            using (StreamReader sr = new StreamReader(readfile))
             {
-                //削除数は、MainTextset_M101の書き込みに合わせる。
-                main_subline[iCount] = main_line[iCount].Substring(11);
+                // main_line and main_subline are filled from index 1, so index 0 stays null; a file of
+                // 40 or more lines overflows the 40-slot arrays.
+                while ((main_line[iCount] = sr.ReadLine()) != null)
+                {
+                    //削除数は、MainTextset_M101の書き込みに合わせる。
+                    main_subline[iCount] = main_line[iCount].Substring(11);
 
-                iCount += 1;
+                    iCount += 1;
+                }
+                sr.Close();
             }
-            sr.Close();
         }
 
         private void main_readdataSet()
@@ -1101,8 +1103,8 @@ namespace KenKenTyu200
 
         public void sound_Stop()
         {
-            // A device that has already stopped is left as it is and is not disposed here.
-            if (outputDevice != null && outputDevice.PlaybackState != PlaybackState.Stopped)
+            // A device that has already stopped is disposed here as well.
+            if (outputDevice != null)
             {
                 try
                 {

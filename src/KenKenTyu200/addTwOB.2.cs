@@ -259,6 +259,7 @@ namespace KenKenTyu200
                             KenKenTyuPLUS260G11.CheckMessage backForm = new KenKenTyuPLUS260G11.CheckMessage();
                             backForm.textBox1.Text = "スマホで確認用にキャプチャーした画像を保存できません。"+Environment.NewLine+"設定でOneDrive内のフォルダーを指定してください。"+Environment.NewLine+"または、スマホで確認の設定を「使用しない」にしてください。"+Environment.NewLine+"保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                             backForm.ShowDialog(this);
+                            backForm.Dispose();
                         }
                     }
                 }
@@ -266,12 +267,12 @@ namespace KenKenTyu200
         }
 
         /// <summary>
-        /// Same steps as Secondary_Num_Capture but for AllScreens[0]. Changes to one should be made
-        /// to both.
+        /// Same steps as Secondary_Num_Capture but for the primary screen. Changes to one should
+        /// be made to both.
         /// </summary>
         private void Primary_Num_Capture()     
         {
-            Screen targetScreen = Screen.AllScreens[0];
+            Screen targetScreen = Screen.PrimaryScreen;
             int x_cor = targetScreen.Bounds.X;
             int y_cor = targetScreen.Bounds.Y;
             int width = targetScreen.Bounds.Width;
@@ -303,6 +304,7 @@ namespace KenKenTyu200
                             KenKenTyuPLUS260G11.CheckMessage backForm = new KenKenTyuPLUS260G11.CheckMessage();
                             backForm.textBox1.Text = "スマホで確認用にキャプチャーした画像を保存できません。"+Environment.NewLine+ "設定でOneDrive内のフォルダーを指定してください。" + Environment.NewLine + "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine + "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                             backForm.ShowDialog(this);
+                            backForm.Dispose();
                         }
                     }
                 }
@@ -439,8 +441,8 @@ namespace KenKenTyu200
         private void dataSet_and_wight()        //ミニメモページの位置とサイズを保存する 再起動で保存するもの 2024.12.16再起動処理対応
         {
             Screen screen = Screen.FromControl(this);
-            int screenWidth = screen.Bounds.Width;
-            int screenHeight = screen.Bounds.Height;
+            int screenWidth = screen.Bounds.Right;
+            int screenHeight = screen.Bounds.Bottom;
 
             // Margins keep a saved memo partly on screen. For example, a width of 1920 lets x go
             // up to 1820.
@@ -458,20 +460,20 @@ namespace KenKenTyu200
                 string H = fm1.Height.ToString();
 
                 //表示位置が画面の外に出ていた場合は再定義
-                if (int.Parse(x) < 0)
+                if (int.Parse(x) < screen.Bounds.X)
                 {
                     // Numbers are padded to five characters so the fields stay fixed width.
                     // int.Parse accepts the trailing spaces, so the values can still be parsed
                     // below.
-                    x = "0    ";        //表示位置が-80になっていると、保存値が-80になってしまう
+                    x = screen.Bounds.X.ToString().PadRight(5, ' ');        //表示位置が-80になっていると、保存値が-80になってしまう
                 }
                 if (int.Parse(x) > adjustScreenWidth)   //adjustScreenWidthは、幅方向100減算した「adjustScreenWidth」を使用（幅方向のタスクバーに被らないサイズにしている）
                 {
                     x = adjustScreenWidth.ToString().PadRight(5,' ');
                 }
-                if (int.Parse(y) < 0)
+                if (int.Parse(y) < screen.Bounds.Y)
                 {
-                    y = "0    ";
+                    y = screen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(y) > adjustScreenHeight)
                 {
@@ -548,17 +550,17 @@ namespace KenKenTyu200
                 string H = fm2.Height.ToString();
 
                 //表示位置が画面の外に出ていた場合は再定義
-                if (int.Parse(x) < 0)
+                if (int.Parse(x) < screen.Bounds.X)
                 {
-                    x = "0    ";        //表示位置が-80になっていると、保存値が-80になってしまう
+                    x = screen.Bounds.X.ToString().PadRight(5, ' ');        //表示位置が-80になっていると、保存値が-80になってしまう
                 }
                 if (int.Parse(x) > adjustScreenWidth)   //adjustScreenWidthは、幅方向100減算した「adjustScreenWidth」を使用（幅方向のタスクバーに被らないサイズにしている）
                 {
                     x = adjustScreenWidth.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(y) < 0)
+                if (int.Parse(y) < screen.Bounds.Y)
                 {
-                    y = "0    ";
+                    y = screen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(y) > adjustScreenHeight)
                 {

@@ -404,18 +404,20 @@ namespace KenKenTyu200
             int d = 1;
 
             // テキストファイルの内容を読み込む
-            StreamReader sr = new StreamReader(textFile_A);
-            // Slot 0 is never filled, so main_line[n] and main_subline[n] hold the nth line of the
-            // file. The arrays have 40 slots, so a file of 40 or more lines overruns them.
-            while ((main_line[d] = sr.ReadLine()) != null)
+            using (StreamReader sr = new StreamReader(textFile_A))
             {
-                // Every config line is assumed to hold at least 11 characters. The first 11 are a
-                // label, and the value starts at index 11. A shorter line makes Substring throw,
-                // and the form load stops.
-                main_subline[d] = main_line[d].Substring(11);
-                d++;
+                // Slot 0 is never filled, so main_line[n] and main_subline[n] hold the nth line of the
+                // file. The arrays have 40 slots, so a file of 40 or more lines overruns them.
+                while ((main_line[d] = sr.ReadLine()) != null)
+                {
+                    // Every config line is assumed to hold at least 11 characters. The first 11 are a
+                    // label, and the value starts at index 11. A shorter line makes Substring throw,
+                    // and the form load stops.
+                    main_subline[d] = main_line[d].Substring(11);
+                    d++;
+                }
+                sr.Close();
             }
-            sr.Close();
         }
 
         private void main_readdataSet()
@@ -746,11 +748,11 @@ namespace KenKenTyu200
             // meaningful when a ninth number was found.
             overNum = u_wait_w1[9] + (comb1 * 1000);
             str_overNum = Convert.ToString(overNum);
-            // When u_Break_num is 0 and number 1000 is ticked, the whole block is treated as done.
-            // The next block's base is shown and the waiting list is cleared.
-            if (u_Break_num == 0 && bTN[1000] == 1)
+            // When u_Break_num is 0 with number 1 and number 1000 ticked, the whole block is done.
+            // The next block's base is shown and the waiting list, slot 9 included, is cleared.
+            if (u_Break_num == 0 && bTN[1] != 0 && bTN[1000] == 1)
             {
-                for (int i8 = 1; i8 <= 8; i8++)
+                for (int i8 = 1; i8 <= 9; i8++)
                 {
                     u_wait_w1[i8] = 10001;
                 }
@@ -1116,8 +1118,8 @@ namespace KenKenTyu200
 
         public void sound_Play(String fileName)
         {
-            // A new device and reader are made on every call. sound_Stop frees the old ones only
-            // if playback is still running, so a finished sound's objects are simply replaced.
+            // A new device and reader are made on every call. sound_Stop frees the old ones first,
+            // whether or not their playback has finished.
             outputDevice = new WaveOutEvent();
             audioFile = new AudioFileReader(fileName);
             outputDevice.Init(audioFile);
@@ -1128,7 +1130,7 @@ namespace KenKenTyu200
         public void sound_Stop()
         {
             // 再生の終了処理
-            if (outputDevice != null && outputDevice.PlaybackState != PlaybackState.Stopped)
+            if (outputDevice != null)
             {
                 try
                 {

@@ -146,14 +146,16 @@ namespace KenKenTyuPLUS260E
         {
             string readfile = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "configPLUS260S.ini");
             int n = 1;
-            StreamReader sr = new StreamReader(readfile);
-            // Lines are stored from index 1; main_subline drops the 11-character key.
-            while ((main_line[n] = sr.ReadLine()) != null)
+            using (StreamReader sr = new StreamReader(readfile))
             {
-                main_subline[n] = main_line[n].Substring(11);
-                n += 1;
+                // Lines are stored from index 1; main_subline drops the 11-character key.
+                while ((main_line[n] = sr.ReadLine()) != null)
+                {
+                    main_subline[n] = main_line[n].Substring(11);
+                    n += 1;
+                }
+                sr.Close();
             }
-            sr.Close();
         }
 
         private void main_readdataSet()
@@ -429,7 +431,7 @@ namespace KenKenTyuPLUS260E
 
         public void sound_Stop()
         {
-            if (outputDevice != null && outputDevice.PlaybackState != PlaybackState.Stopped)
+            if (outputDevice != null)
             {
                 try
                 {
@@ -561,6 +563,7 @@ namespace KenKenTyuPLUS260E
                         KenKenTyuPLUS260G11.CheckMessage cMess = new KenKenTyuPLUS260G11.CheckMessage();
                         cMess.textBox1.Text = "スマホで確認用にキャプチャーした画像を保存できません。" + Environment.NewLine + "設定でOneDrive内のフォルダーを指定してください。" + Environment.NewLine + "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine + "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                         cMess.ShowDialog(this);
+                        cMess.Dispose();
                     }
                 }
             }
@@ -631,8 +634,8 @@ namespace KenKenTyuPLUS260E
         {
             //画面保存
             Screen currentScreen = Screen.FromControl(this);
-            int screenWidth = currentScreen.Bounds.Width;
-            int screenHeight = currentScreen.Bounds.Height;
+            int screenWidth = currentScreen.Bounds.Right;
+            int screenHeight = currentScreen.Bounds.Bottom;
 
             // The saved position is clamped so at least 100 px of width and 30 px of height stay
             // on this screen. On a 1366x768 screen X is capped at 1266 and Y at 738.
@@ -647,13 +650,13 @@ namespace KenKenTyuPLUS260E
 
                 // Clamped values are already padded to 5 characters. The PadRight(5) in the config
                 // line then has no effect, so every field keeps a fixed width.
-                if (int.Parse(positionX) < 0)
-                    positionX = "0    ";
+                if (int.Parse(positionX) < currentScreen.Bounds.X)
+                    positionX = currentScreen.Bounds.X.ToString().PadRight(5, ' ');
                 if (int.Parse(positionX) > maxPositionX)
                     positionX = maxPositionX.ToString().PadRight(5, ' ');
 
-                if (int.Parse(positionY) < 0)
-                    positionY = "0    ";
+                if (int.Parse(positionY) < currentScreen.Bounds.Y)
+                    positionY = currentScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 if (int.Parse(positionY) > maxPositionY)
                     positionY = maxPositionY.ToString().PadRight(5, ' ');
                 // Width and height are measured after the clamp, so the saved window never reaches
@@ -714,13 +717,13 @@ namespace KenKenTyuPLUS260E
                 string width = fm2.Width.ToString();
                 string height = fm2.Height.ToString();
 
-                if (int.Parse(positionX) < 0)
-                    positionX = "0    ";
+                if (int.Parse(positionX) < currentScreen.Bounds.X)
+                    positionX = currentScreen.Bounds.X.ToString().PadRight(5, ' ');
                 if (int.Parse(positionX) > maxPositionX)
                     positionX = maxPositionX.ToString().PadRight(5, ' ');
 
-                if (int.Parse(positionY) < 0)
-                    positionY = "0    ";
+                if (int.Parse(positionY) < currentScreen.Bounds.Y)
+                    positionY = currentScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 if (int.Parse(positionY) > maxPositionY)
                     positionY = maxPositionY.ToString().PadRight(5, ' ');
                 int remainingWidth = screenWidth - int.Parse(positionX);

@@ -59,7 +59,8 @@ namespace TalnoNia
             //1.2秒間タイトル表示
             this.Visible= true;
             // Sleeping on the UI thread blocks message processing while the splash is visible, so
-            // the form may not repaint during the 1.2 seconds.
+            // the form is painted once before the 1.2 seconds.
+            this.Refresh();
             System.Threading.Thread.Sleep(1200);
             this.Visible = false;
         }
@@ -102,29 +103,34 @@ namespace TalnoNia
             TargetFile = Path.Combine(basePath, "configPLUS260S.ini");
             
 
-            // The reader is closed only at the end of this method, so an exception while parsing
-            // leaves the file handle open until finalization.
+            // A file that cannot be read as settings (an empty file, a line shorter than its key,
+            // a 40th line, a first line too short for a type) leaves OBtype null, so Select_Form
+            // shows its message; the reader is closed either way.
             StreamReader sr1 = new StreamReader(TargetFile);
-
-            // Index starts at 1, so slot 0 of both arrays stays null and line N of the file lands
-            // in slot N. The arrays hold 40 entries, so only 39 lines fit; a 40th line throws
-            // IndexOutOfRangeException.
-            while ((main_line[idx] = sr1.ReadLine()) != null)
+            try
             {
+                // Index starts at 1, so slot 0 of both arrays stays null and line N of the file lands
+                // in slot N. The arrays hold 40 entries, so only 39 lines fit.
+                while ((main_line[idx] = sr1.ReadLine()) != null)
+                {
 
-                // Each settings line is expected to carry an 11-character prefix before its value;
-                // a line shorter than 11 characters throws ArgumentOutOfRangeException here. An
-                // empty line is not skipped and also throws.
-                main_subline[idx] = main_line[idx].Substring(11);
+                    // Each settings line is expected to carry an 11-character prefix before its value;
+                    // an empty line is not skipped.
+                    main_subline[idx] = main_line[idx].Substring(11);
 
-                idx++;
+                    idx++;
+                }
+
+                // The operator console type is taken from the first line of the file, after dropping
+                // two more characters following the 11-character prefix. For example, a first line of
+                // 13 prefix characters followed by 待ち番型 yields "待ち番型". The result must match one of
+                // the names in Select_Form exactly, trailing spaces included.
+                OBtype = main_subline[1].Substring(2);
             }
-
-            // The operator console type is taken from the first line of the file, after dropping
-            // two more characters following the 11-character prefix. For example, a first line of
-            // 13 prefix characters followed by 待ち番型 yields "待ち番型". The result must match one of
-            // the names in Select_Form exactly, trailing spaces included.
-            OBtype = main_subline[1].Substring(2);
+            catch (Exception)
+            {
+                OBtype = null;
+            }
             sr1.Close();
 
         }

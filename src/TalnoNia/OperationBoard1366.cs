@@ -192,7 +192,7 @@ namespace TalnoNia
         //imgPS.jpg
         private void Primary_Num_Capture()
         {
-            Screen SubScreen = Screen.AllScreens[0];       //配列番号指定 プライマリディスプレイ
+            Screen SubScreen = Screen.PrimaryScreen;       //プライマリディスプレイ
             int curPrimaryScreen_X = SubScreen.Bounds.X;
             int curPrimaryScreen_Y = SubScreen.Bounds.Y;
             int curPrimaryScreen_W = SubScreen.Bounds.Width;
@@ -235,6 +235,7 @@ namespace TalnoNia
                                                "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine +
                                                "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                             mb.ShowDialog(this);
+                            mb.Dispose();
                         }
                     }
                 }
@@ -522,10 +523,10 @@ namespace TalnoNia
 
         private void dataSet_and_wight()
         {
-            //メイン画面のスクリーンサイズを取得
+            //メイン画面のスクリーンの右端と下端を取得
             Screen Scr1 = Screen.FromControl(this);
-            int nMainScrnX = Scr1.Bounds.Width;
-            int nMainScrnY = Scr1.Bounds.Height;
+            int nMainScrnX = Scr1.Bounds.Right;
+            int nMainScrnY = Scr1.Bounds.Bottom;
 
             //画面外の対策
             int n3 = nMainScrnX - 100;
@@ -540,19 +541,19 @@ namespace TalnoNia
                 string sss4 = fm1.Height.ToString();
 
                 //画面外の対策
-                if (int.Parse(sss1) < 0)
+                if (int.Parse(sss1) < Scr1.Bounds.X)
                 {
                     // The clamped values are padded to five characters, the same width that the
                     // fixed-width PosX/PosY/Widt/Heig fields use in the config line.
-                    sss1 = "0    ";
+                    sss1 = Scr1.Bounds.X.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(sss1) > n3)
                 {
                     sss1 = n3.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(sss2) < 0)
+                if (int.Parse(sss2) < Scr1.Bounds.Y)
                 {
-                    sss2 = "0    ";
+                    sss2 = Scr1.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(sss2) > n4)
                 {
@@ -638,17 +639,17 @@ namespace TalnoNia
                 string ss10 = fm2.Height.ToString();
 
                 //画面外の対策
-                if (int.Parse(ss7) < 0)
+                if (int.Parse(ss7) < Scr1.Bounds.X)
                 {
-                    ss7 = "0    ";
+                    ss7 = Scr1.Bounds.X.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(ss7) > n3)
                 {
                     ss7 = n3.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(ss8) < 0)
+                if (int.Parse(ss8) < Scr1.Bounds.Y)
                 {
-                    ss8 = "0    ";
+                    ss8 = Scr1.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(ss8) > n4)
                 {
@@ -741,14 +742,16 @@ namespace TalnoNia
             string myPP = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
             string readfile = Path.Combine(myPP, "configPLUS260S.ini");
             int iCount = 1;
-            StreamReader sr = new StreamReader(readfile);
-            // main_subline[N] is line N less its 11-character key.
-            while ((main_line[iCount] = sr.ReadLine()) != null)
+            using (StreamReader sr = new StreamReader(readfile))
             {
-                main_subline[iCount] = main_line[iCount].Substring(11);
-                iCount += 1;
+                // main_subline[N] is line N less its 11-character key.
+                while ((main_line[iCount] = sr.ReadLine()) != null)
+                {
+                    main_subline[iCount] = main_line[iCount].Substring(11);
+                    iCount += 1;
+                }
+                sr.Close();
             }
-            sr.Close();
         }
 
         private void main_readdataSet()
@@ -1293,7 +1296,7 @@ namespace TalnoNia
 
         public void sound_Stop()
         {
-            if (outputDevice != null && outputDevice.PlaybackState != PlaybackState.Stopped)
+            if (outputDevice != null)
             {
                 try
                 {

@@ -189,14 +189,16 @@ namespace TalnoNia
             string myPP = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
             string readfile = Path.Combine(myPP, "configPLUS260S.ini");
             int iCount = 1;
-            StreamReader sr = new StreamReader(readfile);
-            // main_subline[N] is line N less its 11-character key.
-            while ((main_line[iCount] = sr.ReadLine()) != null)
+            using (StreamReader sr = new StreamReader(readfile))
             {
-                main_subline[iCount] = main_line[iCount].Substring(11);
-                iCount += 1;
+                // main_subline[N] is line N less its 11-character key.
+                while ((main_line[iCount] = sr.ReadLine()) != null)
+                {
+                    main_subline[iCount] = main_line[iCount].Substring(11);
+                    iCount += 1;
+                }
+                sr.Close();
             }
-            sr.Close();
         }
 
         private void main_readdataSet()
@@ -358,8 +360,8 @@ namespace TalnoNia
         {
             //WinFormで現在のウィンドウがあるスクリーンの情報を取る
             Screen myScreen2 = Screen.FromControl(this);
-            int wi = myScreen2.Bounds.Width;
-            int hi = myScreen2.Bounds.Height;
+            int wi = myScreen2.Bounds.Right;
+            int hi = myScreen2.Bounds.Bottom;
 
             // A window may start at most 100 px from the right edge and 30 px from the bottom. On
             // a 1920x1080 screen, X is limited to 1820 and Y to 1050, so some of the note stays on
@@ -370,12 +372,12 @@ namespace TalnoNia
             if (this.fm1 != null && !fm1.IsDisposed)
             {
                 string kk = fm1.Location.X.ToString();
-                if (int.Parse(kk) < 0)
+                if (int.Parse(kk) < myScreen2.Bounds.X)
                 {
                     // The trailing spaces keep the field five characters wide, the same as the
-                    // PadRight(5) values. int.Parse still reads it as 0 because it allows trailing
+                    // other PadRight(5) values. int.Parse still reads it because it allows trailing
                     // white space.
-                    kk = "0    ";
+                    kk = myScreen2.Bounds.X.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(kk) > d_x_wi)
                 {
@@ -383,9 +385,9 @@ namespace TalnoNia
                 }
 
                 string k2 = fm1.Location.Y.ToString();
-                if (int.Parse(k2) < 0)
+                if (int.Parse(k2) < myScreen2.Bounds.Y)
                 {
-                    k2 = "0    ";
+                    k2 = myScreen2.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(k2) > d_y_hi)
                 {
@@ -454,9 +456,9 @@ namespace TalnoNia
             if (this.fm2 != null && !fm2.IsDisposed)//fm2が開いている場合
             {//fm2を閉じる
                 string kk = fm2.Location.X.ToString();
-                if (int.Parse(kk) < 0)
+                if (int.Parse(kk) < myScreen2.Bounds.X)
                 {
-                    kk = "0    ";
+                    kk = myScreen2.Bounds.X.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(kk) > d_x_wi)
                 {
@@ -464,9 +466,9 @@ namespace TalnoNia
                 }
 
                 string k2 = fm2.Location.Y.ToString();
-                if (int.Parse(k2) < 0)
+                if (int.Parse(k2) < myScreen2.Bounds.Y)
                 {
-                    k2 = "0    ";
+                    k2 = myScreen2.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (int.Parse(k2) > d_y_hi)
                 {
@@ -536,7 +538,7 @@ namespace TalnoNia
         }
 
         /// <summary>
-        /// Always captures Screen.AllScreens[0], even when this panel is on another monitor. A
+        /// Always captures the primary screen, even when this panel is on another monitor. A
         /// bitmap the size of that screen is copied from its top-left corner.
         /// </summary>
         private void Primary_Num_Capture()
@@ -544,7 +546,7 @@ namespace TalnoNia
             //必ずプライマリ画面の座標から、キャプチャーを行う
 
             //プライマリ画面の情報を取得する
-            Screen myScreen2 = Screen.AllScreens[0];
+            Screen myScreen2 = Screen.PrimaryScreen;
 
             int scr_x = myScreen2.Bounds.X;
             int scr_y = myScreen2.Bounds.Y;
@@ -591,6 +593,7 @@ namespace TalnoNia
                             KenKenTyuPLUS260G11.CheckMessage c_form11 = new KenKenTyuPLUS260G11.CheckMessage();
                             c_form11.textBox1.Text = "スマホで確認用にキャプチャーした画像を保存できません。" + Environment.NewLine + "設定でOneDrive内のフォルダーを指定してください。" + Environment.NewLine + "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine + "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                             c_form11.ShowDialog(this);
+                            c_form11.Dispose();
                         }
                     }
                 }
@@ -928,9 +931,9 @@ namespace TalnoNia
             overNum = w1[9] + (comb1 * 1000);
             str_overNum = Convert.ToString(overNum);
             // All 1000 done: the next thousand is shown and nothing waits.
-            if (Break_num == 0 && bTN[1000] == 1)
+            if (Break_num == 0 && bTN[1] != 0 && bTN[1000] == 1)
             {
-                for (int j = 1; j <= 8; j++)
+                for (int j = 1; j <= 9; j++)
                 {
                     w1[j] = 10001;
                 }
@@ -1252,7 +1255,7 @@ namespace TalnoNia
 
         public void sound_Stop()
         {
-            if (outputDevice != null && outputDevice.PlaybackState != PlaybackState.Stopped)
+            if (outputDevice != null)
             {
                 try
                 {
@@ -1272,6 +1275,7 @@ namespace TalnoNia
         {
             ConfigBoard c_form = new ConfigBoard();
             c_form.ShowDialog(this);
+            c_form.Dispose();
             main_textRead();//起動時に読む条件設定のテキストファイルを再度読み込む
             main_readdataSet();//条件設定のテキストファイルのデータを1行づつ小分けにする
 

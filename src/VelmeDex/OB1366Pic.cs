@@ -187,14 +187,16 @@ namespace VelmeDex
             string appStartupPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
             string readfile = Path.Combine(appStartupPath, "configPLUS260S.ini");
             int iCount = 1;
-            StreamReader sr = new StreamReader(readfile);
-            // Line N of the file lands in slot N; slot 0 stays null.
-            while ((main_line[iCount] = sr.ReadLine()) != null)
+            using (StreamReader sr = new StreamReader(readfile))
             {
-                main_subline[iCount] = main_line[iCount].Substring(11);
-                iCount += 1;
+                // Line N of the file lands in slot N; slot 0 stays null.
+                while ((main_line[iCount] = sr.ReadLine()) != null)
+                {
+                    main_subline[iCount] = main_line[iCount].Substring(11);
+                    iCount += 1;
+                }
+                sr.Close();
             }
-            sr.Close();
         }
 
         private void main_readdataSet()
@@ -517,7 +519,7 @@ namespace VelmeDex
 
         public void sound_Stop()
         {
-            if (outputDevice != null && outputDevice.PlaybackState != PlaybackState.Stopped)
+            if (outputDevice != null)
             {
                 try
                 {
@@ -675,6 +677,7 @@ namespace VelmeDex
                                                "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine +
                                                "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                             ds.ShowDialog(this);
+                            ds.Dispose();
                         }
                     }
                 }
@@ -743,13 +746,13 @@ namespace VelmeDex
         }
 
         /// <summary>
-        /// Captures the first entry in Screen.AllScreens at its full bounds. The bitmap matches
-        /// that screen's size, so other monitors are never included.
+        /// Captures the primary screen at its full bounds. The bitmap matches that screen's
+        /// size, so other monitors are never included.
         /// </summary>
         private void Primary_Num_Capture()
         {
             //主ディスプレイの取得
-            Screen myScreen = Screen.AllScreens[0];
+            Screen myScreen = Screen.PrimaryScreen;
             int x = myScreen.Bounds.X;
             int y = myScreen.Bounds.Y;
             int width = myScreen.Bounds.Width;
@@ -792,6 +795,7 @@ namespace VelmeDex
                                                "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine +
                                                "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                             ds.ShowDialog(this);
+                            ds.Dispose();
                         }
                     }
                 }
@@ -891,8 +895,8 @@ namespace VelmeDex
         {
             //設定項目の保存の操作
             Screen myScreen = Screen.FromControl(this);
-            int width = myScreen.Bounds.Width;
-            int height = myScreen.Bounds.Height;
+            int width = myScreen.Bounds.Right;
+            int height = myScreen.Bounds.Bottom;
             // Clamps are taken from the screen the main form is on. Keeping 100 px right and 30 px
             // bottom margins leaves part of the memo reachable after restore.
             int w = width - 100;
@@ -907,17 +911,17 @@ namespace VelmeDex
                 // The padded strings such as "0    " are parsed again below. Int32.Parse accepts
                 // trailing white space by default, so the padding does not break the later
                 // comparisons.
-                if (Int32.Parse(x) < 0)
+                if (Int32.Parse(x) < myScreen.Bounds.X)
                 {
-                    x = "0    ";
+                    x = myScreen.Bounds.X.ToString().PadRight(5, ' ');
                 }
                 if (Int32.Parse(x) > w)
                 {
                     x = w.ToString().PadRight(5, ' ');
                 }
-                if (Int32.Parse(y) < 0)
+                if (Int32.Parse(y) < myScreen.Bounds.Y)
                 {
-                    y = "0    ";
+                    y = myScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (Int32.Parse(y) > h)
                 {
@@ -983,17 +987,17 @@ namespace VelmeDex
                 string y1 = fm2.Location.Y.ToString();
                 string ww1 = fm2.Width.ToString();
                 string hh1 = fm2.Height.ToString();
-                if (Int32.Parse(x1) < 0)
+                if (Int32.Parse(x1) < myScreen.Bounds.X)
                 {
-                    x1 = "0    ";
+                    x1 = myScreen.Bounds.X.ToString().PadRight(5, ' ');
                 }
                 if (Int32.Parse(x1) > w)
                 {
                     x1 = w.ToString().PadRight(5, ' ');
                 }
-                if (Int32.Parse(y1) < 0)
+                if (Int32.Parse(y1) < myScreen.Bounds.Y)
                 {
-                    y1 = "0    ";
+                    y1 = myScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
                 if (Int32.Parse(y1) > h)
                 {

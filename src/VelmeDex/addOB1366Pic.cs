@@ -191,14 +191,16 @@ namespace VelmeDex
             string appStartupPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
             string readfile = Path.Combine(appStartupPath, "configPLUS260S.ini");
             int iCount = 1;
-            StreamReader sr = new StreamReader(readfile);
-            // Line N of the file lands in slot N; slot 0 stays null.
-            while ((main_line[iCount] = sr.ReadLine()) != null)
+            using (StreamReader sr = new StreamReader(readfile))
             {
-                main_subline[iCount] = main_line[iCount].Substring(11);
-                iCount += 1;
+                // Line N of the file lands in slot N; slot 0 stays null.
+                while ((main_line[iCount] = sr.ReadLine()) != null)
+                {
+                    main_subline[iCount] = main_line[iCount].Substring(11);
+                    iCount += 1;
+                }
+                sr.Close();
             }
-            sr.Close();
         }
 
         private void main_readdataSet()
@@ -356,11 +358,11 @@ namespace VelmeDex
             }
             overNum = w1[9] + (comb1 * 1000);
             str_overNum = Convert.ToString(overNum);
-            // With Break_num 0 and 1000 finished the whole block is done: the next block's base
-            // is shown and the list is cleared.
-            if (Break_num == 0 && bTN[1000] == 1)
+            // With Break_num 0 and 1 and 1000 finished the whole block is done: the next block's
+            // base is shown and the list, slot 9 included, is cleared.
+            if (Break_num == 0 && bTN[1] != 0 && bTN[1000] == 1)
             {
-                for (int i8 = 1; i8 <= 8; i8++)
+                for (int i8 = 1; i8 <= 9; i8++)
                 {
                     w1[i8] = 10001;
                 }
@@ -517,7 +519,7 @@ namespace VelmeDex
 
         public void sound_Stop()
         {
-            if (outputDevice != null && outputDevice.PlaybackState != PlaybackState.Stopped)
+            if (outputDevice != null)
             {
                 try
                 {
@@ -675,6 +677,7 @@ namespace VelmeDex
                                                "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine +
                                                "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                             ds.ShowDialog(this);
+                            ds.Dispose();
                         }
                     }
                 }
@@ -744,10 +747,10 @@ namespace VelmeDex
 
         private void Primary_Num_Capture()
         {
-            // Always captures the first entry of Screen.AllScreens, whatever screen this form is
-            // on. Its Bounds can start at a negative X or Y on multi-monitor layouts, so the copy
-            // origin is taken from Bounds rather than assumed to be 0,0.
-            Screen vScreen = Screen.AllScreens[0];
+            // Always captures the primary screen, whatever screen this form is on. Its Bounds can
+            // start at a negative X or Y on multi-monitor layouts, so the copy origin is taken from
+            // Bounds rather than assumed to be 0,0.
+            Screen vScreen = Screen.PrimaryScreen;
 
             int vX = vScreen.Bounds.X;
             int vY = vScreen.Bounds.Y;
@@ -795,6 +798,7 @@ namespace VelmeDex
                                                 "または、スマホで確認の設定を「使用しない」にしてください。" + Environment.NewLine +
                                                 "保存先への書き込み権限の可能性もあります。あわせて確認ください。";
                             Dlg.ShowDialog(this);
+                            Dlg.Dispose();
                         }
                     }
 
@@ -896,8 +900,8 @@ namespace VelmeDex
         private void dataSet_and_wight()
         {
             Screen scrScreen = Screen.FromControl(this);
-            int vWidth = scrScreen.Bounds.Width;
-            int vHeight = scrScreen.Bounds.Height;
+            int vWidth = scrScreen.Bounds.Right;
+            int vHeight = scrScreen.Bounds.Bottom;
             // A memo may start at most 100 px from the right edge and 30 px from the bottom of the
             // screen this form is on. This keeps a grabbable part of the window on screen.
             // Example: on a 1920x1080 screen, Xmax is 1820 and Ymax is 1050.
@@ -913,9 +917,9 @@ namespace VelmeDex
 
                 // Position fields are padded to 5 characters. A coordinate of 10000 or more, or
                 // below -9999, would widen the fixed layout.
-                if (int.Parse(StringX) < 0)
+                if (int.Parse(StringX) < scrScreen.Bounds.X)
                 {
-                    StringX = "0    ";
+                    StringX = scrScreen.Bounds.X.ToString().PadRight(5, ' ');
                 }
 
                 if (int.Parse(StringX) > Xmax)
@@ -923,9 +927,9 @@ namespace VelmeDex
                     StringX = Xmax.ToString().PadRight(5, ' ');
                 }
 
-                if (int.Parse(StringY) < 0)
+                if (int.Parse(StringY) < scrScreen.Bounds.Y)
                 {
-                    StringY = "0    ";
+                    StringY = scrScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
 
                 if (int.Parse(StringY) > Ymax)
@@ -1022,9 +1026,9 @@ namespace VelmeDex
                 string StringY = fm2.Location.Y.ToString();
                 string StringWidth = fm2.Width.ToString();
                 string StringHeight = fm2.Height.ToString();
-                if (int.Parse(StringX) < 0)
+                if (int.Parse(StringX) < scrScreen.Bounds.X)
                 {
-                    StringX = "0    ";
+                    StringX = scrScreen.Bounds.X.ToString().PadRight(5, ' ');
                 }
 
                 if (int.Parse(StringX) > Xmax)
@@ -1032,9 +1036,9 @@ namespace VelmeDex
                     StringX = Xmax.ToString().PadRight(5, ' ');
                 }
 
-                if (int.Parse(StringY) < 0)
+                if (int.Parse(StringY) < scrScreen.Bounds.Y)
                 {
-                    StringY = "0    ";
+                    StringY = scrScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
 
                 if (int.Parse(StringY) > Ymax)
