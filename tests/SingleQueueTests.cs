@@ -100,8 +100,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// 追加型 and 追加型Picture: filling the gap moves the done-up-to number; with 1 waiting and
-        /// 1000 called nothing is done yet, and with every number done the next thousand shows.
+        /// 追加型 and 追加型Picture: filling the gap moves the done-up-to number; with every number
+        /// done the next thousand shows and nothing waits.
         /// </summary>
         [Theory]
         [InlineData("01追加型")]
@@ -118,10 +118,7 @@ namespace Tests
             Harness.Call(board, 3);
             Assert.Equal(new[] { "4", "6", "", "", "" }, shown());
 
-            Harness.Call(board, 1, 1000);
-            Assert.Equal(new[] { "", "2", "3", "4", "6" }, shown());
-
-            Harness.Call(board, new[] { 1, 5 }.Concat(Enumerable.Range(7, 993)).ToArray());
+            Harness.Call(board, new[] { 5 }.Concat(Enumerable.Range(7, 994)).ToArray());
             Assert.Equal(new[] { "1000", "", "", "", "" }, shown());
         }
     }

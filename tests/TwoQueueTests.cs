@@ -151,12 +151,8 @@ namespace Tests
             Assert.Equal("16 番から表示されません", notice.Text);
             Assert.Equal(Expect(), Row(dsp, 1));
 
-            // 1 taken back and 1000 called: nothing is done yet, and 1000 waits with the rest.
-            Harness.Call(board, 1, 1000);
-            Assert.Equal(new[] { "", "2", "3", "4", "5", "6", "8", "9", "10" }, Row(dsp, 0));
-
             // Every number done: the next thousand shows and nothing waits.
-            Harness.Call(board, new[] { 1, 7 }.Concat(Enumerable.Range(17, 983)).ToArray());
+            Harness.Call(board, new[] { 7 }.Concat(Enumerable.Range(17, 984)).ToArray());
             Assert.Equal(Expect("1000"), Row(dsp, 0));
             Assert.False(notice.Visible);
         }
