@@ -2,14 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using System.Runtime.InteropServices.ComTypes;
 using System.Media;
 using TalnoNia;
-using KenKenTyu200;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using KenKenTyuPLUS260G;
-using KenKenTyu200M102B;
 using KenKenTyuPLUS260E4;
 using KenKenTyuPLUS260G11;
 

@@ -1,14 +1,10 @@
 using System;
-using System.Drawing.Text;
 using System.Drawing;
-using System.Security.Policy;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 using TalnoNia;
-using KenKenTyu200;
 using KenKenTyu200M102B;
 using KenKenTyuPLUS260E4;
 

@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Drawing;
 using System.IO;
-using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 using NAudio.Wave;
-using TalnoNia;
 
 namespace KenKenTyuPLUS260E
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using AxWMPLib;
 using System.Text;
 using System.IO;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using System.Windows.Forms.Design;
 using Microsoft.Web.WebView2.Core;//WebView関連
 using NAudio.Wave;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Media;
 using System.IO;
 using TalnoNia;
 using KenKenTyuPLUS260E4;
