@@ -1273,38 +1273,25 @@ namespace VelmeDex
             PicSet();
             // mot_Comb8 values 0 to 4 select the picture set. Any other value leaves picName as it
             // was.
-            bool flag = mot_Comb8 == 0;
-            if (flag)
+            if (mot_Comb8 == 0)
             {
                 picName = "infopic00";
             }
-            else
+            else if (mot_Comb8 == 1)
             {
-                bool flag2 = mot_Comb8 == 1;
-                if (flag2)
-                {
-                    picName = "infopic10";
-                }
-                else
-                {
-                    bool flag3 = mot_Comb8 == 2;
-                    if (flag3)
-                    {
-                        picName = "infopic20";
-                    }
-                    else
-                    {
-                        bool flag4 = mot_Comb8 == 3;
-                        if (flag4)
-                        {
-                            picName = "infopic30";
-                        }
-                        else if (mot_Comb8 == 4)
-                        {
-                            picName = "imgFolder";
-                        }
-                    }
-                }
+                picName = "infopic10";
+            }
+            else if (mot_Comb8 == 2)
+            {
+                picName = "infopic20";
+            }
+            else if (mot_Comb8 == 3)
+            {
+                picName = "infopic30";
+            }
+            else if (mot_Comb8 == 4)
+            {
+                picName = "imgFolder";
             }
             PicSet();
 
