@@ -1,5 +1,5 @@
 // Stand-in for Interop.WMPLib.dll, the Windows Media Player COM interop (Windows only).
-// The first commit only checks that the file exists beside the program.
+// The program only checks that the file exists beside it.
 namespace WMPLib
 {
     public interface IWMPPlayer
