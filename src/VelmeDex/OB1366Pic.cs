@@ -49,7 +49,7 @@ namespace VelmeDex
         /// DSPpicSEC are what the console shows of it.
         /// </summary>
         private int playSEC, picNo;
-        private string picSEC, picName = "infopic00", temp_picName, DSPpicName, DSPpicSEC;
+        private string picSEC, picName = "infopic00", DSPpicName, DSPpicSEC;
         private List<string> picFiles = new List<string>();
 
         public OB1366Pic()
@@ -1268,8 +1268,7 @@ namespace VelmeDex
             // 12000 ms and "12 秒/枚".
             playSEC = (mot_Comb7 * 4 + 4) * 1000;
             picSEC = playSEC / 1000 + " 秒/枚";
-            temp_picName = picName.Replace(".jpg", "");
-            picName = temp_picName;
+            picName = picName.Replace(".jpg", "");
             PicSet();
             // mot_Comb8 values 0 to 4 select the picture set. Any other value leaves picName as it
             // was.

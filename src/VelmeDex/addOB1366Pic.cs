@@ -52,7 +52,7 @@ namespace VelmeDex
         /// DSPpicSEC are what the console shows of it.
         /// </summary>
         private int playSEC, picNo;
-        private string picSEC, picName = "infopic00", temp_picName, DSPpicName, DSPpicSEC;
+        private string picSEC, picName = "infopic00", DSPpicName, DSPpicSEC;
         private List<string> picFiles = new List<string>();
 
         public addOB1366Pic()
@@ -1356,8 +1356,7 @@ namespace VelmeDex
             // 秒/枚".
             playSEC = ((mot_Comb7 * 4) + 4) * 1000;
             picSEC = (playSEC / 1000).ToString() + " 秒/枚";  //これがデジタルサイネージに送出する。
-            temp_picName = picName.Replace(".jpg", "");
-            picName = temp_picName;
+            picName = picName.Replace(".jpg", "");
             PicSet();
 
             switch (mot_Comb8)
