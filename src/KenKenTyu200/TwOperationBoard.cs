@@ -360,17 +360,17 @@ namespace KenKenTyu200
             string appStartupPath = System.AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
 
             readfile = Path.Combine(appStartupPath, "configPLUS260S.ini");
-            int iCount = 1;
+            int idx = 1;
             using (StreamReader sr = new StreamReader(readfile))
             {
                 // main_line and main_subline are filled from index 1, so index 0 stays null; a file of
                 // 40 or more lines overflows the 40-slot arrays.
-                while ((main_line[iCount] = sr.ReadLine()) != null)
+                while ((main_line[idx] = sr.ReadLine()) != null)
                 {
                     //削除数は、MainTextset_M101の書き込みに合わせる。
-                    main_subline[iCount] = main_line[iCount].Substring(11);
+                    main_subline[idx] = main_line[idx].Substring(11);
 
-                    iCount += 1;
+                    idx += 1;
                 }
                 sr.Close();
             }

@@ -632,13 +632,13 @@ namespace KenKenTyuPLUS260E
         {
             //画面保存
             Screen currentScreen = Screen.FromControl(this);
-            int screenWidth = currentScreen.Bounds.Right;
-            int screenHeight = currentScreen.Bounds.Bottom;
+            int screenRight = currentScreen.Bounds.Right;
+            int screenBottom = currentScreen.Bounds.Bottom;
 
             // The saved position is clamped so at least 100 px of width and 30 px of height stay
             // on this screen. On a 1366x768 screen X is capped at 1266 and Y at 738.
-            int maxPositionX = screenWidth - 100;
-            int maxPositionY = screenHeight - 30;
+            int maxPositionX = screenRight - 100;
+            int maxPositionY = screenBottom - 30;
             if (fm1 != null && !fm1.IsDisposed)
             {
                 string positionX = fm1.Location.X.ToString();
@@ -660,8 +660,8 @@ namespace KenKenTyuPLUS260E
                 // Width and height are measured after the clamp, so the saved window never reaches
                 // past the screen edge. At X=1266 on a 1366 screen, a 300 px memo is saved as 100
                 // px wide.
-                int remainingWidth = screenWidth - int.Parse(positionX);
-                int remainingHeight = screenHeight - int.Parse(positionY);
+                int remainingWidth = screenRight - int.Parse(positionX);
+                int remainingHeight = screenBottom - int.Parse(positionY);
 
                 if (remainingWidth < int.Parse(width))
                     width = remainingWidth.ToString().PadRight(5, ' ');
@@ -724,8 +724,8 @@ namespace KenKenTyuPLUS260E
                     positionY = currentScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 if (int.Parse(positionY) > maxPositionY)
                     positionY = maxPositionY.ToString().PadRight(5, ' ');
-                int remainingWidth = screenWidth - int.Parse(positionX);
-                int remainingHeight = screenHeight - int.Parse(positionY);
+                int remainingWidth = screenRight - int.Parse(positionX);
+                int remainingHeight = screenBottom - int.Parse(positionY);
 
                 if (remainingWidth < int.Parse(width))
                     width = remainingWidth.ToString().PadRight(5, ' ');
@@ -940,9 +940,9 @@ namespace KenKenTyuPLUS260E
 
         private void button1005_Click(object sender, EventArgs e)
         {
-            TalnoNia.ConfigBoard sched = new TalnoNia.ConfigBoard();
-            sched.ShowDialog(this);
-            sched.Dispose();
+            TalnoNia.ConfigBoard configBoard = new TalnoNia.ConfigBoard();
+            configBoard.ShowDialog(this);
+            configBoard.Dispose();
             // Settings are read again after the dialog closes, so every value below comes from the
             // saved file, not from the previous session.
             main_textRead(); main_readdataSet();
@@ -1008,16 +1008,16 @@ namespace KenKenTyuPLUS260E
         private void button1019_Click(object sender, EventArgs e)
         {
 
-            KenKenTyuPLUS260G.ConfirmExit baKa = new KenKenTyuPLUS260G.ConfirmExit();
-            baKa.button3.BackColor = System.Drawing.Color.DarkSeaGreen;
-            baKa.textBox1.BackColor = System.Drawing.Color.PaleGoldenrod;
-            baKa.textBox1.TextAlign = HorizontalAlignment.Left;
-            baKa.textBox1.Text = "一括クリアし結果は患者用モニターに反映します。よろしいですか？";
-            baKa.ShowDialog(this);
-            switch (baKa.DialogResult)
+            KenKenTyuPLUS260G.ConfirmExit confirmClear = new KenKenTyuPLUS260G.ConfirmExit();
+            confirmClear.button3.BackColor = System.Drawing.Color.DarkSeaGreen;
+            confirmClear.textBox1.BackColor = System.Drawing.Color.PaleGoldenrod;
+            confirmClear.textBox1.TextAlign = HorizontalAlignment.Left;
+            confirmClear.textBox1.Text = "一括クリアし結果は患者用モニターに反映します。よろしいですか？";
+            confirmClear.ShowDialog(this);
+            switch (confirmClear.DialogResult)
             {
                 case DialogResult.OK:
-                    baKa.Dispose(); 
+                    confirmClear.Dispose(); 
                     // mot_Comb3 and diff are set to 0 before the clicks, so the clicks below clear
                     // the numbers without starting sound or blinking.
                     mot_Comb3 = 0; Batch_finished(); diff = 0;
@@ -1037,7 +1037,7 @@ namespace KenKenTyuPLUS260E
                     yomiageTEXT();
                     break;
                     case DialogResult.Cancel:
-                    baKa.Dispose();
+                    confirmClear.Dispose();
                     break;
             }
         }

@@ -450,8 +450,8 @@ namespace TalnoNia
             }
             else if (OBtype == "待ち番型Video")
             {
-                KenKenTyuLight150A.OB1366Video freOperationBVideo = new KenKenTyuLight150A.OB1366Video();
-                freOperationBVideo.ShowDialog(this);
+                KenKenTyuLight150A.OB1366Video frmVideoBoard = new KenKenTyuLight150A.OB1366Video();
+                frmVideoBoard.ShowDialog(this);
             }
             else if (OBtype == "待ち番型大きい文字")
             {
@@ -475,13 +475,13 @@ namespace TalnoNia
             }
             else if (OBtype == "追加型Video")
             {
-                KenKenTyuLight150A.addOB1366Video frmaddPicV = new KenKenTyuLight150A.addOB1366Video();
-                frmaddPicV.ShowDialog(this);
+                KenKenTyuLight150A.addOB1366Video frmaddVideoBoard = new KenKenTyuLight150A.addOB1366Video();
+                frmaddVideoBoard.ShowDialog(this);
             }
             else if (OBtype == "追加型大きい文字")
             {
-                KenKenTyuPLUS260E.addOB1366B1S3 frmaddPicB = new KenKenTyuPLUS260E.addOB1366B1S3();
-                frmaddPicB.ShowDialog(this);
+                KenKenTyuPLUS260E.addOB1366B1S3 frmaddBigBoard = new KenKenTyuPLUS260E.addOB1366B1S3();
+                frmaddBigBoard.ShowDialog(this);
             }
             else if (OBtype == "追加型2系統")
             {
@@ -495,33 +495,33 @@ namespace TalnoNia
             }
             else if (OBtype == "手動型Picture")
             {
-                VelmeDex.OBManualPic frmaddOB = new VelmeDex.OBManualPic();
-                frmaddOB.ShowDialog(this);
+                VelmeDex.OBManualPic frmManualPic = new VelmeDex.OBManualPic();
+                frmManualPic.ShowDialog(this);
             }
             else if (OBtype == "手動型Video")
             {
-                KenKenTyuLight150A.OBManualVideo frmaddOB = new KenKenTyuLight150A.OBManualVideo();
-                frmaddOB.ShowDialog(this);
+                KenKenTyuLight150A.OBManualVideo frmManualVideo = new KenKenTyuLight150A.OBManualVideo();
+                frmManualVideo.ShowDialog(this);
             }
             else if (OBtype == "手動型大きい文字")
             {
-                KenKenTyuPLUS260E.OBManualB1S2 frmaddOBB = new KenKenTyuPLUS260E.OBManualB1S2();
-                frmaddOBB.ShowDialog(this);
+                KenKenTyuPLUS260E.OBManualB1S2 frmManualBig = new KenKenTyuPLUS260E.OBManualB1S2();
+                frmManualBig.ShowDialog(this);
             }
             else if (OBtype == "手動型16窓")
             {
-                KenKenTyu200.OBForM16 frmaddOBB = new KenKenTyu200.OBForM16();
-                frmaddOBB.ShowDialog(this);
+                KenKenTyu200.OBForM16 frmManual16 = new KenKenTyu200.OBForM16();
+                frmManual16.ShowDialog(this);
             }
             else if (OBtype == "手動型2系統")
             {
-                KenKenTyuPLUS260B.TwinManual frmaddOBB = new KenKenTyuPLUS260B.TwinManual();
-                frmaddOBB.ShowDialog(this);
+                KenKenTyuPLUS260B.TwinManual frmTwinManual = new KenKenTyuPLUS260B.TwinManual();
+                frmTwinManual.ShowDialog(this);
             }
             else if (OBtype == "手動型4分割")
             {
-                KenKenTyuPLUS260E.OBQuarterPVM frmaddOBB = new KenKenTyuPLUS260E.OBQuarterPVM();
-                frmaddOBB.ShowDialog(this);
+                KenKenTyuPLUS260E.OBQuarterPVM frmManualQuarter = new KenKenTyuPLUS260E.OBQuarterPVM();
+                frmManualQuarter.ShowDialog(this);
             }
 
 

@@ -191,11 +191,11 @@ namespace TalnoNia
         //imgPS.jpg
         private void Primary_Num_Capture()
         {
-            Screen SubScreen = Screen.PrimaryScreen;       //プライマリディスプレイ
-            int curPrimaryScreen_X = SubScreen.Bounds.X;
-            int curPrimaryScreen_Y = SubScreen.Bounds.Y;
-            int curPrimaryScreen_W = SubScreen.Bounds.Width;
-            int curPrimaryScreen_H = SubScreen.Bounds.Height;
+            Screen primaryScreen = Screen.PrimaryScreen;       //プライマリディスプレイ
+            int curPrimaryScreen_X = primaryScreen.Bounds.X;
+            int curPrimaryScreen_Y = primaryScreen.Bounds.Y;
+            int curPrimaryScreen_W = primaryScreen.Bounds.Width;
+            int curPrimaryScreen_H = primaryScreen.Bounds.Height;
 
             using (Bitmap picture_image = new Bitmap(curPrimaryScreen_W, curPrimaryScreen_H))
             {
@@ -740,14 +740,14 @@ namespace TalnoNia
         {
             string myPP = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
             string readfile = Path.Combine(myPP, "configPLUS260S.ini");
-            int iCount = 1;
+            int idx = 1;
             using (StreamReader sr = new StreamReader(readfile))
             {
                 // main_subline[N] is line N less its 11-character key.
-                while ((main_line[iCount] = sr.ReadLine()) != null)
+                while ((main_line[idx] = sr.ReadLine()) != null)
                 {
-                    main_subline[iCount] = main_line[iCount].Substring(11);
-                    iCount += 1;
+                    main_subline[idx] = main_line[idx].Substring(11);
+                    idx += 1;
                 }
                 sr.Close();
             }

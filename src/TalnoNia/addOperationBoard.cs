@@ -187,14 +187,14 @@ namespace TalnoNia
         {
             string myPP = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
             string readfile = Path.Combine(myPP, "configPLUS260S.ini");
-            int iCount = 1;
+            int idx = 1;
             using (StreamReader sr = new StreamReader(readfile))
             {
                 // main_subline[N] is line N less its 11-character key.
-                while ((main_line[iCount] = sr.ReadLine()) != null)
+                while ((main_line[idx] = sr.ReadLine()) != null)
                 {
-                    main_subline[iCount] = main_line[iCount].Substring(11);
-                    iCount += 1;
+                    main_subline[idx] = main_line[idx].Substring(11);
+                    idx += 1;
                 }
                 sr.Close();
             }

@@ -186,14 +186,14 @@ namespace VelmeDex
         {
             string appStartupPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
             string readfile = Path.Combine(appStartupPath, "configPLUS260S.ini");
-            int iCount = 1;
+            int idx = 1;
             using (StreamReader sr = new StreamReader(readfile))
             {
                 // Line N of the file lands in slot N; slot 0 stays null.
-                while ((main_line[iCount] = sr.ReadLine()) != null)
+                while ((main_line[idx] = sr.ReadLine()) != null)
                 {
-                    main_subline[iCount] = main_line[iCount].Substring(11);
-                    iCount += 1;
+                    main_subline[idx] = main_line[idx].Substring(11);
+                    idx += 1;
                 }
                 sr.Close();
             }
@@ -895,12 +895,12 @@ namespace VelmeDex
         {
             //設定項目の保存の操作
             Screen myScreen = Screen.FromControl(this);
-            int width = myScreen.Bounds.Right;
-            int height = myScreen.Bounds.Bottom;
+            int right = myScreen.Bounds.Right;
+            int bottom = myScreen.Bounds.Bottom;
             // Clamps are taken from the screen the main form is on. Keeping 100 px right and 30 px
             // bottom margins leaves part of the memo reachable after restore.
-            int w = width - 100;
-            int h = height - 30;
+            int w = right - 100;
+            int h = bottom - 30;
 
             if (fm1 != null && !fm1.IsDisposed)
             {
@@ -929,8 +929,8 @@ namespace VelmeDex
                 }
                 // Width and height are cut so the memo ends at the screen edge. For example, on a
                 // 1920x1080 screen a memo at x=1900 with width 300 gets x=1820 and width 100.
-                int a1 = width - Int32.Parse(x);
-                int a2 = height - Int32.Parse(y);
+                int a1 = right - Int32.Parse(x);
+                int a2 = bottom - Int32.Parse(y);
                 if (a1 < Int32.Parse(ww))
                 {
                     ww = a1.ToString().PadRight(5, ' ');
@@ -1003,8 +1003,8 @@ namespace VelmeDex
                 {
                     y1 = h.ToString().PadRight(5, ' ');
                 }
-                int a1 = width - Int32.Parse(x1);
-                int a2 = height - Int32.Parse(y1);
+                int a1 = right - Int32.Parse(x1);
+                int a2 = bottom - Int32.Parse(y1);
                 if (a1 < Int32.Parse(ww1))
                 {
                     ww1 = a1.ToString().PadRight(5, ' ');

@@ -189,14 +189,14 @@ namespace VelmeDex
         {
             string appStartupPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
             string readfile = Path.Combine(appStartupPath, "configPLUS260S.ini");
-            int iCount = 1;
+            int idx = 1;
             using (StreamReader sr = new StreamReader(readfile))
             {
                 // Line N of the file lands in slot N; slot 0 stays null.
-                while ((main_line[iCount] = sr.ReadLine()) != null)
+                while ((main_line[idx] = sr.ReadLine()) != null)
                 {
-                    main_subline[iCount] = main_line[iCount].Substring(11);
-                    iCount += 1;
+                    main_subline[idx] = main_line[idx].Substring(11);
+                    idx += 1;
                 }
                 sr.Close();
             }
@@ -899,13 +899,13 @@ namespace VelmeDex
         private void dataSet_and_wight()
         {
             Screen scrScreen = Screen.FromControl(this);
-            int vWidth = scrScreen.Bounds.Right;
-            int vHeight = scrScreen.Bounds.Bottom;
+            int vRight = scrScreen.Bounds.Right;
+            int vBottom = scrScreen.Bounds.Bottom;
             // A memo may start at most 100 px from the right edge and 30 px from the bottom of the
             // screen this form is on. This keeps a grabbable part of the window on screen.
             // Example: on a 1920x1080 screen, Xmax is 1820 and Ymax is 1050.
-            int Xmax = vWidth - 100;
-            int Ymax = vHeight - 30;
+            int Xmax = vRight - 100;
+            int Ymax = vBottom - 30;
             if (fm1 != null && !fm1.IsDisposed)
             {
                 string StringX = fm1.Location.X.ToString();
@@ -938,8 +938,8 @@ namespace VelmeDex
 
                 // Width and height are cut to the room left after the clamped position. Example: X
                 // 1700 on a 1920-wide screen leaves 220, so a width of 300 is saved as 220.
-                int diff00 = vWidth - int.Parse(StringX);
-                int diff01 = vHeight - int.Parse(StringY);
+                int diff00 = vRight - int.Parse(StringX);
+                int diff01 = vBottom - int.Parse(StringY);
                 if (diff00 < int.Parse(StringWidth))
                 {
                     StringWidth = diff00.ToString().PadRight(5, ' ');
@@ -1045,8 +1045,8 @@ namespace VelmeDex
                     StringY = Ymax.ToString().PadRight(5, ' ');
                 }
 
-                int diff00 = vWidth - int.Parse(StringX);
-                int diff01 = vHeight - int.Parse(StringY);
+                int diff00 = vRight - int.Parse(StringX);
+                int diff01 = vBottom - int.Parse(StringY);
                 if (diff00 < int.Parse(StringWidth))
                 {
                     StringWidth = diff00.ToString().PadRight(5, ' ');
