@@ -372,7 +372,6 @@ namespace KenKenTyu200
 
                     idx += 1;
                 }
-                sr.Close();
             }
         }
 

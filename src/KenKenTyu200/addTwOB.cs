@@ -416,7 +416,6 @@ namespace KenKenTyu200
                     main_subline[d] = main_line[d].Substring(11);
                     d++;
                 }
-                sr.Close();
             }
         }
 

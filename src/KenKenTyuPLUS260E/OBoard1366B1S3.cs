@@ -152,7 +152,6 @@ namespace KenKenTyuPLUS260E
                     main_subline[n] = main_line[n].Substring(11);
                     n += 1;
                 }
-                sr.Close();
             }
         }
 

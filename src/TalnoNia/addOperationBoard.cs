@@ -196,7 +196,6 @@ namespace TalnoNia
                     main_subline[idx] = main_line[idx].Substring(11);
                     idx += 1;
                 }
-                sr.Close();
             }
         }
 

@@ -195,7 +195,6 @@ namespace VelmeDex
                     main_subline[idx] = main_line[idx].Substring(11);
                     idx += 1;
                 }
-                sr.Close();
             }
         }
 
