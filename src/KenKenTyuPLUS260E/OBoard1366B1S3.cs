@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Drawing;
 using System.IO;
-using Microsoft.Web.WebView2.Core;
 using NAudio.Wave;
 
 namespace KenKenTyuPLUS260E

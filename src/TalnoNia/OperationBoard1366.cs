@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using AxWMPLib;
 using System.Text;
 using System.IO;
 using Microsoft.Web.WebView2.Core;
