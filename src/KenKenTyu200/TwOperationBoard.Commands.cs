@@ -2,10 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using System.Media;
 using TalnoNia;
-using Microsoft.Web.WebView2.Core;
-using Microsoft.Web.WebView2.WinForms;
 using KenKenTyuPLUS260G;
 using KenKenTyuPLUS260E4;
 using KenKenTyuPLUS260G11;
@@ -420,8 +417,8 @@ namespace KenKenTyu200
             int h = myScreen.Bounds.Bottom; //下端の座標
 
             // 画面外のものを無理やり内側に押し込む
-            int wixwx = w - 100;
-            int wixhx = h - 30;
+            int maxX = w - 100;
+            int maxY = h - 30;
 
             // 開いたままのメモの座標設定  X, Y, Width, Height
 
@@ -440,18 +437,18 @@ namespace KenKenTyu200
                     // parse them.
                     Xpos1 = myScreen.Bounds.X.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(Xpos1) > wixwx)
+                if (int.Parse(Xpos1) > maxX)
                 {
-                    Xpos1 = wixwx.ToString().PadRight(5, ' '); ;
+                    Xpos1 = maxX.ToString().PadRight(5, ' ');
                 }
                 // ディスプレー外に出そうなときは　かってに戻す
                 if (int.Parse(Ypos1) < myScreen.Bounds.Y)
                 {
                     Ypos1 = myScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(Ypos1) > wixhx)
+                if (int.Parse(Ypos1) > maxY)
                 {
-                    Ypos1 = wixhx.ToString().PadRight(5, ' '); ;
+                    Ypos1 = maxY.ToString().PadRight(5, ' ');
                 }
                 // Shrinks the size so the memo fits inside the screen from its clamped corner. For
                 // example, X 1820 on a 1920-wide screen leaves 100, so a 300-wide memo is saved as
@@ -541,18 +538,18 @@ namespace KenKenTyu200
                 {
                     Xpos2 = myScreen.Bounds.X.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(Xpos2) > wixwx)
+                if (int.Parse(Xpos2) > maxX)
                 {
-                    Xpos2 = wixwx.ToString().PadRight(5, ' '); ;
+                    Xpos2 = maxX.ToString().PadRight(5, ' ');
                 }
                 // ディスプレー外に出そうなときは　かってに戻す
                 if (int.Parse(Ypos2) < myScreen.Bounds.Y)
                 {
                     Ypos2 = myScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(Ypos2) > wixhx)
+                if (int.Parse(Ypos2) > maxY)
                 {
-                    Ypos2 = wixhx.ToString().PadRight(5, ' '); ;
+                    Ypos2 = maxY.ToString().PadRight(5, ' ');
                 }
                 int Xpos2w = w - int.Parse(Xpos2);
                 int Ypos2h = h - int.Parse(Ypos2);
@@ -618,8 +615,8 @@ namespace KenKenTyu200
                 this.main_line[31] = "Memo2_Text:";
             }
 
-            string up_path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-            string sdat_path = Path.Combine(up_path, "configPLUS260S.ini");
+            string appDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+            string sdat_path = Path.Combine(appDir, "configPLUS260S.ini");
 
             // テキストへデータを書き込んで保存する
             String[] abuf = { main_line[1], main_line[2], main_line[3], main_line[4], main_line[5], main_line[6],
@@ -773,10 +770,10 @@ namespace KenKenTyu200
         private void Button3001_Click(object sender, EventArgs e)
         { // 解答を確定する
             //*****上段の処理の仕方*****
-            int temp1 = 0;
-            int temp01 = 0;
-            int temp002 = 0;
-            int temp0002 = 0;
+            int upperPicked = 0;
+            int upperConfirmed = 0;
+            int lowerPicked = 0;
+            int lowerConfirmed = 0;
 
 
             //拡張ボタン1～1000をＢＬＵＥ外側としてボタン値をカウントする
@@ -784,43 +781,43 @@ namespace KenKenTyu200
             {
                 if (bTN[i] == 2)
                 {
-                    temp1 += i;
+                    upperPicked += i;
                 }
                 else
                 if (bTN[i] == 1)
                 {
-                    temp01 += i;
+                    upperConfirmed += i;
                 }
             }
             // No change for the upper row means the state-1 sum equals the last stored total and
             // nothing is in state 2. The sum is a cheap signature, so different sets with the same
             // total count as equal.
-            if (temp01 == G_Plus_Blue && temp1 == 0)
+            if (upperConfirmed == G_Plus_Blue && upperPicked == 0)
             { // ---0でブルー　--1でブリンク（外側が黄色があれば赤で報知）
                 u_diff = 0;
             }
             // The total is stored after the comparison, so the next confirm compares against this
             // one.
-            G_Plus_Blue = temp1 + temp01;
+            G_Plus_Blue = upperPicked + upperConfirmed;
 
             //拡張ボタン1001～2000をＳｏ内側としてボタン値をカウントする
             for (int i = 1001; i <= 2000; i++)
             {
                 if (bTN[i] == 2)
                 {
-                    temp002 += i;
+                    lowerPicked += i;
                 }
                 else
                 if (bTN[i] == 1)
                 {
-                    temp0002 += i;
+                    lowerConfirmed += i;
                 }
             }
-            if (temp0002 == G_Plus_Salmon && temp002 == 0)
+            if (lowerConfirmed == G_Plus_Salmon && lowerPicked == 0)
             { // ---0でブルー　--1でブリンク（外側が黄色があれば赤で報知）
                 d_diff = 0;
             }
-            G_Plus_Salmon = temp002 + temp0002;
+            G_Plus_Salmon = lowerPicked + lowerConfirmed;
 
             // The flag and layout steps must run before the blink starts, because u_FlashPlace
             // compares the newly built display arrays.

@@ -242,10 +242,10 @@ namespace KenKenTyu200
 
         private void webView2_set()
         {
-            string destinationPath123;
+            string htmlPath;
             string appStartupPath = System.AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-            destinationPath123 = Path.Combine(appStartupPath, "Scroll_Text260.html");
-            var fileUri = new Uri(destinationPath123).AbsoluteUri;
+            htmlPath = Path.Combine(appStartupPath, "Scroll_Text260.html");
+            var fileUri = new Uri(htmlPath).AbsoluteUri;
 
             if (resolution == 0)
             {

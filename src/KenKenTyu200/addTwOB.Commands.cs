@@ -3,9 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using Microsoft.Web.WebView2.Core;
 using TalnoNia;
-using KenKenTyu200M102B;
 using KenKenTyuPLUS260E4;
 
 
@@ -437,13 +435,13 @@ namespace KenKenTyu200
         private void dataSet_and_wight()        //ミニメモページの位置とサイズを保存する 再起動で保存するもの 2024.12.16再起動処理対応
         {
             Screen screen = Screen.FromControl(this);
-            int screenWidth = screen.Bounds.Right;
-            int screenHeight = screen.Bounds.Bottom;
+            int screenRight = screen.Bounds.Right;
+            int screenBottom = screen.Bounds.Bottom;
 
             // Margins keep a saved memo partly on screen. For example, a width of 1920 lets x go
             // up to 1820.
-            int adjustScreenWidth = screenWidth - 100;
-            int adjustScreenHeight = screenHeight - 30;
+            int adjustScreenWidth = screenRight - 100;
+            int adjustScreenHeight = screenBottom - 30;
 
             //ミニメモ１の処理↓
             //「fm1 == null ||」は、ミニメモが一度も実行していない場合（変数fm1が初期状態のnullになっている状態）を除外するためのチェック（これがないと"Object not set to an instance of object"というエラーが発生する）
@@ -476,18 +474,17 @@ namespace KenKenTyu200
                     y = adjustScreenHeight.ToString().PadRight(5, ' ');
                 }
 
-                // Despite the names, maxHeigth limits the width and maxWidth limits the height.
                 // For example, on a 1920 screen with x 1820 and W 300, W is cut to 100.
-                int maxHeigth = screenWidth - int.Parse(x);     //表示位置をx、y軸的に保持するヘイトの最大幅を計算
-                int maxWidth = screenHeight - int.Parse(y);
+                int widthLeft = screenRight - int.Parse(x);     //表示位置をx、y軸的に保持するヘイトの最大幅を計算
+                int heightLeft = screenBottom - int.Parse(y);
 
-                if (maxHeigth < int.Parse(W))                       //ヘイトが表示可能な最大値を超えないよう規制
+                if (widthLeft < int.Parse(W))                       //ヘイトが表示可能な最大値を超えないよう規制
                 {
-                    W = maxHeigth.ToString().PadRight(5, ' ');
+                    W = widthLeft.ToString().PadRight(5, ' ');
                 }
-                if (maxWidth < int.Parse(H))
+                if (heightLeft < int.Parse(H))
                 {
-                    H = maxWidth.ToString().PadRight(5, ' ');
+                    H = heightLeft.ToString().PadRight(5, ' ');
                 }
 
                 Color colorPartsBackColor = fm1.textBox1.BackColor;
@@ -563,16 +560,16 @@ namespace KenKenTyu200
                     y = adjustScreenHeight.ToString().PadRight(5, ' ');
                 }
 
-                int maxHeigth = screenWidth - int.Parse(x);     //表示位置をx、y軸的に保持するヘイトの最大幅を計算
-                int maxWidth = screenHeight - int.Parse(y);
+                int widthLeft = screenRight - int.Parse(x);     //表示位置をx、y軸的に保持するヘイトの最大幅を計算
+                int heightLeft = screenBottom - int.Parse(y);
 
-                if (maxHeigth < int.Parse(W))                       //ヘイトが表示可能な最大値を超えないよう規制
+                if (widthLeft < int.Parse(W))                       //ヘイトが表示可能な最大値を超えないよう規制
                 {
-                    W = maxHeigth.ToString().PadRight(5, ' ');
+                    W = widthLeft.ToString().PadRight(5, ' ');
                 }
-                if (maxWidth < int.Parse(H))
+                if (heightLeft < int.Parse(H))
                 {
-                    H = maxWidth.ToString().PadRight(5, ' ');
+                    H = heightLeft.ToString().PadRight(5, ' ');
                 }
 
                 Color colorPartsBackColor = fm2.textBox1.BackColor;
