@@ -64,7 +64,6 @@ namespace KenKenTyu200
             //画面が一面である
             if (iCount == 1)
             {
-                Screen Scr0 = Screen.AllScreens[0];
             }
             else
             {
@@ -377,13 +376,8 @@ namespace KenKenTyu200
 
         private void main_readdataSet()
         {
-            string[] iniSet = new string[5];
             string appStartupPath = System.AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
 
-            iniSet[1] = main_subline[1];
-            iniSet[2] = main_subline[2];
-            iniSet[3] = main_subline[3];
-            iniSet[4] = main_subline[4];
             ST_number[1] = main_subline[15].Substring(2);
             ST_number[2] = main_subline[16].Substring(2);
             textBox9.Text = ST_number[1];

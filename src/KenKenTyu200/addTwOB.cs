@@ -59,11 +59,9 @@ namespace KenKenTyu200
             // 初期設定
             set_initial();
 
-            // With a single screen, the display forms keep their default position. screenB is not
-            // used.
+            // With a single screen, the display forms keep their default position.
             if (iCount == 1)
             {
-                Screen screenB = Screen.AllScreens[0];
             }
             else
             {
