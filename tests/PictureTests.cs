@@ -17,7 +17,7 @@ namespace Tests
     /// </summary>
     public class PictureTests : IDisposable
     {
-        private static readonly string ImgFolder = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "imgFolder");
+        private static readonly string ImgFolder = Path.Combine(Harness.AppBase, "imgFolder");
 
         public void Dispose()
         {

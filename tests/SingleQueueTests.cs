@@ -41,7 +41,7 @@ namespace Tests
             Harness.Find<Button>(board, "button" + picks[0]).PerformClick();
             Assert.True(Harness.Get<Timer>(board, "timer1").Enabled);
 
-            string played = Harness.Call(board, new ArraySegment<int>(picks, 1, picks.Length - 1).ToArray());
+            string played = Harness.Call(board, picks.Skip(1).ToArray());
 
             Assert.Contains("sample.wav", played);
             Assert.False(Harness.Get<Timer>(board, "timer1").Enabled);
