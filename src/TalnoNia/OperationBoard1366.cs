@@ -527,49 +527,49 @@ namespace TalnoNia
             int nMainScrnY = Scr1.Bounds.Bottom;
 
             //画面外の対策
-            int n3 = nMainScrnX - 100;
-            int n4 = nMainScrnY - 30;
+            int maxX = nMainScrnX - 100;
+            int maxY = nMainScrnY - 30;
 
             //メモフォーム表示の場合
             if (fm1 != null && !fm1.IsDisposed)
             {
-                string sss1 = fm1.Location.X.ToString();
-                string sss2 = fm1.Location.Y.ToString();
-                string sss3 = fm1.Width.ToString();
-                string sss4 = fm1.Height.ToString();
+                string posX = fm1.Location.X.ToString();
+                string posY = fm1.Location.Y.ToString();
+                string width = fm1.Width.ToString();
+                string height = fm1.Height.ToString();
 
                 //画面外の対策
-                if (int.Parse(sss1) < Scr1.Bounds.X)
+                if (int.Parse(posX) < Scr1.Bounds.X)
                 {
                     // The clamped values are padded to five characters, the same width that the
                     // fixed-width PosX/PosY/Widt/Heig fields use in the config line.
-                    sss1 = Scr1.Bounds.X.ToString().PadRight(5, ' ');
+                    posX = Scr1.Bounds.X.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(sss1) > n3)
+                if (int.Parse(posX) > maxX)
                 {
-                    sss1 = n3.ToString().PadRight(5, ' ');
+                    posX = maxX.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(sss2) < Scr1.Bounds.Y)
+                if (int.Parse(posY) < Scr1.Bounds.Y)
                 {
-                    sss2 = Scr1.Bounds.Y.ToString().PadRight(5, ' ');
+                    posY = Scr1.Bounds.Y.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(sss2) > n4)
+                if (int.Parse(posY) > maxY)
                 {
-                    sss2 = n4.ToString().PadRight(5, ' ');
+                    posY = maxY.ToString().PadRight(5, ' ');
                 }
 
                 // Width and height are clamped to the room left between the clamped position and
-                // the screen edge. Example: screen 1366 wide, X=1200, width 300 gives n5=166, so
+                // the screen edge. Example: screen 1366 wide, X=1200, width 300 gives widthLeft=166, so
                 // the saved width becomes 166.
-                int n5 = nMainScrnX - int.Parse(sss1);
-                int n6 = nMainScrnY - int.Parse(sss2);
-                if (n5 < int.Parse(sss3))
+                int widthLeft = nMainScrnX - int.Parse(posX);
+                int heightLeft = nMainScrnY - int.Parse(posY);
+                if (widthLeft < int.Parse(width))
                 {
-                    sss3 = n5.ToString().PadRight(5, ' ');
+                    width = widthLeft.ToString().PadRight(5, ' ');
                 }
-                if (n6 < int.Parse(sss4))
+                if (heightLeft < int.Parse(height))
                 {
-                    sss4 = n6.ToString().PadRight(5, ' ');
+                    height = heightLeft.ToString().PadRight(5, ' ');
                 }
 
                 Color cl1 = fm1.textBox1.BackColor;
@@ -589,31 +589,31 @@ namespace TalnoNia
                 string sB2 = clB2.ToString();
 
                 float q1 = fm1.textBox1.Font.Size;
-                string ss5 = q1.ToString("F2");
+                string fontSize = q1.ToString("F2");
                 string sfName = fm1.textBox1.Font.Name;
-                string sss6 = fm1.textBox1.Text;
+                string memoText = fm1.textBox1.Text;
                 // Line breaks are stored as "$|" because each config entry must stay on one line
                 // of the file written by WriteAllLines.
-                sss6 = sss6.Replace(Environment.NewLine, "$|");
+                memoText = memoText.Replace(Environment.NewLine, "$|");
 
                 // The field order and padded widths (5 for position and size, 3 for colour
                 // channels, 6 for font size) form the layout of the config line. Keep them in step
                 // with the default "closed" line below and with the code that reads the line back.
                 main_line[28] = "Memo1_Conf:opened*" +
-                                "PosX:" + sss1.PadRight(5, ' ') + "*" +
-                                "PosY:" + sss2.PadRight(5, ' ') + "*" +
-                                "Widt:" + sss3.PadRight(5, ' ') + "*" +
-                                "Heig:" + sss4.PadRight(5, ' ') + "*" +
+                                "PosX:" + posX.PadRight(5, ' ') + "*" +
+                                "PosY:" + posY.PadRight(5, ' ') + "*" +
+                                "Widt:" + width.PadRight(5, ' ') + "*" +
+                                "Heig:" + height.PadRight(5, ' ') + "*" +
                                 "tBcR:" + sR1.PadRight(3, ' ') + "*" +
                                 "tBcG:" + sG1.PadRight(3, ' ') + "*" +
                                 "tBcB:" + sB1.PadRight(3, ' ') + "*" +
                                 "tFcR:" + sR2.PadRight(3, ' ') + "*" +
                                 "tFcG:" + sG2.PadRight(3, ' ') + "*" +
                                 "tFcB:" + sB2.PadRight(3, ' ') + "*" +
-                                "Size:" + ss5.PadRight(6, ' ') + "*" +
+                                "Size:" + fontSize.PadRight(6, ' ') + "*" +
                                 "Name:" + sfName;
 
-                main_line[29] = "Memo1_Text:" + sss6;
+                main_line[29] = "Memo1_Text:" + memoText;
                 // The memo window is closed here so that the values just saved are the ones it had
                 // at this moment.
                 fm1.Close();
@@ -631,38 +631,38 @@ namespace TalnoNia
 
             if (fm2 != null && !fm2.IsDisposed)
             {
-                string ss7 = fm2.Location.X.ToString();
-                string ss8 = fm2.Location.Y.ToString();
-                string ss9 = fm2.Width.ToString();
-                string ss10 = fm2.Height.ToString();
+                string posX = fm2.Location.X.ToString();
+                string posY = fm2.Location.Y.ToString();
+                string width = fm2.Width.ToString();
+                string height = fm2.Height.ToString();
 
                 //画面外の対策
-                if (int.Parse(ss7) < Scr1.Bounds.X)
+                if (int.Parse(posX) < Scr1.Bounds.X)
                 {
-                    ss7 = Scr1.Bounds.X.ToString().PadRight(5, ' ');
+                    posX = Scr1.Bounds.X.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(ss7) > n3)
+                if (int.Parse(posX) > maxX)
                 {
-                    ss7 = n3.ToString().PadRight(5, ' ');
+                    posX = maxX.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(ss8) < Scr1.Bounds.Y)
+                if (int.Parse(posY) < Scr1.Bounds.Y)
                 {
-                    ss8 = Scr1.Bounds.Y.ToString().PadRight(5, ' ');
+                    posY = Scr1.Bounds.Y.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(ss8) > n4)
+                if (int.Parse(posY) > maxY)
                 {
-                    ss8 = n4.ToString().PadRight(5, ' ');
+                    posY = maxY.ToString().PadRight(5, ' ');
                 }
 
-                int n5 = nMainScrnX - int.Parse(ss7);
-                int n6 = nMainScrnY - int.Parse(ss8);
-                if (n5 < int.Parse(ss9))
+                int widthLeft = nMainScrnX - int.Parse(posX);
+                int heightLeft = nMainScrnY - int.Parse(posY);
+                if (widthLeft < int.Parse(width))
                 {
-                    ss9 = n5.ToString().PadRight(5, ' ');
+                    width = widthLeft.ToString().PadRight(5, ' ');
                 }
-                if (n6 < int.Parse(ss10))
+                if (heightLeft < int.Parse(height))
                 {
-                    ss10 = n6.ToString().PadRight(5, ' ');
+                    height = heightLeft.ToString().PadRight(5, ' ');
                 }
 
                 Color cl1 = fm2.textBox1.BackColor;
@@ -682,26 +682,26 @@ namespace TalnoNia
                 string sB2 = clB2.ToString();
 
                 float q1 = fm2.textBox1.Font.Size;
-                string ss11 = q1.ToString("F2");
+                string fontSize = q1.ToString("F2");
                 string fName2 = fm2.textBox1.Font.Name;
-                string ss12 = fm2.textBox1.Text;
-                ss12 = ss12.Replace(Environment.NewLine, "$|");
+                string memoText = fm2.textBox1.Text;
+                memoText = memoText.Replace(Environment.NewLine, "$|");
 
                 main_line[30] = "Memo2_Conf:opened*" +
-                                "PosX:" + ss7.PadRight(5, ' ') + "*" +
-                                "PosY:" + ss8.PadRight(5, ' ') + "*" +
-                                "Widt:" + ss9.PadRight(5, ' ') + "*" +
-                                "Heig:" + ss10.PadRight(5, ' ') + "*" +
+                                "PosX:" + posX.PadRight(5, ' ') + "*" +
+                                "PosY:" + posY.PadRight(5, ' ') + "*" +
+                                "Widt:" + width.PadRight(5, ' ') + "*" +
+                                "Heig:" + height.PadRight(5, ' ') + "*" +
                                 "tBcR:" + sR1.PadRight(3, ' ') + "*" +
                                 "tBcG:" + sG1.PadRight(3, ' ') + "*" +
                                 "tBcB:" + sB1.PadRight(3, ' ') + "*" +
                                 "tFcR:" + sR2.PadRight(3, ' ') + "*" +
                                 "tFcG:" + sG2.PadRight(3, ' ') + "*" +
                                 "tFcB:" + sB2.PadRight(3, ' ') + "*" +
-                                "Size:" + ss11.PadRight(6, ' ') + "*" +
+                                "Size:" + fontSize.PadRight(6, ' ') + "*" +
                                 "Name:" + fName2;
 
-                main_line[31] = "Memo2_Text:" + ss12;
+                main_line[31] = "Memo2_Text:" + memoText;
                 fm2.Close();
                 fm2.Dispose();
             }

@@ -358,56 +358,56 @@ namespace TalnoNia
         {
             //WinFormで現在のウィンドウがあるスクリーンの情報を取る
             Screen myScreen2 = Screen.FromControl(this);
-            int wi = myScreen2.Bounds.Right;
-            int hi = myScreen2.Bounds.Bottom;
+            int right = myScreen2.Bounds.Right;
+            int bottom = myScreen2.Bounds.Bottom;
 
             // A window may start at most 100 px from the right edge and 30 px from the bottom. On
             // a 1920x1080 screen, X is limited to 1820 and Y to 1050, so some of the note stays on
             // screen.
-            int d_x_wi = wi - 100;
-            int d_y_hi = hi - 30;
+            int maxX = right - 100;
+            int maxY = bottom - 30;
 
             if (this.fm1 != null && !fm1.IsDisposed)
             {
-                string kk = fm1.Location.X.ToString();
-                if (int.Parse(kk) < myScreen2.Bounds.X)
+                string posX = fm1.Location.X.ToString();
+                if (int.Parse(posX) < myScreen2.Bounds.X)
                 {
                     // The trailing spaces keep the field five characters wide, the same as the
                     // other PadRight(5) values. int.Parse still reads it because it allows trailing
                     // white space.
-                    kk = myScreen2.Bounds.X.ToString().PadRight(5, ' ');
+                    posX = myScreen2.Bounds.X.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(kk) > d_x_wi)
+                if (int.Parse(posX) > maxX)
                 {
-                    kk = d_x_wi.ToString().PadRight(5, ' ');
+                    posX = maxX.ToString().PadRight(5, ' ');
                 }
 
-                string k2 = fm1.Location.Y.ToString();
-                if (int.Parse(k2) < myScreen2.Bounds.Y)
+                string posY = fm1.Location.Y.ToString();
+                if (int.Parse(posY) < myScreen2.Bounds.Y)
                 {
-                    k2 = myScreen2.Bounds.Y.ToString().PadRight(5, ' ');
+                    posY = myScreen2.Bounds.Y.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(k2) > d_y_hi)
+                if (int.Parse(posY) > maxY)
                 {
-                    k2 = d_y_hi.ToString().PadRight(5, ' ');
+                    posY = maxY.ToString().PadRight(5, ' ');
                 }
 
-                string k3 = fm1.Width.ToString();
-                string k4 = fm1.Height.ToString();
+                string width = fm1.Width.ToString();
+                string height = fm1.Height.ToString();
 
                 // The space left between the clamped position and the screen edge. On a 1920-wide
-                // screen with X clamped to 1820, k5 is 100, so a 300 px wide note is saved as 100
+                // screen with X clamped to 1820, widthLeft is 100, so a 300 px wide note is saved as 100
                 // wide.
-                int k5 = wi - int.Parse(kk);
-                int k6 = hi - int.Parse(k2);
+                int widthLeft = right - int.Parse(posX);
+                int heightLeft = bottom - int.Parse(posY);
 
-                if (k5 < int.Parse(k3))
+                if (widthLeft < int.Parse(width))
                 {
-                    k3 = k5.ToString().PadRight(5, ' ');
+                    width = widthLeft.ToString().PadRight(5, ' ');
                 }
-                if (k6 < int.Parse(k4))
+                if (heightLeft < int.Parse(height))
                 {
-                    k4 = k6.ToString().PadRight(5, ' ');
+                    height = heightLeft.ToString().PadRight(5, ' ');
                 }
 
                 Color sColor = fm1.textBox1.BackColor;
@@ -436,7 +436,7 @@ namespace TalnoNia
                 // Fixed-width fields: 5 characters for positions and sizes, 3 for each colour
                 // channel, 6 for the size ("16.00 "). The name comes last with no padding, so a
                 // name containing '*' still stays at the end of the entry.
-                main_line[28] = "Memo1_Conf:opened" + "*PosX:" + kk.PadRight(5, ' ') + "*PosY:" + k2.PadRight(5, ' ') + "*Widt:" + k3.PadRight(5, ' ') + "*Heig:" + k4.PadRight(5, ' ') + "*tBcR:" + tBcR.PadRight(3, ' ') + "*tBcG:" + tBcG.PadRight(3, ' ') + "*tBcB:" + tBcB.PadRight(3, ' ') + "*tFcR:" + tFcR.PadRight(3, ' ') + "*tFcG:" + tFcG.PadRight(3, ' ') + "*tFcB:" + tFcB.PadRight(3, ' ') + "*Size:" + tSize.PadRight(6, ' ') + "*Name:" + tName;
+                main_line[28] = "Memo1_Conf:opened" + "*PosX:" + posX.PadRight(5, ' ') + "*PosY:" + posY.PadRight(5, ' ') + "*Widt:" + width.PadRight(5, ' ') + "*Heig:" + height.PadRight(5, ' ') + "*tBcR:" + tBcR.PadRight(3, ' ') + "*tBcG:" + tBcG.PadRight(3, ' ') + "*tBcB:" + tBcB.PadRight(3, ' ') + "*tFcR:" + tFcR.PadRight(3, ' ') + "*tFcG:" + tFcG.PadRight(3, ' ') + "*tFcB:" + tFcB.PadRight(3, ' ') + "*Size:" + tSize.PadRight(6, ' ') + "*Name:" + tName;
                 main_line[29] = "Memo1_Text:" + tag_text;
 
                 // Closed here so the settings write below also marks this note as saved.
@@ -453,39 +453,39 @@ namespace TalnoNia
 
             if (this.fm2 != null && !fm2.IsDisposed)//fm2が開いている場合
             {//fm2を閉じる
-                string kk = fm2.Location.X.ToString();
-                if (int.Parse(kk) < myScreen2.Bounds.X)
+                string posX = fm2.Location.X.ToString();
+                if (int.Parse(posX) < myScreen2.Bounds.X)
                 {
-                    kk = myScreen2.Bounds.X.ToString().PadRight(5, ' ');
+                    posX = myScreen2.Bounds.X.ToString().PadRight(5, ' ');
                 }
-                if (int.Parse(kk) > d_x_wi)
+                if (int.Parse(posX) > maxX)
                 {
-                    kk = d_x_wi.ToString().PadRight(5, ' ');
-                }
-
-                string k2 = fm2.Location.Y.ToString();
-                if (int.Parse(k2) < myScreen2.Bounds.Y)
-                {
-                    k2 = myScreen2.Bounds.Y.ToString().PadRight(5, ' ');
-                }
-                if (int.Parse(k2) > d_y_hi)
-                {
-                    k2 = d_y_hi.ToString().PadRight(5, ' ');
+                    posX = maxX.ToString().PadRight(5, ' ');
                 }
 
-                string k3 = fm2.Width.ToString();
-                string k4 = fm2.Height.ToString();
-
-                int k5 = wi - int.Parse(kk);
-                int k6 = hi - int.Parse(k2);
-
-                if (k5 < int.Parse(k3))
+                string posY = fm2.Location.Y.ToString();
+                if (int.Parse(posY) < myScreen2.Bounds.Y)
                 {
-                    k3 = k5.ToString().PadRight(5, ' ');
+                    posY = myScreen2.Bounds.Y.ToString().PadRight(5, ' ');
                 }
-                if (k6 < int.Parse(k4))
+                if (int.Parse(posY) > maxY)
                 {
-                    k4 = k6.ToString().PadRight(5, ' ');
+                    posY = maxY.ToString().PadRight(5, ' ');
+                }
+
+                string width = fm2.Width.ToString();
+                string height = fm2.Height.ToString();
+
+                int widthLeft = right - int.Parse(posX);
+                int heightLeft = bottom - int.Parse(posY);
+
+                if (widthLeft < int.Parse(width))
+                {
+                    width = widthLeft.ToString().PadRight(5, ' ');
+                }
+                if (heightLeft < int.Parse(height))
+                {
+                    height = heightLeft.ToString().PadRight(5, ' ');
                 }
 
                 Color sColor = fm2.textBox1.BackColor;
@@ -510,7 +510,7 @@ namespace TalnoNia
                 string tag_text = fm2.textBox1.Text;
                 tag_text = tag_text.Replace("\r\n", "$|").Replace("\n", "$|");  //テキストの改行はCRLFかLFコードになるためこのプログラムでは1行扱い これを$|で置き換えて
 
-                main_line[30] = "Memo2_Conf:opened" + "*PosX:" + kk.PadRight(5, ' ') + "*PosY:" + k2.PadRight(5, ' ') + "*Widt:" + k3.PadRight(5, ' ') + "*Heig:" + k4.PadRight(5, ' ') + "*tBcR:" + tBcR.PadRight(3, ' ') + "*tBcG:" + tBcG.PadRight(3, ' ') + "*tBcB:" + tBcB.PadRight(3, ' ') + "*tFcR:" + tFcR.PadRight(3, ' ') + "*tFcG:" + tFcG.PadRight(3, ' ') + "*tFcB:" + tFcB.PadRight(3, ' ') + "*Size:" + tSize.PadRight(6, ' ') + "*Name:" + tName;
+                main_line[30] = "Memo2_Conf:opened" + "*PosX:" + posX.PadRight(5, ' ') + "*PosY:" + posY.PadRight(5, ' ') + "*Widt:" + width.PadRight(5, ' ') + "*Heig:" + height.PadRight(5, ' ') + "*tBcR:" + tBcR.PadRight(3, ' ') + "*tBcG:" + tBcG.PadRight(3, ' ') + "*tBcB:" + tBcB.PadRight(3, ' ') + "*tFcR:" + tFcR.PadRight(3, ' ') + "*tFcG:" + tFcG.PadRight(3, ' ') + "*tFcB:" + tFcB.PadRight(3, ' ') + "*Size:" + tSize.PadRight(6, ' ') + "*Name:" + tName;
                 main_line[31] = "Memo2_Text:" + tag_text;
 
                 fm2.Close();

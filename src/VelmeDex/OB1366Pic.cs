@@ -898,8 +898,8 @@ namespace VelmeDex
             int bottom = myScreen.Bounds.Bottom;
             // Clamps are taken from the screen the main form is on. Keeping 100 px right and 30 px
             // bottom margins leaves part of the memo reachable after restore.
-            int w = right - 100;
-            int h = bottom - 30;
+            int maxX = right - 100;
+            int maxY = bottom - 30;
 
             if (fm1 != null && !fm1.IsDisposed)
             {
@@ -914,29 +914,29 @@ namespace VelmeDex
                 {
                     x = myScreen.Bounds.X.ToString().PadRight(5, ' ');
                 }
-                if (Int32.Parse(x) > w)
+                if (Int32.Parse(x) > maxX)
                 {
-                    x = w.ToString().PadRight(5, ' ');
+                    x = maxX.ToString().PadRight(5, ' ');
                 }
                 if (Int32.Parse(y) < myScreen.Bounds.Y)
                 {
                     y = myScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
-                if (Int32.Parse(y) > h)
+                if (Int32.Parse(y) > maxY)
                 {
-                    y = h.ToString().PadRight(5, ' ');
+                    y = maxY.ToString().PadRight(5, ' ');
                 }
                 // Width and height are cut so the memo ends at the screen edge. For example, on a
                 // 1920x1080 screen a memo at x=1900 with width 300 gets x=1820 and width 100.
-                int a1 = right - Int32.Parse(x);
-                int a2 = bottom - Int32.Parse(y);
-                if (a1 < Int32.Parse(ww))
+                int widthLeft = right - Int32.Parse(x);
+                int heightLeft = bottom - Int32.Parse(y);
+                if (widthLeft < Int32.Parse(ww))
                 {
-                    ww = a1.ToString().PadRight(5, ' ');
+                    ww = widthLeft.ToString().PadRight(5, ' ');
                 }
-                if (a2 < Int32.Parse(hh))
+                if (heightLeft < Int32.Parse(hh))
                 {
-                    hh = a2.ToString().PadRight(5, ' ');
+                    hh = heightLeft.ToString().PadRight(5, ' ');
                 }
                 Color color1 = fm1.textBox1.BackColor;
                 byte red = color1.R;
@@ -990,27 +990,27 @@ namespace VelmeDex
                 {
                     x1 = myScreen.Bounds.X.ToString().PadRight(5, ' ');
                 }
-                if (Int32.Parse(x1) > w)
+                if (Int32.Parse(x1) > maxX)
                 {
-                    x1 = w.ToString().PadRight(5, ' ');
+                    x1 = maxX.ToString().PadRight(5, ' ');
                 }
                 if (Int32.Parse(y1) < myScreen.Bounds.Y)
                 {
                     y1 = myScreen.Bounds.Y.ToString().PadRight(5, ' ');
                 }
-                if (Int32.Parse(y1) > h)
+                if (Int32.Parse(y1) > maxY)
                 {
-                    y1 = h.ToString().PadRight(5, ' ');
+                    y1 = maxY.ToString().PadRight(5, ' ');
                 }
-                int a1 = right - Int32.Parse(x1);
-                int a2 = bottom - Int32.Parse(y1);
-                if (a1 < Int32.Parse(ww1))
+                int widthLeft = right - Int32.Parse(x1);
+                int heightLeft = bottom - Int32.Parse(y1);
+                if (widthLeft < Int32.Parse(ww1))
                 {
-                    ww1 = a1.ToString().PadRight(5, ' ');
+                    ww1 = widthLeft.ToString().PadRight(5, ' ');
                 }
-                if (a2 < Int32.Parse(hh1))
+                if (heightLeft < Int32.Parse(hh1))
                 {
-                    hh1 = a2.ToString().PadRight(5, ' ');
+                    hh1 = heightLeft.ToString().PadRight(5, ' ');
                 }
                 Color col2 = fm2.textBox1.BackColor;
                 byte red2 = col2.R;

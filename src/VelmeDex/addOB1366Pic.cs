@@ -937,16 +937,16 @@ namespace VelmeDex
 
                 // Width and height are cut to the room left after the clamped position. Example: X
                 // 1700 on a 1920-wide screen leaves 220, so a width of 300 is saved as 220.
-                int diff00 = vRight - int.Parse(StringX);
-                int diff01 = vBottom - int.Parse(StringY);
-                if (diff00 < int.Parse(StringWidth))
+                int widthLeft = vRight - int.Parse(StringX);
+                int heightLeft = vBottom - int.Parse(StringY);
+                if (widthLeft < int.Parse(StringWidth))
                 {
-                    StringWidth = diff00.ToString().PadRight(5, ' ');
+                    StringWidth = widthLeft.ToString().PadRight(5, ' ');
                 }
 
-                if (diff01 < int.Parse(StringHeight))
+                if (heightLeft < int.Parse(StringHeight))
                 {
-                    StringHeight = diff01.ToString().PadRight(5, ' ');
+                    StringHeight = heightLeft.ToString().PadRight(5, ' ');
                 }
 
                 Color bColor = fm1.textBox1.BackColor;
@@ -1044,16 +1044,16 @@ namespace VelmeDex
                     StringY = Ymax.ToString().PadRight(5, ' ');
                 }
 
-                int diff00 = vRight - int.Parse(StringX);
-                int diff01 = vBottom - int.Parse(StringY);
-                if (diff00 < int.Parse(StringWidth))
+                int widthLeft = vRight - int.Parse(StringX);
+                int heightLeft = vBottom - int.Parse(StringY);
+                if (widthLeft < int.Parse(StringWidth))
                 {
-                    StringWidth = diff00.ToString().PadRight(5, ' ');
+                    StringWidth = widthLeft.ToString().PadRight(5, ' ');
                 }
 
-                if (diff01 < int.Parse(StringHeight))
+                if (heightLeft < int.Parse(StringHeight))
                 {
-                    StringHeight = diff01.ToString().PadRight(5, ' ');
+                    StringHeight = heightLeft.ToString().PadRight(5, ' ');
                 }
 
                 Color bColor = fm2.textBox1.BackColor;
