@@ -852,21 +852,21 @@ namespace KenKenTyuPLUS260E
         /// </summary>
         private void Button1001_Click(object sender, EventArgs e)
         {
-            int diffLn = 0; int diffLh = 0;
+            int confirmedSum = 0; int pickedSum = 0;
             for (int i = 1; i <= 1000; i++)
             {
                 if (bTN[i] == 1)
-                { diffLn += i; }
+                { confirmedSum += i; }
                 else
                 if (bTN[i] == 2)
-                { diffLh += i; }
+                { pickedSum += i; }
             }
-            if (diffLn == G_Plus_S && diffLh == 0)
+            if (confirmedSum == G_Plus_S && pickedSum == 0)
             {
                 diff = 0;
             }
             // The next press compares against this combined total.
-            G_Plus_S = diffLn + diffLh;
+            G_Plus_S = confirmedSum + pickedSum;
   
             decision_btn_Flag();  // 決定ボタンからの信号をOに　H=0 H1=0
             enter_blink_off();    // 決定ボタン点滅off

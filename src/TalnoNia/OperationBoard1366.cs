@@ -783,10 +783,10 @@ namespace TalnoNia
         private void button1001_Click(object sender, EventArgs e)
         {
 
-            int n1 = 0;
-            int n2 = 0;
+            int confirmedSum = 0;
+            int pickedSum = 0;
             // Bucket numbers 1 to 1000 are summed by state. Example: 3 and 5 called (state 2)
-            // gives n2=8. If nothing is called and the sum of finished numbers (state 1) equals
+            // gives pickedSum=8. If nothing is called and the sum of finished numbers (state 1) equals
             // the last stored total, nothing changed, so diff is cleared and no sound or blink
             // runs.
             for (int i = 1; i <= 1000; i++)
@@ -794,21 +794,21 @@ namespace TalnoNia
                 //診断済
                 if (bTN[i] == 1)
                 {
-                    n1 = n1 + i;
+                    confirmedSum = confirmedSum + i;
                 }
                 //呼出し済
                 else if (bTN[i] == 2)
                 {
-                    n2 = n2 + i;
+                    pickedSum = pickedSum + i;
                 }
             }
-            if (n1 == G_Plus_S && n2 == 0)
+            if (confirmedSum == G_Plus_S && pickedSum == 0)
             {
                 diff = 0;
             }
             // G_Plus_S stores this click's total for the next comparison. It is set before
             // decision_btn_Flag, which runs after it.
-            G_Plus_S = n1 + n2;
+            G_Plus_S = confirmedSum + pickedSum;
 
             decision_btn_Flag();
             enter_blink_off();

@@ -1137,31 +1137,31 @@ namespace VelmeDex
 
         /// <summary>
         /// Sums the indices 1 to 1000 whose bTN state is 1 and, separately, those whose state is 2.
-        /// For example, bTN[3]=1 and bTN[7]=2 give Nw=3, Nb=7 and G_Plus_S=10.
+        /// For example, bTN[3]=1 and bTN[7]=2 give confirmedSum=3, pickedSum=7 and G_Plus_S=10.
         /// </summary>
         private void button1001_Click(object sender, EventArgs e)
         {
-            int Nw = 0;
-            int Nb = 0;
+            int confirmedSum = 0;
+            int pickedSum = 0;
             for (int i = 1; i <= 1000; i++)
             {
                 if (bTN[i] == 1)
                 {
-                    Nw = Nw + i;
+                    confirmedSum = confirmedSum + i;
                 }
                 else if (bTN[i] == 2)
                 {
-                    Nb = Nb + i;
+                    pickedSum = pickedSum + i;
                 }
             }
             // Same state-1 sum as last time with nothing in state 2 counts as no change, so diff
             // is cleared and no sound or blink follows. This compare must come before G_Plus_S is
             // overwritten.
-            if (Nw == G_Plus_S && Nb == 0)
+            if (confirmedSum == G_Plus_S && pickedSum == 0)
             {
                 diff = 0;
             }
-            G_Plus_S = Nw + Nb;
+            G_Plus_S = confirmedSum + pickedSum;
             decision_btn_Flag();
             enter_blink_off();
             koushinTIME();

@@ -1214,19 +1214,19 @@ namespace VelmeDex
         // button1001  「一連クリア」
         private void Button1001_Click(object sender, EventArgs e)
         {
-            int vGET = 0;
-            int vShare = 0;
+            int confirmedSum = 0;
+            int pickedSum = 0;
             // Both sums are over button indexes 1 to 1000, so bTN needs at least 1001 entries. A
-            // pressed index in state 1 adds to vGET, one in state 2 adds to vShare.
+            // pressed index in state 1 adds to confirmedSum, one in state 2 adds to pickedSum.
             for (int i = 1; i <= 1000; i++)
             {
                 if (bTN[i] == 1)
                 {
-                    vGET = vGET + i;
+                    confirmedSum = confirmedSum + i;
                 }
                 else if (bTN[i] == 2)
                 {
-                    vShare = vShare + i;
+                    pickedSum = pickedSum + i;
                 }
 
             }
@@ -1234,12 +1234,12 @@ namespace VelmeDex
             // If the state-1 sum equals the last stored total and nothing is in state 2, the click
             // counts as no change. diff is set to 0 so no sound or blinking follows. Because these
             // are sums, two different sets with the same total also look unchanged.
-            if (vGET == G_Plus_S && vShare == 0)
+            if (confirmedSum == G_Plus_S && pickedSum == 0)
             {
                 diff = 0;
             }
 
-            G_Plus_S = vGET + vShare;
+            G_Plus_S = confirmedSum + pickedSum;
 
             decision_btn_Flag();
             enter_blink_off();
