@@ -651,21 +651,21 @@ namespace VelmeDex
         private void Secondary_Num_Capture()
         {
             Screen myScreen = Screen.AllScreens[1];
-            using (Bitmap wmgSampleScreen = new Bitmap(myScreen.Bounds.Width, myScreen.Bounds.Height))
+            using (Bitmap screenImage = new Bitmap(myScreen.Bounds.Width, myScreen.Bounds.Height))
             {
-                using (Graphics g = Graphics.FromImage(wmgSampleScreen))
+                using (Graphics g = Graphics.FromImage(screenImage))
                 {
-                    g.CopyFromScreen(new Point(myScreen.Bounds.X, myScreen.Bounds.Y), new Point(0, 0), wmgSampleScreen.Size);
+                    g.CopyFromScreen(new Point(myScreen.Bounds.X, myScreen.Bounds.Y), new Point(0, 0), screenImage.Size);
                     string appDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-                    string directionPath = Path.Combine(appDir, "imgPS.jpg");
+                    string previewPath = Path.Combine(appDir, "imgPS.jpg");
                     string upperPath = Path.Combine(up_path, "番号案内.jpg");
-                    wmgSampleScreen.Save(directionPath, System.Drawing.Imaging.ImageFormat.Jpeg);
-                    pictureBox1.ImageLocation = directionPath;
+                    screenImage.Save(previewPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    pictureBox1.ImageLocation = previewPath;
                     if (mot_Comb10 == 1)
                     {
                         try
                         {
-                            wmgSampleScreen.Save(upperPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                            screenImage.Save(upperPath, System.Drawing.Imaging.ImageFormat.Jpeg);
                         }
                         catch (Exception)
                         {
@@ -757,23 +757,23 @@ namespace VelmeDex
             int width = myScreen.Bounds.Width;
             int height = myScreen.Bounds.Height;
 
-            using (System.Drawing.Bitmap wmgSampleScreen
+            using (System.Drawing.Bitmap screenImage
                 = new System.Drawing.Bitmap(width, height))
             {
-                using (Graphics g = Graphics.FromImage(wmgSampleScreen))
+                using (Graphics g = Graphics.FromImage(screenImage))
                 {
                     //画面全体をコピー
                     g.CopyFromScreen(new Point(x, y), new Point(0, 0),
-                                     wmgSampleScreen.Size);
+                                     screenImage.Size);
                     g.Dispose();
                     string appDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-                    string directionPath = Path.Combine(appDir, "imgPS.jpg");
+                    string previewPath = Path.Combine(appDir, "imgPS.jpg");
                     string upperPath = Path.Combine(up_path, "番号案内.jpg");
                     // The local copy is always written and shown in pictureBox1, whatever the
                     // phone-viewing setting, so the preview works even when the cloud folder is
                     // not set.
-                    wmgSampleScreen.Save(directionPath, System.Drawing.Imaging.ImageFormat.Jpeg);
-                    pictureBox1.ImageLocation = directionPath;
+                    screenImage.Save(previewPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    pictureBox1.ImageLocation = previewPath;
                     // The copy to up_path is attempted only when phone viewing is on (mot_Comb10
                     // == 1). A failure there is caught and reported so the local capture still
                     // stands.
@@ -781,7 +781,7 @@ namespace VelmeDex
                     {
                         try
                         {
-                            wmgSampleScreen.Save(upperPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                            screenImage.Save(upperPath, System.Drawing.Imaging.ImageFormat.Jpeg);
                         }
                         catch (Exception)
                         {

@@ -650,21 +650,21 @@ namespace VelmeDex
         private void Secondary_Num_Capture()
         {
             Screen myScreen = Screen.AllScreens[1];
-            using (Bitmap wmgSampleScreen = new Bitmap(myScreen.Bounds.Width, myScreen.Bounds.Height))
+            using (Bitmap screenImage = new Bitmap(myScreen.Bounds.Width, myScreen.Bounds.Height))
             {
-                using (Graphics g = Graphics.FromImage(wmgSampleScreen))
+                using (Graphics g = Graphics.FromImage(screenImage))
                 {
-                    g.CopyFromScreen(new Point(myScreen.Bounds.X, myScreen.Bounds.Y), new Point(0, 0), wmgSampleScreen.Size);
+                    g.CopyFromScreen(new Point(myScreen.Bounds.X, myScreen.Bounds.Y), new Point(0, 0), screenImage.Size);
                     string appDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-                    string directionPath = Path.Combine(appDir, "imgPS.jpg");
+                    string previewPath = Path.Combine(appDir, "imgPS.jpg");
                     string upperPath = Path.Combine(up_path, "番号案内.jpg");
-                    wmgSampleScreen.Save(directionPath, System.Drawing.Imaging.ImageFormat.Jpeg);
-                    pictureBox1.ImageLocation = directionPath;
+                    screenImage.Save(previewPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    pictureBox1.ImageLocation = previewPath;
                     if (mot_Comb10 == 1)
                     {
                         try
                         {
-                            wmgSampleScreen.Save(upperPath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                            screenImage.Save(upperPath, System.Drawing.Imaging.ImageFormat.Jpeg);
                         }
                         catch (Exception)
                         {
