@@ -210,7 +210,6 @@ namespace KenKenTyu200
                 using (Graphics g = Graphics.FromImage(screenBmp))
                 {
                     g.CopyFromScreen(screenOrigin, new Point(0, 0), screenBmp.Size);
-                    g.Dispose();
 
                     // The local copy always goes beside the executable and feeds the operator
                     // preview. The shared-folder copy is written only when phone check is on.
@@ -264,7 +263,6 @@ namespace KenKenTyu200
                 using (Graphics g = Graphics.FromImage(screenBmp))
                 {
                     g.CopyFromScreen(screenOrigin, new Point(0, 0), screenBmp.Size);
-                    g.Dispose();
 
                     string up_path2 = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
                     string save1FileName = Path.Combine(up_path2, "imgPS.jpg");

@@ -228,7 +228,6 @@ namespace KenKenTyu200
                     // Copies the whole screen at its desktop offset into the bitmap origin, so the
                     // image is exactly one monitor's size.
                     g.CopyFromScreen(new Point(x_cor, y_cor), new Point(0, 0), bitmap.Size);
-                    g.Dispose();
 
 
                     string baseDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
@@ -277,7 +276,6 @@ namespace KenKenTyu200
                 using (Graphics g = Graphics.FromImage(bitmap))                     //オンメモリでBitmap（インスタンス名： bitmap ）で処理します
                 {
                     g.CopyFromScreen(new Point(x_cor, y_cor), new Point(0, 0), bitmap.Size);
-                    g.Dispose();
 
 
                     string baseDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;

@@ -204,7 +204,6 @@ namespace TalnoNia
                     // The primary screen can sit at a non-zero origin in a multi-monitor layout,
                     // so the copy starts from its Bounds rather than from (0,0).
                     g.CopyFromScreen(new Point(curPrimaryScreen_X, curPrimaryScreen_Y), new Point(0, 0), picture_image.Size);
-                    g.Dispose();
 
                     string myPP = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
                     string im_path = Path.Combine(myPP, "imgPS.jpg");

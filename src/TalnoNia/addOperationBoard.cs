@@ -561,20 +561,17 @@ namespace TalnoNia
                     //画面全体をコピーする
 
                     g.CopyFromScreen(new Point(scr_x, scr_y), new Point(0, 0), bmp.Size);
-                    // The using block disposes g as well; the extra Dispose is harmless because
-                    // Graphics allows a second call.
-                    g.Dispose();
 
-                    string daa = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-                    string system_path = System.IO.Path.Combine(daa, "imgPS.jpg");
-                    string file_path = System.IO.Path.Combine(up_path, "番号案内.jpg");
+                    string appDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+                    string localImagePath = System.IO.Path.Combine(appDir, "imgPS.jpg");
+                    string phoneImagePath = System.IO.Path.Combine(up_path, "番号案内.jpg");
                     // The local copy is always written and shown in pictureBox1. The copy for the
                     // shared folder is written only when mot_Comb10 is 1.
-                    bmp.Save(system_path, ImageFormat.Jpeg);
+                    bmp.Save(localImagePath, ImageFormat.Jpeg);
 
                     //ImageFormatは保存形式を指定
 
-                    pictureBox1.ImageLocation = system_path;
+                    pictureBox1.ImageLocation = localImagePath;
 
                     if (mot_Comb10 == 1)
                     {

@@ -765,7 +765,6 @@ namespace VelmeDex
                     //画面全体をコピー
                     g.CopyFromScreen(new Point(x, y), new Point(0, 0),
                                      screenImage.Size);
-                    g.Dispose();
                     string appDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
                     string previewPath = Path.Combine(appDir, "imgPS.jpg");
                     string upperPath = Path.Combine(up_path, "番号案内.jpg");

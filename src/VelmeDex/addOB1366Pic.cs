@@ -764,9 +764,6 @@ namespace VelmeDex
                     // Copies the full screen area into the bitmap at 0,0, so the bitmap must be
                     // exactly the screen's Width by Height.
                     vGraphics.CopyFromScreen(new Point(vX, vY), new Point(0, 0), vBmp.Size);
-                    // The using block disposes the Graphics again on exit; the bitmap pixels are
-                    // already filled at this point, so only vBmp is used below.
-                    vGraphics.Dispose();
                     string vExePath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
                     string vPSPath = Path.Combine(vExePath, "imgPS.jpg");
                     string CapPath = Path.Combine(up_path, "番号案内.jpg");
