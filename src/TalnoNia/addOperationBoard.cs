@@ -524,15 +524,15 @@ namespace TalnoNia
 
             // Entry 0 is not written. The file must hold exactly 38 entries in this order, because
             // the reading code finds each setting by its line number.
-            string daa = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-            string system_path = System.IO.Path.Combine(daa, "configPLUS260S.ini");
+            string appDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+            string configPath = System.IO.Path.Combine(appDir, "configPLUS260S.ini");
             string[] lines11 = {main_line[1],  main_line[2],  main_line[3],  main_line[4],  main_line[5],  main_line[6], 
                  main_line[7],  main_line[8],  main_line[9], main_line[10], main_line[11], main_line[12], main_line[13], 
                  main_line[14], main_line[15], main_line[16], main_line[17], main_line[18], main_line[19], main_line[20],
                  main_line[21], main_line[22], main_line[23], main_line[24], main_line[25], main_line[26], main_line[27],
                  main_line[28], main_line[29], main_line[30], main_line[31], main_line[32], main_line[33], main_line[34],
                  main_line[35], main_line[36], main_line[37], main_line[38] };
-            System.IO.File.WriteAllLines(system_path, lines11, Encoding.UTF8);
+            System.IO.File.WriteAllLines(configPath, lines11, Encoding.UTF8);
         }
 
         /// <summary>
@@ -580,7 +580,7 @@ namespace TalnoNia
                             // up_path is the folder chosen in settings. Any failure, such as a
                             // missing folder or no write permission, shows a dialog instead of
                             // being thrown.
-                            bmp.Save(file_path, ImageFormat.Jpeg);
+                            bmp.Save(phoneImagePath, ImageFormat.Jpeg);
                         }
                         catch (Exception)//IO例外が起きた場合、ファイルへの保存ができないのでエラー表示をする
                         {
@@ -641,7 +641,6 @@ namespace TalnoNia
         private void yomiageTEXT()
         {
             string info_text1;
-            string info_text2;
             string sas_text;
 
             string alart;
@@ -1420,13 +1419,13 @@ namespace TalnoNia
         {
             if (mot_Comb10 == 1 && iCount != 1)
             {
-                string daa = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
-                string file_path = System.IO.Path.Combine(daa, "direction_board.jpg");
-                string system_path = System.IO.Path.Combine(up_path, "番号案内.jpg");
+                string appDir = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+                string sourcePath = System.IO.Path.Combine(appDir, "direction_board.jpg");
+                string phoneImagePath = System.IO.Path.Combine(up_path, "番号案内.jpg");
                 try
                 {
                     // ファイルをコピー
-                    System.IO.File.Copy(file_path, system_path, true);
+                    System.IO.File.Copy(sourcePath, phoneImagePath, true);
                 }
                 catch (Exception)
                 {
