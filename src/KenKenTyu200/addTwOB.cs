@@ -664,12 +664,12 @@ namespace KenKenTyu200
             u_max_a += comb1 * 1000;
             u_Display_c[0] = Convert.ToString(u_max_a).Trim();
 
-            int wari = this.u_Break_num % 1000;
-            int amari = this.u_Break_num / 1000;
+            int amari = this.u_Break_num % 1000;
+            int wari = this.u_Break_num / 1000;
 
             // If nothing is ticked, u_Break_num is 0 and the display is blank instead of showing
             // the bare block base.
-            if ((wari == 0) && (amari < 1))
+            if ((amari == 0) && (wari < 1))
             {
                 u_Display_c[0] = "";
             }
@@ -698,12 +698,12 @@ namespace KenKenTyu200
             d_max_a += (comb2 - 1) * 1000;
             d_Display_c[0] = Convert.ToString(d_max_a).Trim();
 
-            int wari = this.d_Break_num % 1000;
-            int amari = this.d_Break_num / 1000;
+            int amari = this.d_Break_num % 1000;
+            int wari = this.d_Break_num / 1000;
 
-            // amari < 2 with wari 0 means d_Break_num is 1000 or less, so no monitor number is
+            // wari < 2 with amari 0 means d_Break_num is 1000 or less, so no monitor number is
             // ticked yet.
-            if ((wari == 0) && (amari < 2))
+            if ((amari == 0) && (wari < 2))
             {
                 d_Display_c[0] = "";
             }
