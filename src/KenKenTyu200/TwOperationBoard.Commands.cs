@@ -1104,12 +1104,12 @@ namespace KenKenTyu200
             // データセットする
             main_readdataSet();
 
-            if (!(mot_Comb3 == befor_mot3))  // 上側を子画面からコントロール
+            if (mot_Comb3 != befor_mot3)  // 上側を子画面からコントロール
             {
                 Batch_finished_A();
             }
 
-            if (!(mot_Comb4 == befor_mot4)) // 下側を子画面からコントロール
+            if (mot_Comb4 != befor_mot4) // 下側を子画面からコントロール
             {
                 Batch_finished_B();
             }

@@ -1344,7 +1344,7 @@ namespace VelmeDex
 
             main_textRead();
             main_readdataSet();
-            if (!(mot_Comb3 == befor_mot3))
+            if (mot_Comb3 != befor_mot3)
             {
                 Batch_finished();
             }
