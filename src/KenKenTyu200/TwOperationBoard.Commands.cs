@@ -407,7 +407,7 @@ namespace KenKenTyu200
         }
 
         //***** ＩＷ＂の有る無し *****
-        private void dataSet_and_wight()
+        private void dataSet_and_write()
         {
             // ディスプレイの画面サイズを取得し画面内に収める
             Screen myScreen = Screen.FromControl(this);
@@ -1176,7 +1176,7 @@ namespace KenKenTyu200
                         frmOther.Dispose();
                         //*****各メモのデータをパスへ書き込む
                         main_textRead();
-                        dataSet_and_wight();
+                        dataSet_and_write();
 
                         Exit_process();
                         break;
@@ -1213,7 +1213,7 @@ namespace KenKenTyu200
                     frmOther.Dispose();
                     //*****各メモのデータをパスへ書き込む********
                     main_textRead();
-                    dataSet_and_wight();
+                    dataSet_and_write();
                     //*****終了********
                     Exit_process();
                     break;

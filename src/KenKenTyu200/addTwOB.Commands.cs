@@ -354,7 +354,7 @@ namespace KenKenTyu200
 
                 mText[1] = "closed";        //起動フラグ
 
-                // These defaults are the same values that dataSet_and_wight writes for a closed
+                // These defaults are the same values that dataSet_and_write writes for a closed
                 // memo 1. Keep the two in step.
                 mdata[1] = 460;             //位置、大きさ
                 mdata[2] = 0;
@@ -406,7 +406,7 @@ namespace KenKenTyu200
                 mText[4] = "closed";        //起動フラグ
 
                 // These defaults are the same values as the closed line for memo 2 in
-                // dataSet_and_wight.
+                // dataSet_and_write.
                 mdata[11] = 800;             //位置、大きさ
                 mdata[12] = 0;
 
@@ -430,7 +430,7 @@ namespace KenKenTyu200
         /// Clamps each open memo onto the current screen and serialises it into main_line[28..31].
         /// It then closes the memos and rewrites the whole config file.
         /// </summary>
-        private void dataSet_and_wight()        //ミニメモページの位置とサイズを保存する 再起動で保存するもの 2024.12.16再起動処理対応
+        private void dataSet_and_write()        //ミニメモページの位置とサイズを保存する 再起動で保存するもの 2024.12.16再起動処理対応
         {
             Screen screen = Screen.FromControl(this);
             int screenRight = screen.Bounds.Right;
@@ -1061,7 +1061,7 @@ namespace KenKenTyu200
                     case DialogResult.OK:
                         backForm1.Dispose();
                         main_textRead();
-                        dataSet_and_wight();
+                        dataSet_and_write();
                         Exit_process();
                         break;
                     case DialogResult.Cancel:
@@ -1164,7 +1164,7 @@ namespace KenKenTyu200
                     main_textRead();
                     // The config lines are re-read before the memo state is merged in and written,
                     // so the other lines are saved as they currently stand on disk.
-                    dataSet_and_wight();
+                    dataSet_and_write();
 
                     Exit_process();
 

@@ -626,7 +626,7 @@ namespace KenKenTyuPLUS260E
         /// that is still open, then writes main_line[1..38] to configPLUS260S.ini beside the
         /// executable. Index 0 is never written.
         /// </summary>
-        private void dataSet_and_wight()
+        private void dataSet_and_write()
         {
             //画面保存
             Screen currentScreen = Screen.FromControl(this);
@@ -991,7 +991,7 @@ namespace KenKenTyuPLUS260E
                         main_textRead();
                         // main_textRead runs before the memo state is saved, so the other lines
                         // written to the file are the ones just loaded.
-                        dataSet_and_wight();
+                        dataSet_and_write();
                         Exit_process();
                         break;
                     case DialogResult.Cancel:
@@ -1054,7 +1054,7 @@ namespace KenKenTyuPLUS260E
                 case DialogResult.OK:
                     exitF2.Dispose();
                     main_textRead();
-                    dataSet_and_wight();
+                    dataSet_and_write();
                     Exit_process();
 
                     break;

@@ -431,7 +431,7 @@ namespace TalnoNia
             }
         }
 
-        // Lines 28 to 31 hold the memo windows as dataSet_and_wight writes them; a memo that
+        // Lines 28 to 31 hold the memo windows as dataSet_and_write writes them; a memo that
         // was open at the last exit is opened again through its button.
         private void Memo_set()
         {
@@ -518,7 +518,7 @@ namespace TalnoNia
 
         #region config情報の更新を記載する
 
-        private void dataSet_and_wight()
+        private void dataSet_and_write()
         {
             //メイン画面のスクリーンの右端と下端を取得
             Screen Scr1 = Screen.FromControl(this);
@@ -1374,10 +1374,10 @@ namespace TalnoNia
                 {
                     case DialogResult.OK:
                         frm.Dispose();
-                        // The config is read again before saving, so that dataSet_and_wight writes
+                        // The config is read again before saving, so that dataSet_and_write writes
                         // the settings just changed along with the memo window state.
                         main_textRead();
-                        dataSet_and_wight();
+                        dataSet_and_write();
                         Exit_process();
                         break;
 
@@ -1454,7 +1454,7 @@ namespace TalnoNia
                 case DialogResult.OK:
                     frm.Dispose();
                     main_textRead();
-                    dataSet_and_wight();
+                    dataSet_and_write();
                     Exit_process();
                     break;
 

@@ -225,7 +225,7 @@ namespace TalnoNia
             }
         }
 
-        // Lines 28 to 31 hold the memo windows as dataSet_and_wight writes them; a memo that
+        // Lines 28 to 31 hold the memo windows as dataSet_and_write writes them; a memo that
         // was open at the last exit is opened again through its button.
         private void Memo_set()
         {
@@ -354,7 +354,7 @@ namespace TalnoNia
         /// main_line[28..31], closes them, then writes main_line[1..38] to configPLUS260S.ini
         /// beside the executable. The file is overwritten in UTF-8, one entry per line.
         /// </summary>
-        private void dataSet_and_wight()
+        private void dataSet_and_write()
         {
             //WinFormで現在のウィンドウがあるスクリーンの情報を取る
             Screen myScreen2 = Screen.FromControl(this);
@@ -1331,7 +1331,7 @@ namespace TalnoNia
                         // The settings file is read again before saving so that the memo entries
                         // are written on top of the latest saved settings.
                         main_textRead();
-                        dataSet_and_wight();//表示しているウィンドウの位置座標を保存する
+                        dataSet_and_write();//表示しているウィンドウの位置座標を保存する
                         Exit_process();
                         break;
                     case DialogResult.Cancel:
@@ -1401,7 +1401,7 @@ namespace TalnoNia
                 case DialogResult.OK:
                     c_form.Dispose();
                     main_textRead();
-                    dataSet_and_wight();
+                    dataSet_and_write();
                     Exit_process();
                     break;
                 case DialogResult.Cancel:

@@ -889,7 +889,7 @@ namespace VelmeDex
         /// file from main_line[1..38]. main_line[0] is never written. callers run main_textRead
         /// first, so the other lines come from the file as it is now.
         /// </summary>
-        private void dataSet_and_wight()
+        private void dataSet_and_write()
         {
             //設定項目の保存の操作
             Screen myScreen = Screen.FromControl(this);
@@ -1347,7 +1347,7 @@ namespace VelmeDex
                         // Re-reading first makes the save write the new settings file lines
                         // together with the memo state.
                         main_textRead();
-                        dataSet_and_wight();
+                        dataSet_and_write();
                         Exit_process();
                         break;
                     case DialogResult.Cancel:
@@ -1410,7 +1410,7 @@ namespace VelmeDex
                 case DialogResult.OK:
                     Cfm.Dispose();
                     main_textRead();
-                    dataSet_and_wight();
+                    dataSet_and_write();
                     Exit_process();
                     break;
                 case DialogResult.Cancel:

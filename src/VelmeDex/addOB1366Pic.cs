@@ -870,7 +870,7 @@ namespace VelmeDex
                     fm2.textBox1.Text = "";
                 }
                 // Defaults to write if memo2 is closed before the next save; they match the
-                // closed-branch literals in dataSet_and_wight.
+                // closed-branch literals in dataSet_and_write.
                 mText[4] = "closed"; // memo2 opened or closed
                 mdata[11] = 800;  //memo2 position.X
                 mdata[12] = 0;    // memo2 position.Y
@@ -892,7 +892,7 @@ namespace VelmeDex
         /// config file from main_line[1..38]. main_line must already hold the other lines, so
         /// callers run main_textRead first.
         /// </summary>
-        private void dataSet_and_wight()
+        private void dataSet_and_write()
         {
             Screen scrScreen = Screen.FromControl(this);
             int vRight = scrScreen.Bounds.Right;
@@ -1426,7 +1426,7 @@ namespace VelmeDex
                         main_textRead();
                         // Reload before saving, so the file written on exit is based on the
                         // current file contents.
-                        dataSet_and_wight();
+                        dataSet_and_write();
                         Exit_process();
                         break;
                     case DialogResult.Cancel:
@@ -1495,7 +1495,7 @@ namespace VelmeDex
                 case DialogResult.OK:
                     d.Dispose();
                     main_textRead();
-                    dataSet_and_wight();
+                    dataSet_and_write();
                     Exit_process();
                     break;
                 case DialogResult.Cancel:
