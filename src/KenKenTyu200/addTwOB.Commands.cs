@@ -1160,7 +1160,7 @@ namespace KenKenTyu200
                 case DialogResult.OK:
                     backForm1.Dispose();
 
-                    //Exit_processを実行前にdataSet_and_wightを起動してみた記述を追加   2024.8.11 
+                    //Exit_processを実行前にdataSet_and_writeを起動してみた記述を追加   2024.8.11 
                     main_textRead();
                     // The config lines are re-read before the memo state is merged in and written,
                     // so the other lines are saved as they currently stand on disk.
